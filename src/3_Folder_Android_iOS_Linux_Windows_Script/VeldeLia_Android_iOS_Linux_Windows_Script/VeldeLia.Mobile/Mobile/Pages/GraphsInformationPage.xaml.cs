@@ -1,0 +1,12 @@
+using VeldeLia.Mobile.Components.GlobalComponents;
+using Microsoft.Maui.Controls;
+
+namespace VeldeLia.Mobile.Pages;
+
+public partial class GraphsInformationPage : GradientContentPage
+{
+    public GraphsInformationPage()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,9 @@
+namespace VeldeLia.Desktop.Components.GlobalComponents.Buttons;
+
+public partial class DarkActionButtonDesktop : Button
+{
+    public DarkActionButtonDesktop()
+    {
+        InitializeComponent();
+    }
+}

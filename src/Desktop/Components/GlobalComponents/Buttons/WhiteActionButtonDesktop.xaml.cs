@@ -1,0 +1,9 @@
+namespace VeldeLia.Desktop.Components.GlobalComponents.Buttons;
+
+public partial class WhiteActionButtonDesktop : Button
+{
+    public WhiteActionButtonDesktop()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,11 @@
+using Syncfusion.Maui.Popup;
+
+namespace VeldeLia.Desktop.Components.MeasureSettingsDesktopComponents;
+
+public partial class ResetActionButtonDesktop : Button
+    {
+        public ResetActionButtonDesktop()
+        {
+            InitializeComponent();
+        }
+    }

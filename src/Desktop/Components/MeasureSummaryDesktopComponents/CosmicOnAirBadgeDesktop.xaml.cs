@@ -1,0 +1,11 @@
+using VeldeLia.Resources.Strings;
+
+namespace VeldeLia.Desktop.Components.MeasureSummaryDesktopComponents;
+
+public partial class CosmicOnAirBadgeDesktop : Frame
+{
+    public CosmicOnAirBadgeDesktop()
+    {
+        InitializeComponent();
+    }
+}

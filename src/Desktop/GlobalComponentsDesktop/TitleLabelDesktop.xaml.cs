@@ -1,0 +1,11 @@
+#if WINDOWS || MACCATALYST
+namespace VeldeLia.Desktop.GlobalComponentsDesktop;
+
+public partial class TitleLabelDesktop : Label
+{
+	public TitleLabelDesktop()
+	{
+		InitializeComponent();
+	}
+}
+#endif

@@ -1,0 +1,11 @@
+using VeldeLia.Mobile.Components.GlobalComponents;
+
+namespace VeldeLia.Mobile.Pages;
+
+public partial class MapPage : GradientContentPage
+{
+    public MapPage()
+    {
+        InitializeComponent();
+    }
+}

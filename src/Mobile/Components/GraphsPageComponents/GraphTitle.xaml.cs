@@ -1,0 +1,9 @@
+namespace VeldeLia.Mobile.Components.GraphsPageComponents;
+
+public partial class GraphTitle : Label
+{
+    public GraphTitle()
+    {
+        InitializeComponent();
+    }
+}

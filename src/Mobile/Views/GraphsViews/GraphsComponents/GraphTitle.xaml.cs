@@ -1,0 +1,10 @@
+using Microsoft.Maui.Controls;
+
+namespace VeldeLia.Mobile.Views.GraphsViews.GraphsPageComponents;
+public partial class GraphTitle : Label
+{
+    public GraphTitle()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,14 @@
+using VeldeLia.Mobile.Views.GlobalComponents;
+using VeldeLia.Mobile.Views.GraphsViews.GraphsComponents;
+using VeldeLia.Resources.Strings;
+using VeldeLia.Ressources;
+
+namespace VeldeLia.Mobile.Views.GraphsViews;
+
+public partial class GraphsInformationPage : GradientContentPage
+{
+    public GraphsInformationPage()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,9 @@
+namespace VeldeLia.Mobile.Views.InterventionsViews.InterventionsComponents;
+
+public partial class LittleDatasLabel : Label
+{
+	public LittleDatasLabel()
+	{
+		this.InitializeComponent();
+	}
+}

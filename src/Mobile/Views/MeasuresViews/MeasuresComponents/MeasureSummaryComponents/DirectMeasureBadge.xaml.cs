@@ -1,0 +1,8 @@
+namespace VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureSummaryComponents;
+public partial class DirectMeasureBadge : Frame
+{
+    public DirectMeasureBadge()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,8 @@
+namespace VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureSummaryComponents;
+public partial class ScannerButtons : Button
+{
+    public ScannerButtons()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,40 @@
+using VeldeLia.Mobile.ViewModels.MeasuresViewModels.VeldeLiaMeasuresPagesViewModels;
+using ZXing.Net.Maui;
+ 
+namespace VeldeLia.Mobile.Views.MeasuresViews.VeldeLiaMeasuresViews;
+
+public partial class QrCodeOrBarCodeMeasurePage : ContentPage
+{
+	private readonly VeldeLiaMeasureSummaryPageViewModel _summaryPageViewModel;
+	private string valueScan = null;
+
+	public QrCodeOrBarCodeMeasurePage(VeldeLiaMeasureSummaryPageViewModel veldeLiaMeasureSummaryPageViewModel)
+	{
+		InitializeComponent();
+
+		_summaryPageViewModel = veldeLiaMeasureSummaryPageViewModel;
+        cameraBarcodeReaderView.Options = new BarcodeReaderOptions
+		{
+			Formats = BarcodeFormats.All,
+			AutoRotate = true,
+			Multiple = true
+		};
+	}
+
+	protected void BarcodesDetected(object sender, BarcodeDetectionEventArgs e)
+	{
+		MainThread.BeginInvokeOnMainThread(async () =>
+		{
+			foreach (var barcode in e.Results)
+			{
+				valueScan = barcode.Value;
+			}
+
+			if (Shell.Current. Navigation.NavigationStack.Count > 2)
+			{
+				await Shell.Current.Navigation.PopAsync();
+				_summaryPageViewModel.SetVisibleButtonsAndResult(true,valueScan);
+			}
+		});
+	}
+}

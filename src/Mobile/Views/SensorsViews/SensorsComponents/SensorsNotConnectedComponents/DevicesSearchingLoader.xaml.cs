@@ -1,0 +1,11 @@
+using Syncfusion.Maui.Core;
+
+namespace VeldeLia.Mobile.Views.SensorsViews.SensorsComponents.SensorsNotConnectedComponents;
+
+public partial class DevicesSearchingLoader : SfBusyIndicator
+{
+    public DevicesSearchingLoader()
+    {
+        InitializeComponent();
+    }
+}

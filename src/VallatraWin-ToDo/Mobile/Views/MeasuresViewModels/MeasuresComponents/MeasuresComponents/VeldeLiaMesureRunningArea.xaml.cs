@@ -1,0 +1,22 @@
+using CommunityToolkit.Maui.Views;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Shapes;
+using Microsoft.Maui.Graphics.Converters;
+using VeldeLia.Assets.ResConverters;
+using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
+
+namespace VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasuresComponents;
+
+public partial class VeldeLiaMesureRunningArea : Frame
+{
+	public VeldeLiaMesureRunningArea()
+	{
+		InitializeComponent();
+	}
+
+    private void StopMeasureButton_Clicked(object sender, EventArgs e)
+    {
+        MeasurePageViewModel.Instance.StopMeasure();
+    }
+
+}

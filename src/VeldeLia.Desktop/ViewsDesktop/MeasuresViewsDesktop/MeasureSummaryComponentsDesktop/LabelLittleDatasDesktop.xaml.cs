@@ -1,0 +1,9 @@
+namespace VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasureSummaryComponentsDesktop;
+
+public partial class LabelLittleDatasDesktop : Label
+{
+    public LabelLittleDatasDesktop()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,9 @@
+namespace VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasureSummaryComponentsDesktop;
+
+public partial class LabelSubtitleDesktop : Label
+{
+	public LabelSubtitleDesktop()
+	{
+		InitializeComponent();
+	}
+}

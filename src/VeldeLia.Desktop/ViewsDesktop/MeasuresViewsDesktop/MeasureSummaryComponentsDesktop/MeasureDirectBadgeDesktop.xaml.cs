@@ -1,0 +1,9 @@
+namespace VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasureSummaryComponentsDesktop;
+
+public partial class MeasureDirectBadgeDesktop : Frame
+{
+    public MeasureDirectBadgeDesktop()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,9 @@
+namespace VeldeLia.Mobile.Components.ParametersPageComponents;
+
+public partial class LabelSubtitleParametersPage : Label
+{
+	public LabelSubtitleParametersPage()
+	{
+		InitializeComponent();
+	}
+}

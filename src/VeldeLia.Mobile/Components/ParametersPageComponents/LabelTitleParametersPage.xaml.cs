@@ -1,0 +1,9 @@
+namespace VeldeLia.Mobile.Components.ParametersPageComponents;
+
+public partial class LabelTitleParametersPage : Label
+{
+	public LabelTitleParametersPage()
+	{
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,9 @@
+namespace VeldeLia.Mobile.Components.ProductsPageComponents;
+
+public partial class HexagonalImageButton : ImageButton
+{
+	public HexagonalImageButton()
+	{
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,9 @@
+namespace VeldeLia.Mobile.Components.SensorsPageComponents.SensorsPagesConnectedComponents;
+
+public partial class SerialNumberLabel : Label
+{
+	public SerialNumberLabel()
+	{
+		InitializeComponent();
+	}
+}

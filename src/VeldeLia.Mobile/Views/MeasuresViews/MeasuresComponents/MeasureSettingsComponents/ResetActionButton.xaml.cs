@@ -1,0 +1,9 @@
+namespace VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureSettingsComponents;
+
+public partial class ResetActionButton : Button
+{
+	public ResetActionButton()
+	{
+		InitializeComponent();
+	}
+}

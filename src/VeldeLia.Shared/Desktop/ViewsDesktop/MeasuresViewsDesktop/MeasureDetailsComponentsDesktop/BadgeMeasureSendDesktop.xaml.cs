@@ -1,0 +1,9 @@
+namespace VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasureDetailsComponentsDesktop;
+
+public partial class BadgeMeasureSendDesktop : Frame
+{
+    public BadgeMeasureSendDesktop()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,9 @@
+namespace VeldeLia.Desktop.Pages;
+
+public partial class MapPageDesktop : ContentView
+{
+	public MapPageDesktop()
+	{
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,9 @@
+namespace VeldeLia.Mobile.Views.GraphsViews.GraphsComponents;
+
+public partial class GraphInformationLabel : Label
+{
+	public GraphInformationLabel()
+	{
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,8 @@
+namespace VeldeLia.Mobile.Views.GraphsViews.GraphsComponents;
+public partial class GraphInformationTitleLabel : Label
+{
+	public GraphInformationTitleLabel()
+	{
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+using Microsoft.Maui.Controls.Xaml;
+
+namespace VeldeLia.Mobile.Views.SensorsViews.SensorsComponents.SensorsConnectedComponents;
+
+public partial class SensorInformationsTitle : Label
+{
+    public SensorInformationsTitle()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,50 @@
+using VeldeLia.Desktop.Components.SensorPageDesktopComponents;
+using VeldeLia.Resources.Strings;
+using VeldeLia.Sensors.Global;
+
+namespace VeldeLia.Desktop.ViewModels.ComponentsViewModels.SensorPageComponentsViewModels;
+
+public class ConnexionDialogDesktopViewModel : VeldeLia.Mobile.ViewModels.BaseViewModel
+{
+    public static ConnexionDialogDesktopViewModel Instance { get; } = new ConnexionDialogDesktopViewModel();
+    
+    public SensorModel SensorClicked 
+    {
+        get => GetValue<SensorModel>();
+        set => SetValue(value);
+    }
+    
+    public string DesignationSensor
+    {
+        get
+        {
+            var designationSensor = "";
+            if (SensorClicked is null) return designationSensor;
+            var connectMode = SensorClicked.CommunicationType == "usbport.png" ? 
+                AppRes.SensorConnexionDialog_SensorInformation_InUsb : 
+                AppRes.SensorConnexionDialog_SensorInformation_InBluetooth;
+            designationSensor = $"{SensorClicked.Name} ({SensorClicked.SerialNumber}) {connectMode}";
+            return designationSensor;
+        }
+    }
+    
+    internal void ConnectSensor()
+    {
+        PagesViewModels.SensorPageDesktopViewModel.Instance.ConnectToSensor(SensorClicked);
+        CloseDialog();
+    }
+    
+     public void OpenDialog(SensorModel sensor)
+    {
+        SensorClicked = sensor;
+        OnPropertyChanged(nameof(DesignationSensor));
+        ConnexionDialogDesktop.Instance.IsOpen = true;
+        ConnexionDialogDesktop.Instance.Show();
+    }
+    
+    public void CloseDialog()
+    {
+        if(ConnexionDialogDesktop.Instance.IsOpen)
+            ConnexionDialogDesktop.Instance.IsOpen = false;
+    }
+}

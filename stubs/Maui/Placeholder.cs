@@ -1,0 +1,2 @@
+// Stand-in for Microsoft.Maui (placeholder).
+namespace Microsoft.Maui { }

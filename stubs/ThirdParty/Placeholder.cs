@@ -1,0 +1,2 @@
+// Stand-ins for third-party packages (placeholder).
+namespace Syncfusion { }

@@ -1,0 +1,2 @@
+// Stand-in for MAUI's XAML compiler (placeholder).
+namespace VeldeLia.Stubs.XamlGenerator { }

@@ -1,0 +1,173 @@
+// Stand-in for Microsoft.Maui.Controls.BindableObject / BindableProperty (MAUI is not served here): bindable values with defaults
+// and change callbacks, bindings, and the BindingContext that children inherit from their parent.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace Microsoft.Maui.Controls
+{
+    public enum BindingMode { Default, TwoWay, OneWay, OneWayToSource, OneTime }
+
+    public sealed class BindableProperty
+    {
+        public delegate void BindingPropertyChangedDelegate(BindableObject bindable, object oldValue, object newValue);
+
+        BindableProperty() { }
+
+        public string PropertyName { get; private set; }
+        public Type ReturnType { get; private set; }
+        public Type DeclaringType { get; private set; }
+        public object DefaultValue { get; private set; }
+        public BindingMode DefaultBindingMode { get; private set; }
+        internal BindingPropertyChangedDelegate PropertyChanged { get; private set; }
+        internal bool IsAttached { get; private set; }
+
+        public static BindableProperty Create(string propertyName, Type returnType, Type declaringType, object defaultValue = null,
+            BindingMode defaultBindingMode = BindingMode.OneWay, BindingPropertyChangedDelegate propertyChanged = null)
+        {
+            if (defaultValue == null && returnType.IsValueType)
+                defaultValue = Activator.CreateInstance(returnType);
+            return new BindableProperty
+            {
+                PropertyName = propertyName,
+                ReturnType = returnType,
+                DeclaringType = declaringType,
+                DefaultValue = defaultValue,
+                DefaultBindingMode = defaultBindingMode == BindingMode.Default ? BindingMode.OneWay : defaultBindingMode,
+                PropertyChanged = propertyChanged,
+            };
+        }
+
+        public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null,
+            BindingMode defaultBindingMode = BindingMode.OneWay, BindingPropertyChangedDelegate propertyChanged = null)
+        {
+            var property = Create(propertyName, returnType, declaringType, defaultValue, defaultBindingMode, propertyChanged);
+            property.IsAttached = true;
+            return property;
+        }
+
+        public override string ToString() => $"{DeclaringType?.Name}.{PropertyName}";
+    }
+
+    public abstract class BindableObject : INotifyPropertyChanged
+    {
+        public static readonly BindableProperty BindingContextProperty =
+            BindableProperty.Create(nameof(BindingContext), typeof(object), typeof(BindableObject), null, BindingMode.OneWay,
+                (bindable, oldValue, newValue) => bindable.BindingContextHasChanged());
+
+        readonly Dictionary<BindableProperty, object> _values = new();
+        readonly Dictionary<BindableProperty, BindingExpression> _bindings = new();
+        bool _bindingContextSetExplicitly;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+        public event PropertyChangingEventHandler PropertyChanging;
+        public event EventHandler BindingContextChanged;
+
+        public object BindingContext
+        {
+            get => GetValue(BindingContextProperty);
+            set
+            {
+                _bindingContextSetExplicitly = true;
+                SetValue(BindingContextProperty, value);
+            }
+        }
+
+        public object GetValue(BindableProperty property) =>
+            _values.TryGetValue(property, out var value) ? value : property.DefaultValue;
+
+        /// <summary>Whether the property holds a value of its own (set, bound or inherited), as opposed to its default.</summary>
+        public bool IsSet(BindableProperty property) => _values.ContainsKey(property);
+
+        /// <summary>Sets a value as code or XAML does: a OneWay binding on the property is dropped, a TwoWay one pushes the value back.</summary>
+        public void SetValue(BindableProperty property, object value)
+        {
+            if (_bindings.TryGetValue(property, out var expression))
+            {
+                if (expression.Mode is BindingMode.OneWay or BindingMode.OneTime)
+                    RemoveBinding(property);
+                else if (SetValueCore(property, value))
+                    expression.UpdateSource();
+                return;
+            }
+            SetValueCore(property, value);
+        }
+
+        public void ClearValue(BindableProperty property)
+        {
+            var old = GetValue(property);
+            _values.Remove(property);
+            Changed(property, old, property.DefaultValue);
+        }
+
+        internal bool SetValueCore(BindableProperty property, object value)
+        {
+            value = BindingExpression.ConvertTo(value, property.ReturnType);
+            var old = GetValue(property);
+            bool had = _values.ContainsKey(property);
+            if (had && Equals(old, value))
+                return false;
+            OnPropertyChanging(property.PropertyName);
+            _values[property] = value;
+            if (!Equals(old, value))
+                Changed(property, old, value);
+            return true;
+        }
+
+        void Changed(BindableProperty property, object oldValue, object newValue)
+        {
+            property.PropertyChanged?.Invoke(this, oldValue, newValue);
+            OnPropertyChanged(property.PropertyName);
+        }
+
+        public void SetBinding(BindableProperty targetProperty, BindingBase binding)
+        {
+            RemoveBinding(targetProperty);
+            var expression = new BindingExpression(this, targetProperty, (Binding)binding);
+            _bindings[targetProperty] = expression;
+            expression.Apply();
+        }
+
+        public void RemoveBinding(BindableProperty property)
+        {
+            if (_bindings.Remove(property, out var expression))
+                expression.Detach();
+        }
+
+        /// <summary>The binding set on a property, if any.</summary>
+        public BindingBase GetBinding(BindableProperty property) =>
+            _bindings.TryGetValue(property, out var expression) ? expression.Binding : null;
+
+        /// <summary>Gives a child the BindingContext of its parent, unless the child has one of its own.</summary>
+        public static void SetInheritedBindingContext(BindableObject bindable, object value)
+        {
+            if (bindable._bindings.TryGetValue(BindingContextProperty, out var expression))
+                expression.Apply();
+            else if (!bindable._bindingContextSetExplicitly)
+                bindable.SetValueCore(BindingContextProperty, value);
+        }
+
+        void BindingContextHasChanged()
+        {
+            foreach (var expression in new List<BindingExpression>(_bindings.Values))
+                if (expression.Property != BindingContextProperty || expression.Binding.Source != null)
+                    expression.Apply();
+            OnBindingContextChanged();
+        }
+
+        protected virtual void OnBindingContextChanged() => BindingContextChanged?.Invoke(this, EventArgs.Empty);
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null) =>
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+        protected virtual void OnPropertyChanging([CallerMemberName] string propertyName = null) =>
+            PropertyChanging?.Invoke(this, new PropertyChangingEventArgs(propertyName));
+    }
+
+    public static class BindableObjectExtensions
+    {
+        public static void SetBinding(this BindableObject self, BindableProperty targetProperty, string path) =>
+            self.SetBinding(targetProperty, new Binding(path));
+    }
+}

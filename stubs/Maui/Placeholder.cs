@@ -1,2 +1,0 @@
-// Stand-in for Microsoft.Maui (placeholder).
-namespace Microsoft.Maui { }

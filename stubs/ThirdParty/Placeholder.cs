@@ -1,2 +1,0 @@
-// Stand-ins for third-party packages (placeholder).
-namespace Syncfusion { }

@@ -1,0 +1,92 @@
+// Stand-in for Syncfusion.Maui.Charts (not served here): SfCartesianChart holding its axes, series, zoom/pan behaviour and palette; series
+// bound to their items (ItemsSource, XBindingPath, YBindingPath). Axes and series are logical children of the chart. Nothing is drawn.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Microsoft.Maui.Controls;
+using Syncfusion.Maui.Core;
+
+namespace Syncfusion.Maui.Charts
+{
+    public abstract class ChartBase : View
+    {
+        public IList<Brush> PaletteBrushes { get; set; }
+    }
+
+    [ContentProperty(nameof(Series))]
+    public class SfCartesianChart : ChartBase
+    {
+        public SfCartesianChart()
+        {
+            XAxes = SyncfusionTree.ChildCollection<ChartAxis>(this);
+            YAxes = SyncfusionTree.ChildCollection<ChartAxis>(this);
+            Series = SyncfusionTree.ChildCollection<CartesianSeries>(this);
+        }
+
+        public ObservableCollection<ChartAxis> XAxes { get; }
+        public ObservableCollection<ChartAxis> YAxes { get; }
+        public ObservableCollection<CartesianSeries> Series { get; }
+        public ChartZoomPanBehavior ZoomPanBehavior { get; set; }
+    }
+
+    public class ChartZoomPanBehavior : Element
+    {
+        public bool EnablePanning { get; set; } = true;
+        public bool EnablePinchZooming { get; set; } = true;
+        public bool EnableDirectionalZooming { get; set; }
+        public bool EnableSelectionZooming { get; set; }
+    }
+
+    public abstract class ChartAxis : Element
+    {
+        public static readonly BindableProperty IsVisibleProperty = BindableProperty.Create(nameof(IsVisible), typeof(bool), typeof(ChartAxis), true);
+
+        public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
+
+        /// <summary>The name a series gives as its YAxisName to be plotted against this axis.</summary>
+        public string Name { get; set; }
+
+        public ChartAxisTitle Title { get; set; }
+    }
+
+    public class NumericalAxis : ChartAxis
+    {
+    }
+
+    public class DateTimeAxis : ChartAxis
+    {
+    }
+
+    public class ChartAxisTitle : Element
+    {
+        public string Text { get; set; }
+    }
+
+    public abstract class ChartSeries : Element
+    {
+        public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(object), typeof(ChartSeries));
+        public static readonly BindableProperty IsVisibleProperty = BindableProperty.Create(nameof(IsVisible), typeof(bool), typeof(ChartSeries), true);
+
+        public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
+
+        /// <summary>The property of each item that gives its X value.</summary>
+        public string XBindingPath { get; set; }
+    }
+
+    public abstract class CartesianSeries : ChartSeries
+    {
+        /// <summary>The property of each item that gives its Y value.</summary>
+        public string YBindingPath { get; set; }
+
+        /// <summary>The Name of the Y axis this series is plotted against (the first one when empty).</summary>
+        public string YAxisName { get; set; }
+    }
+
+    public class LineSeries : CartesianSeries
+    {
+    }
+
+    public class StackingColumnSeries : CartesianSeries
+    {
+    }
+}

@@ -1,0 +1,127 @@
+// Stand-in for Syncfusion.Maui.Core (not served here): SfView, SfContentView, SfTextInputLayout, LabelStyle, SfChipGroup, SfBusyIndicator
+// and the theme dictionary. Plain controls on the MAUI stand-in that hold the values the app sets or binds; nothing is drawn.
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+
+[assembly: XmlnsDefinition("http://schemas.syncfusion.com/maui", "Syncfusion.Maui.Core")]
+
+namespace Syncfusion.Maui.Core
+{
+    public enum ContainerType { Filled, Outlined, None }
+
+    public class SfView : View
+    {
+        public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(SfView));
+
+        public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
+    }
+
+    [ContentProperty(nameof(Content))]
+    public class SfContentView : SfView
+    {
+        public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(SfContentView),
+            propertyChanged: SyncfusionTree.ReplaceChild);
+
+        public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
+    }
+
+    /// <summary>A labelled frame around an input view (its Content).</summary>
+    public class SfTextInputLayout : SfContentView
+    {
+        public static readonly BindableProperty HintProperty = BindableProperty.Create(nameof(Hint), typeof(string), typeof(SfTextInputLayout), string.Empty);
+        public static readonly BindableProperty ShowHintProperty = BindableProperty.Create(nameof(ShowHint), typeof(bool), typeof(SfTextInputLayout), true);
+        public static readonly BindableProperty ContainerTypeProperty = BindableProperty.Create(nameof(ContainerType), typeof(ContainerType), typeof(SfTextInputLayout));
+        public static readonly BindableProperty ContainerBackgroundProperty = BindableProperty.Create(nameof(ContainerBackground), typeof(Brush), typeof(SfTextInputLayout));
+        public static readonly BindableProperty StrokeProperty = BindableProperty.Create(nameof(Stroke), typeof(Color), typeof(SfTextInputLayout));
+        public static readonly BindableProperty OutlineCornerRadiusProperty = BindableProperty.Create(nameof(OutlineCornerRadius), typeof(double), typeof(SfTextInputLayout), 3.5);
+        public static readonly BindableProperty InputViewPaddingProperty = BindableProperty.Create(nameof(InputViewPadding), typeof(Thickness), typeof(SfTextInputLayout));
+        public static readonly BindableProperty HintLabelStyleProperty = BindableProperty.Create(nameof(HintLabelStyle), typeof(LabelStyle), typeof(SfTextInputLayout),
+            propertyChanged: SyncfusionTree.ReplaceChild);
+        public static readonly BindableProperty LeadingViewProperty = BindableProperty.Create(nameof(LeadingView), typeof(View), typeof(SfTextInputLayout),
+            propertyChanged: SyncfusionTree.ReplaceChild);
+        public static readonly BindableProperty TrailingViewProperty = BindableProperty.Create(nameof(TrailingView), typeof(View), typeof(SfTextInputLayout),
+            propertyChanged: SyncfusionTree.ReplaceChild);
+
+        public string Hint { get => (string)GetValue(HintProperty); set => SetValue(HintProperty, value); }
+        public bool ShowHint { get => (bool)GetValue(ShowHintProperty); set => SetValue(ShowHintProperty, value); }
+        public ContainerType ContainerType { get => (ContainerType)GetValue(ContainerTypeProperty); set => SetValue(ContainerTypeProperty, value); }
+        public Brush ContainerBackground { get => (Brush)GetValue(ContainerBackgroundProperty); set => SetValue(ContainerBackgroundProperty, value); }
+        public Color Stroke { get => (Color)GetValue(StrokeProperty); set => SetValue(StrokeProperty, value); }
+        public double OutlineCornerRadius { get => (double)GetValue(OutlineCornerRadiusProperty); set => SetValue(OutlineCornerRadiusProperty, value); }
+        public Thickness InputViewPadding { get => (Thickness)GetValue(InputViewPaddingProperty); set => SetValue(InputViewPaddingProperty, value); }
+        public LabelStyle HintLabelStyle { get => (LabelStyle)GetValue(HintLabelStyleProperty); set => SetValue(HintLabelStyleProperty, value); }
+        public View LeadingView { get => (View)GetValue(LeadingViewProperty); set => SetValue(LeadingViewProperty, value); }
+        public View TrailingView { get => (View)GetValue(TrailingViewProperty); set => SetValue(TrailingViewProperty, value); }
+    }
+
+    /// <summary>Text style of a Syncfusion label (e.g. the hint of SfTextInputLayout).</summary>
+    public class LabelStyle : Element
+    {
+        public Color TextColor { get; set; }
+        public double FontSize { get; set; }
+        public string FontFamily { get; set; }
+    }
+
+    /// <summary>A group of chips, one per item of ItemsSource.</summary>
+    public class SfChipGroup : View
+    {
+        public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IList), typeof(SfChipGroup));
+
+        public IList ItemsSource { get => (IList)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public Brush ChipBackground { get; set; }
+        public Brush ChipStroke { get; set; }
+        public Color ChipTextColor { get; set; }
+        public CornerRadius ChipCornerRadius { get; set; }
+        public Thickness ChipPadding { get; set; }
+        public Layout ChipLayout { get; set; }
+    }
+
+    /// <summary>A busy animation; IsRunning says whether it turns.</summary>
+    public class SfBusyIndicator : View
+    {
+        public static readonly BindableProperty IsRunningProperty = BindableProperty.Create(nameof(IsRunning), typeof(bool), typeof(SfBusyIndicator));
+
+        public bool IsRunning { get => (bool)GetValue(IsRunningProperty); set => SetValue(IsRunningProperty, value); }
+        public Color IndicatorColor { get; set; }
+    }
+
+    /// <summary>Keeps the sub-objects a control holds (content, styles, series...) in its logical tree, so they inherit its BindingContext.</summary>
+    static class SyncfusionTree
+    {
+        public static void ReplaceChild(BindableObject bindable, object oldValue, object newValue)
+        {
+            ((Element)bindable).RemoveLogicalChild(oldValue as Element);
+            ((Element)bindable).AddLogicalChild(newValue as Element);
+        }
+
+        /// <summary>A collection whose items are logical children of the owner while they are in it.</summary>
+        public static ObservableCollection<T> ChildCollection<T>(Element owner) where T : Element
+        {
+            var items = new ObservableCollection<T>();
+            var held = new List<T>();
+            items.CollectionChanged += (_, _) =>
+            {
+                foreach (var gone in held.Except(items).ToList())
+                    owner.RemoveLogicalChild(gone);
+                foreach (var added in items.Except(held).ToList())
+                    owner.AddLogicalChild(added);
+                held.Clear();
+                held.AddRange(items);
+            };
+            return items;
+        }
+    }
+}
+
+namespace Syncfusion.Maui.Themes
+{
+    /// <summary>The dictionary holding Syncfusion's theme resources (App.xaml.cs imports this namespace; nothing is themed here).</summary>
+    public class SyncfusionThemeResourceDictionary : ResourceDictionary
+    {
+    }
+}

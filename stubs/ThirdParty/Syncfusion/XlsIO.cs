@@ -1,0 +1,194 @@
+// Stand-in for Syncfusion.XlsIO and Syncfusion.Drawing.Color (not served here): the members the export services call, each doing its work
+// through ClosedXML - open the template stream, write texts, numbers, colours and pictures into cells, hide/activate sheets, save a real .xlsx.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ClosedXML.Excel;
+
+namespace Syncfusion.Drawing
+{
+    public readonly struct Color
+    {
+        Color(int a, int r, int g, int b) => (A, R, G, B) = ((byte)a, (byte)r, (byte)g, (byte)b);
+
+        public byte A { get; }
+        public byte R { get; }
+        public byte G { get; }
+        public byte B { get; }
+
+        public static Color FromArgb(int alpha, int red, int green, int blue) => new(alpha, red, green, blue);
+    }
+}
+
+namespace Syncfusion.XlsIO
+{
+    /// <summary>Palette colours, as Excel names them.</summary>
+    public enum ExcelKnownColors { White = 9 }
+
+    public enum WorksheetVisibility { Visible, Hidden, StrongHidden }
+
+    public interface IApplication { IWorkbooks Workbooks { get; } }
+
+    public interface IWorkbooks { IWorkbook Open(Stream stream); }
+
+    public interface IWorkbook
+    {
+        IWorksheets Worksheets { get; }
+        void SaveAs(Stream stream);
+    }
+
+    public interface IWorksheets { IWorksheet this[int index] { get; } }
+
+    public interface IWorksheet
+    {
+        /// <summary>A cell or range by its address ("A4", "A4:Q4").</summary>
+        IRange this[string name] { get; }
+        IRange Range { get; }
+        IPictures Pictures { get; }
+        WorksheetVisibility Visibility { get; set; }
+        void Activate();
+    }
+
+    public interface IRange
+    {
+        IRange this[string name] { get; }
+        string Text { get; set; }
+        double Number { get; set; }
+        IStyle CellStyle { get; }
+    }
+
+    public interface IStyle
+    {
+        /// <summary>The fill colour of the cells (Excel ignores the alpha of a fill).</summary>
+        Syncfusion.Drawing.Color Color { get; set; }
+        IFont Font { get; }
+    }
+
+    public interface IFont { ExcelKnownColors Color { get; set; } }
+
+    public interface IPictures
+    {
+        /// <summary>Puts an image with its top-left corner on a cell, scaled to scaleWidth / scaleHeight percent of its size.</summary>
+        void AddPicture(int topRow, int leftColumn, Stream stream, int scaleWidth, int scaleHeight);
+    }
+
+    public class ExcelEngine : IDisposable
+    {
+        readonly Application _application = new();
+
+        public IApplication Excel => _application;
+
+        public void Dispose() => _application.Dispose();
+
+        sealed class Application : IApplication, IWorkbooks, IDisposable
+        {
+            readonly List<XLWorkbook> _opened = new();
+
+            public IWorkbooks Workbooks => this;
+
+            public IWorkbook Open(Stream stream)
+            {
+                var workbook = new XLWorkbook(stream ?? throw new ArgumentNullException(nameof(stream)));
+                _opened.Add(workbook);
+                return new Workbook(workbook);
+            }
+
+            public void Dispose() => _opened.ForEach(workbook => workbook.Dispose());
+        }
+    }
+
+    sealed class Workbook : IWorkbook, IWorksheets
+    {
+        readonly XLWorkbook _workbook;
+
+        public Workbook(XLWorkbook workbook) => _workbook = workbook;
+
+        public IWorksheets Worksheets => this;
+
+        public IWorksheet this[int index] => new Worksheet(_workbook.Worksheet(index + 1));
+
+        public void SaveAs(Stream stream) => _workbook.SaveAs(stream);
+    }
+
+    sealed class Worksheet : IWorksheet, IPictures
+    {
+        readonly IXLWorksheet _sheet;
+
+        public Worksheet(IXLWorksheet sheet) => _sheet = sheet;
+
+        public IRange this[string name] => new Range(_sheet.Range(name));
+        public IRange Range => new Range(_sheet.Range(1, 1, XLHelper.MaxRowNumber, XLHelper.MaxColumnNumber));
+        public IPictures Pictures => this;
+
+        public WorksheetVisibility Visibility
+        {
+            get => (WorksheetVisibility)_sheet.Visibility;
+            set
+            {
+                _sheet.Visibility = (XLWorksheetVisibility)value;
+                // As in Excel, a hidden sheet cannot stay the active one: the first visible sheet takes its place.
+                var firstVisible = _sheet.Workbook.Worksheets.FirstOrDefault(sheet => sheet.Visibility == XLWorksheetVisibility.Visible);
+                if (value != WorksheetVisibility.Visible && _sheet.TabActive && firstVisible != null)
+                    Activate(firstVisible);
+            }
+        }
+
+        public void Activate() => Activate(_sheet);
+
+        static void Activate(IXLWorksheet sheet)
+        {
+            foreach (var other in sheet.Workbook.Worksheets)
+                other.SetTabSelected(false);
+            sheet.SetTabActive().SetTabSelected();
+        }
+
+        public void AddPicture(int topRow, int leftColumn, Stream stream, int scaleWidth, int scaleHeight) =>
+            _sheet.AddPicture(stream).MoveTo(_sheet.Cell(topRow, leftColumn))
+                .ScaleWidth(scaleWidth / 100.0, true).ScaleHeight(scaleHeight / 100.0, true);
+    }
+
+    sealed class Range : IRange, IStyle, IFont
+    {
+        readonly IXLRange _range;
+
+        public Range(IXLRange range) => _range = range;
+
+        public IRange this[string name] => new Range(_range.Worksheet.Range(name));
+
+        public string Text
+        {
+            get => _range.FirstCell().GetFormattedString();
+            set => _range.Value = value;
+        }
+
+        public double Number
+        {
+            get => _range.FirstCell().Value.IsNumber ? _range.FirstCell().Value.GetNumber() : double.NaN;
+            set => _range.Value = value;
+        }
+
+        public IStyle CellStyle => this;
+        public IFont Font => this;
+
+        Syncfusion.Drawing.Color IStyle.Color
+        {
+            get
+            {
+                var color = _range.FirstCell().Style.Fill.BackgroundColor.Color;
+                return Syncfusion.Drawing.Color.FromArgb(color.A, color.R, color.G, color.B);
+            }
+            set
+            {
+                _range.Style.Fill.PatternType = XLFillPatternValues.Solid;
+                _range.Style.Fill.BackgroundColor = XLColor.FromArgb(value.R, value.G, value.B);
+            }
+        }
+
+        ExcelKnownColors IFont.Color
+        {
+            get => Enum.TryParse<ExcelKnownColors>(_range.FirstCell().Style.Font.FontColor.Color.Name, out var known) ? known : default;
+            set => _range.Style.Font.FontColor = XLColor.FromName(value.ToString());
+        }
+    }
+}

@@ -1,0 +1,61 @@
+// Stand-in for ZXing.Net.Maui and ZXing.Net.Maui.Controls (not served here). A camera is a device: CameraBarcodeReaderView detects
+// nothing by itself; a test or the host raises BarcodesDetected with SendBarcodesDetected(values), as if the camera had read them.
+using System;
+using System.Linq;
+using Microsoft.Maui.Controls;
+using ZXing.Net.Maui;
+
+namespace ZXing.Net.Maui
+{
+    [Flags]
+    public enum BarcodeFormat
+    {
+        Aztec = 1, CodaBar = 2, Code39 = 4, Code93 = 8, Code128 = 16, DataMatrix = 32, Ean8 = 64, Ean13 = 128, Itf = 256,
+        Pdf417 = 512, QrCode = 1024, UpcA = 2048, UpcE = 4096,
+    }
+
+    public static class BarcodeFormats
+    {
+        public const BarcodeFormat All = BarcodeFormat.Aztec | BarcodeFormat.CodaBar | BarcodeFormat.Code39 | BarcodeFormat.Code93
+            | BarcodeFormat.Code128 | BarcodeFormat.DataMatrix | BarcodeFormat.Ean8 | BarcodeFormat.Ean13 | BarcodeFormat.Itf
+            | BarcodeFormat.Pdf417 | BarcodeFormat.QrCode | BarcodeFormat.UpcA | BarcodeFormat.UpcE;
+    }
+
+    public record BarcodeReaderOptions
+    {
+        public bool AutoRotate { get; init; }
+        public BarcodeFormat Formats { get; init; }
+        public bool Multiple { get; init; }
+    }
+
+    public class BarcodeResult
+    {
+        public BarcodeResult(string value) => Value = value;
+
+        public string Value { get; }
+    }
+
+    public class BarcodeDetectionEventArgs : EventArgs
+    {
+        public BarcodeDetectionEventArgs(BarcodeResult[] results) => Results = results;
+
+        public BarcodeResult[] Results { get; }
+    }
+}
+
+namespace ZXing.Net.Maui.Controls
+{
+    public class CameraBarcodeReaderView : View
+    {
+        public BarcodeReaderOptions Options { get; set; } = new();
+
+        public event EventHandler<BarcodeDetectionEventArgs> BarcodesDetected;
+
+        /// <summary>The camera read these codes: raises BarcodesDetected with them (only the first unless Options.Multiple).</summary>
+        public void SendBarcodesDetected(params string[] values)
+        {
+            var results = values.Take(Options?.Multiple == true ? values.Length : 1).Select(value => new BarcodeResult(value)).ToArray();
+            BarcodesDetected?.Invoke(this, new BarcodeDetectionEventArgs(results));
+        }
+    }
+}

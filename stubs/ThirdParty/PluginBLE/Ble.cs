@@ -50,14 +50,6 @@ namespace Plugin.BLE.Abstractions.EventArgs
 
         public ICharacteristic Characteristic { get; }
     }
-
-    public class BluetoothStateChangedArgs : System.EventArgs
-    {
-        public BluetoothStateChangedArgs(BluetoothState oldState, BluetoothState newState) => (OldState, NewState) = (oldState, newState);
-
-        public BluetoothState OldState { get; }
-        public BluetoothState NewState { get; }
-    }
 }
 
 namespace Plugin.BLE.Abstractions.Contracts
@@ -67,10 +59,8 @@ namespace Plugin.BLE.Abstractions.Contracts
     public interface IBluetoothLE
     {
         BluetoothState State { get; }
-        bool IsAvailable { get; }
         bool IsOn { get; }
         IAdapter Adapter { get; }
-        event EventHandler<BluetoothStateChangedArgs> StateChanged;
     }
 
     public interface IAdapter
@@ -140,7 +130,7 @@ namespace Plugin.BLE
         /// <summary>Removes every peripheral (connected ones are disconnected) and turns Bluetooth back on.</summary>
         public static void Clear() => _current.Clear();
 
-        /// <summary>Sets the state of the phone's Bluetooth (raises StateChanged).</summary>
+        /// <summary>Sets the state of the phone's Bluetooth (when it is not On, connections drop and scans find nothing).</summary>
         public static void SetState(BluetoothState state) => _current.SetState(state);
     }
 
@@ -216,10 +206,8 @@ namespace Plugin.BLE
         public BluetoothLE() => _adapter = new Adapter(this);
 
         public BluetoothState State => _state;
-        public bool IsAvailable => _state != BluetoothState.Unavailable;
         public bool IsOn => _state == BluetoothState.On;
         public IAdapter Adapter => _adapter;
-        public event EventHandler<BluetoothStateChangedArgs> StateChanged;
 
         public void Register(SimulatedPeripheral peripheral) => _adapter.Register(peripheral);
 
@@ -231,12 +219,9 @@ namespace Plugin.BLE
 
         public void SetState(BluetoothState state)
         {
-            var old = _state;
             _state = state;
             if (state != BluetoothState.On)
                 _adapter.Clear(keepPeripherals: true);
-            if (old != state)
-                StateChanged?.Invoke(this, new BluetoothStateChangedArgs(old, state));
         }
     }
 

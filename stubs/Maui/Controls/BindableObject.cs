@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using Microsoft.Maui.Dispatching;
 
 namespace Microsoft.Maui.Controls
 {
@@ -64,6 +65,9 @@ namespace Microsoft.Maui.Controls
         public event PropertyChangingEventHandler PropertyChanging;
         public event EventHandler BindingContextChanged;
 
+        /// <summary>The dispatcher of the main (UI) thread.</summary>
+        public IDispatcher Dispatcher => MainDispatcher.Instance;
+
         public object BindingContext
         {
             get => GetValue(BindingContextProperty);
@@ -80,18 +84,16 @@ namespace Microsoft.Maui.Controls
         /// <summary>Whether the property holds a value of its own (set, bound or inherited), as opposed to its default.</summary>
         public bool IsSet(BindableProperty property) => _values.ContainsKey(property);
 
-        /// <summary>Sets a value as code or XAML does: a OneWay binding on the property is dropped, a TwoWay one pushes the value back.</summary>
+        /// <summary>Sets a value as code or XAML does: a OneWay binding on the property is dropped, a TwoWay one pushes the value back
+        /// (before the change callbacks run, so that a handler of e.g. TextChanged already finds the new value in its view model).</summary>
         public void SetValue(BindableProperty property, object value)
         {
-            if (_bindings.TryGetValue(property, out var expression))
+            if (_bindings.TryGetValue(property, out var expression) && expression.Mode is BindingMode.OneWay or BindingMode.OneTime)
             {
-                if (expression.Mode is BindingMode.OneWay or BindingMode.OneTime)
-                    RemoveBinding(property);
-                else if (SetValueCore(property, value))
-                    expression.UpdateSource();
-                return;
+                RemoveBinding(property);
+                expression = null;
             }
-            SetValueCore(property, value);
+            SetValueCore(property, value, expression);
         }
 
         public void ClearValue(BindableProperty property)
@@ -101,7 +103,7 @@ namespace Microsoft.Maui.Controls
             Changed(property, old, property.DefaultValue);
         }
 
-        internal bool SetValueCore(BindableProperty property, object value)
+        internal bool SetValueCore(BindableProperty property, object value, BindingExpression fromTarget = null)
         {
             value = BindingExpression.ConvertTo(value, property.ReturnType);
             var old = GetValue(property);
@@ -111,14 +113,17 @@ namespace Microsoft.Maui.Controls
             OnPropertyChanging(property.PropertyName);
             _values[property] = value;
             if (!Equals(old, value))
+            {
+                fromTarget?.UpdateSource();
                 Changed(property, old, value);
+            }
             return true;
         }
 
         void Changed(BindableProperty property, object oldValue, object newValue)
         {
-            property.PropertyChanged?.Invoke(this, oldValue, newValue);
             OnPropertyChanged(property.PropertyName);
+            property.PropertyChanged?.Invoke(this, oldValue, newValue);
         }
 
         public void SetBinding(BindableProperty targetProperty, BindingBase binding)
@@ -132,7 +137,7 @@ namespace Microsoft.Maui.Controls
         public void RemoveBinding(BindableProperty property)
         {
             if (_bindings.Remove(property, out var expression))
-                expression.Detach();
+                expression.Remove();
         }
 
         /// <summary>The binding set on a property, if any.</summary>

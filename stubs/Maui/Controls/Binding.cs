@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Reflection;
+using Microsoft.Maui.ApplicationModel;
 
 namespace Microsoft.Maui.Controls
 {
@@ -46,6 +47,7 @@ namespace Microsoft.Maui.Controls
     {
         readonly BindableObject _target;
         readonly List<(INotifyPropertyChanged Source, PropertyChangedEventHandler Handler)> _listeners = new();
+        bool _removed;
 
         public BindingExpression(BindableObject target, BindableProperty property, Binding binding)
         {
@@ -65,20 +67,29 @@ namespace Microsoft.Maui.Controls
             ? (_target as Element)?.Parent?.BindingContext
             : _target.BindingContext);
 
-        /// <summary>Reads the path from the source and sets the target, listening to each step.</summary>
+        /// <summary>Reads the path from the source and sets the target, listening to each step. A path that cannot be followed
+        /// (no source yet, a null step, a missing member) gives the target its default value, without the converter.</summary>
         public void Apply()
         {
             Detach();
             object current = Root;
+            bool resolved = current != null;
             var parts = Parts;
-            for (int i = 0; i < parts.Length && current != null; i++)
+            for (int i = 0; i < parts.Length && resolved; i++)
             {
                 Listen(current, parts[i]);
-                current = ReadMember(current, parts[i], out _);
+                resolved = TryReadMember(current, parts[i], out current, out _) && (current != null || i == parts.Length - 1);
             }
             if (Mode == BindingMode.OneWayToSource)
                 return;
-            _target.SetValueCore(Property, ToTarget(current));
+            _target.SetValueCore(Property, resolved ? ToTarget(current) : Property.DefaultValue);
+        }
+
+        /// <summary>The binding is taken off its target: it no longer listens nor applies.</summary>
+        public void Remove()
+        {
+            _removed = true;
+            Detach();
         }
 
         public void Detach()
@@ -94,8 +105,13 @@ namespace Microsoft.Maui.Controls
                 return;
             PropertyChangedEventHandler handler = (_, e) =>
             {
+                // a source may change on any thread: the target is updated on the main thread, as MAUI does
                 if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == member)
-                    Apply();
+                    MainThread.BeginInvokeOnMainThread(() =>
+                    {
+                        if (!_removed)
+                            Apply();
+                    });
             };
             notifier.PropertyChanged += handler;
             _listeners.Add((notifier, handler));
@@ -120,10 +136,10 @@ namespace Microsoft.Maui.Controls
                 return;
             object owner = Root;
             for (int i = 0; i < parts.Length - 1 && owner != null; i++)
-                owner = ReadMember(owner, parts[i], out _);
+                TryReadMember(owner, parts[i], out owner, out _);
             if (owner == null)
                 return;
-            ReadMember(owner, parts[^1], out var property);
+            TryReadMember(owner, parts[^1], out _, out var property);
             if (property == null || !property.CanWrite)
                 return;
             object value = _target.GetValue(Property);
@@ -139,18 +155,25 @@ namespace Microsoft.Maui.Controls
             }
         }
 
-        static object ReadMember(object source, string member, out PropertyInfo property)
+        static bool TryReadMember(object source, string member, out object value, out PropertyInfo property)
         {
             property = source.GetType().GetProperty(member, BindingFlags.Public | BindingFlags.Instance);
             if (property != null)
-                return property.GetValue(source);
+            {
+                value = property.GetValue(source);
+                return true;
+            }
             if (source is BindableObject bindable)
             {
                 var field = source.GetType().GetField(member + "Property", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy);
                 if (field?.GetValue(null) is BindableProperty bp)
-                    return bindable.GetValue(bp);
+                {
+                    value = bindable.GetValue(bp);
+                    return true;
+                }
             }
-            return null;
+            value = null;
+            return false;
         }
 
         /// <summary>Converts a bound value to the type of the property it goes into.</summary>

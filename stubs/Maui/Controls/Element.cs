@@ -1,4 +1,4 @@
-// Stand-in for the element tree of Microsoft.Maui.Controls (Element, VisualElement, View, Layout, ContentView, Page, ContentPage,
+// Stand-in for the element tree of Microsoft.Maui.Controls (Element, VisualElement, View, Layout, ContentView,
 // ResourceDictionary) - MAUI is not served here. Nothing is drawn: the tree holds parents, children, names, resources and values.
 using System;
 using System.Collections;
@@ -114,7 +114,52 @@ namespace Microsoft.Maui.Controls
         public static readonly BindableProperty WidthRequestProperty = BindableProperty.Create(nameof(WidthRequest), typeof(double), typeof(VisualElement), -1d);
         public static readonly BindableProperty HeightRequestProperty = BindableProperty.Create(nameof(HeightRequest), typeof(double), typeof(VisualElement), -1d);
 
+        public static readonly BindableProperty BackgroundProperty = BindableProperty.Create(nameof(Background), typeof(Brush), typeof(VisualElement));
+        public static readonly BindableProperty ShadowProperty = BindableProperty.Create(nameof(Shadow), typeof(Shadow), typeof(VisualElement));
+
+        static VisualElement s_focused;
         ResourceDictionary _resources;
+        PageStack _detachedNavigation;
+
+        public event EventHandler<FocusEventArgs> Focused;
+        public event EventHandler<FocusEventArgs> Unfocused;
+
+        public Brush Background { get => (Brush)GetValue(BackgroundProperty); set => SetValue(BackgroundProperty, value); }
+        public Shadow Shadow { get => (Shadow)GetValue(ShadowProperty); set => SetValue(ShadowProperty, value); }
+
+        /// <summary>The navigation of the page this element is on (a view outside any page gets a stack of its own, with no page).</summary>
+        public INavigation Navigation => NavigationCore;
+
+        internal virtual INavigation NavigationCore
+        {
+            get
+            {
+                for (var element = Parent; element != null; element = element.Parent)
+                    if (element is Page page)
+                        return page.Navigation;
+                return _detachedNavigation ??= new PageStack(null);
+            }
+        }
+
+        /// <summary>Gives this element the focus, as a tap into it would: the element that had it gets Unfocused, this one Focused.</summary>
+        public bool Focus()
+        {
+            if (s_focused == this)
+                return true;
+            s_focused?.Unfocus();
+            s_focused = this;
+            Focused?.Invoke(this, new FocusEventArgs(this, true));
+            return true;
+        }
+
+        /// <summary>Takes the focus away from this element (raises Unfocused if it had it).</summary>
+        public void Unfocus()
+        {
+            if (s_focused != this)
+                return;
+            s_focused = null;
+            Unfocused?.Invoke(this, new FocusEventArgs(this, false));
+        }
 
         public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
         public bool IsEnabled { get => (bool)GetValue(IsEnabledProperty); set => SetValue(IsEnabledProperty, value); }
@@ -134,6 +179,15 @@ namespace Microsoft.Maui.Controls
 
     public class View : VisualElement, IView
     {
+        public static readonly BindableProperty MarginProperty = BindableProperty.Create(nameof(Margin), typeof(Thickness), typeof(View));
+        public static readonly BindableProperty HorizontalOptionsProperty = BindableProperty.Create(nameof(HorizontalOptions), typeof(LayoutOptions), typeof(View), LayoutOptions.Fill);
+        public static readonly BindableProperty VerticalOptionsProperty = BindableProperty.Create(nameof(VerticalOptions), typeof(LayoutOptions), typeof(View), LayoutOptions.Fill);
+
+        public Thickness Margin { get => (Thickness)GetValue(MarginProperty); set => SetValue(MarginProperty, value); }
+        public LayoutOptions HorizontalOptions { get => (LayoutOptions)GetValue(HorizontalOptionsProperty); set => SetValue(HorizontalOptionsProperty, value); }
+        public LayoutOptions VerticalOptions { get => (LayoutOptions)GetValue(VerticalOptionsProperty); set => SetValue(VerticalOptionsProperty, value); }
+
+        public IList<IGestureRecognizer> GestureRecognizers { get; } = new List<IGestureRecognizer>();
     }
 
     [ContentProperty(nameof(Children))]
@@ -171,27 +225,10 @@ namespace Microsoft.Maui.Controls
                 ((Element)bindable).AddLogicalChild(newValue as Element);
             });
 
-        public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
-    }
-
-    public class Page : VisualElement
-    {
-        public static readonly BindableProperty TitleProperty = BindableProperty.Create(nameof(Title), typeof(string), typeof(Page));
-
-        public string Title { get => (string)GetValue(TitleProperty); set => SetValue(TitleProperty, value); }
-    }
-
-    [ContentProperty(nameof(Content))]
-    public class ContentPage : Page
-    {
-        public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ContentPage),
-            propertyChanged: (bindable, oldValue, newValue) =>
-            {
-                ((Element)bindable).RemoveLogicalChild(oldValue as Element);
-                ((Element)bindable).AddLogicalChild(newValue as Element);
-            });
+        public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(ContentView));
 
         public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
+        public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
     }
 
     /// <summary>Keyed resources with merged dictionaries; a key is looked up in the dictionary, then in its merged ones (last first).</summary>

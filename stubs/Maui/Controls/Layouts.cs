@@ -1,0 +1,199 @@
+// Stand-in for the MAUI layouts and containers (StackLayout, VerticalStackLayout, HorizontalStackLayout, FlexLayout, Grid,
+// ScrollView, Border, Frame) and Microsoft.Maui.Layouts' flex values - MAUI is not served here. They hold their children and
+// values; nothing is measured or drawn.
+using System.Collections.ObjectModel;
+using System.Globalization;
+using System.Threading.Tasks;
+using Microsoft.Maui.Graphics;
+using Microsoft.Maui.Layouts;
+
+namespace Microsoft.Maui
+{
+    public enum ScrollBarVisibility { Default, Always, Never }
+
+    public enum GridUnitType { Absolute, Star, Auto }
+
+    public readonly struct GridLength
+    {
+        public GridLength(double value, GridUnitType type = GridUnitType.Absolute)
+        {
+            Value = value;
+            GridUnitType = type;
+        }
+
+        public static readonly GridLength Auto = new(1, GridUnitType.Auto);
+        public static readonly GridLength Star = new(1, GridUnitType.Star);
+
+        public double Value { get; }
+        public GridUnitType GridUnitType { get; }
+
+        /// <summary>"Auto", "*", "2*" or a number.</summary>
+        public static GridLength Parse(string text)
+        {
+            text = text.Trim();
+            if (text.Equals("Auto", System.StringComparison.OrdinalIgnoreCase))
+                return Auto;
+            if (text.EndsWith('*'))
+                return new GridLength(text.Length == 1 ? 1 : double.Parse(text[..^1], CultureInfo.InvariantCulture), GridUnitType.Star);
+            return new GridLength(double.Parse(text, CultureInfo.InvariantCulture));
+        }
+    }
+}
+
+namespace Microsoft.Maui.Layouts
+{
+    public enum FlexDirection { Column, ColumnReverse, Row, RowReverse }
+    public enum FlexJustify { Start, Center, End, SpaceBetween, SpaceAround, SpaceEvenly }
+    public enum FlexWrap { NoWrap, Wrap, Reverse }
+    public enum FlexAlignItems { Stretch, Center, Start, End }
+    public enum FlexAlignSelf { Auto, Stretch, Center, Start, End }
+
+    public readonly struct FlexBasis
+    {
+        public FlexBasis(float length, bool isRelative = false)
+        {
+            Length = length;
+            IsRelative = isRelative;
+            IsAuto = false;
+        }
+
+        FlexBasis(bool isAuto)
+        {
+            Length = 0;
+            IsRelative = false;
+            IsAuto = isAuto;
+        }
+
+        public static readonly FlexBasis Auto = new(true);
+
+        public float Length { get; }
+        public bool IsRelative { get; }
+        public bool IsAuto { get; }
+
+        public static implicit operator FlexBasis(float length) => new(length);
+
+        /// <summary>"Auto", "12%" or a length.</summary>
+        public static FlexBasis Parse(string text)
+        {
+            text = text.Trim();
+            if (text.Equals("Auto", System.StringComparison.OrdinalIgnoreCase))
+                return Auto;
+            if (text.EndsWith('%'))
+                return new FlexBasis(float.Parse(text[..^1], CultureInfo.InvariantCulture) / 100, true);
+            return new FlexBasis(float.Parse(text, CultureInfo.InvariantCulture));
+        }
+    }
+}
+
+namespace Microsoft.Maui.Controls
+{
+    public enum StackOrientation { Vertical, Horizontal }
+
+    public enum ScrollToPosition { MakeVisible, Start, Center, End }
+
+    public abstract class StackBase : Layout
+    {
+        public static readonly BindableProperty SpacingProperty = BindableProperty.Create(nameof(Spacing), typeof(double), typeof(StackBase));
+
+        public double Spacing { get => (double)GetValue(SpacingProperty); set => SetValue(SpacingProperty, value); }
+    }
+
+    public class StackLayout : StackBase
+    {
+        public static readonly BindableProperty OrientationProperty = BindableProperty.Create(nameof(Orientation), typeof(StackOrientation), typeof(StackLayout));
+
+        public StackOrientation Orientation { get => (StackOrientation)GetValue(OrientationProperty); set => SetValue(OrientationProperty, value); }
+    }
+
+    public class VerticalStackLayout : StackBase
+    {
+    }
+
+    public class HorizontalStackLayout : StackBase
+    {
+    }
+
+    public class FlexLayout : Layout
+    {
+        public static readonly BindableProperty DirectionProperty = BindableProperty.Create(nameof(Direction), typeof(FlexDirection), typeof(FlexLayout), FlexDirection.Row);
+        public static readonly BindableProperty JustifyContentProperty = BindableProperty.Create(nameof(JustifyContent), typeof(FlexJustify), typeof(FlexLayout));
+        public static readonly BindableProperty AlignItemsProperty = BindableProperty.Create(nameof(AlignItems), typeof(FlexAlignItems), typeof(FlexLayout));
+        public static readonly BindableProperty WrapProperty = BindableProperty.Create(nameof(Wrap), typeof(FlexWrap), typeof(FlexLayout));
+        public static readonly BindableProperty BasisProperty = BindableProperty.CreateAttached("Basis", typeof(FlexBasis), typeof(FlexLayout), FlexBasis.Auto);
+        public static readonly BindableProperty AlignSelfProperty = BindableProperty.CreateAttached("AlignSelf", typeof(FlexAlignSelf), typeof(FlexLayout));
+        public static readonly BindableProperty GrowProperty = BindableProperty.CreateAttached("Grow", typeof(float), typeof(FlexLayout));
+
+        public FlexDirection Direction { get => (FlexDirection)GetValue(DirectionProperty); set => SetValue(DirectionProperty, value); }
+        public FlexJustify JustifyContent { get => (FlexJustify)GetValue(JustifyContentProperty); set => SetValue(JustifyContentProperty, value); }
+        public FlexAlignItems AlignItems { get => (FlexAlignItems)GetValue(AlignItemsProperty); set => SetValue(AlignItemsProperty, value); }
+        public FlexWrap Wrap { get => (FlexWrap)GetValue(WrapProperty); set => SetValue(WrapProperty, value); }
+
+        public static void SetBasis(BindableObject bindable, FlexBasis value) => bindable.SetValue(BasisProperty, value);
+        public static void SetAlignSelf(BindableObject bindable, FlexAlignSelf value) => bindable.SetValue(AlignSelfProperty, value);
+    }
+
+    public sealed class RowDefinition
+    {
+        public GridLength Height { get; set; } = GridLength.Star;
+    }
+
+    public sealed class RowDefinitionCollection : Collection<RowDefinition> { }
+
+    public class Grid : Layout
+    {
+        public static readonly BindableProperty ColumnProperty = BindableProperty.CreateAttached("Column", typeof(int), typeof(Grid));
+
+        public RowDefinitionCollection RowDefinitions { get; set; } = new();
+    }
+
+    [ContentProperty(nameof(Content))]
+    public class ScrollView : View
+    {
+        public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ScrollView),
+            propertyChanged: (bindable, oldValue, newValue) =>
+            {
+                ((Element)bindable).RemoveLogicalChild(oldValue as Element);
+                ((Element)bindable).AddLogicalChild(newValue as Element);
+            });
+        public static readonly BindableProperty VerticalScrollBarVisibilityProperty = BindableProperty.Create(nameof(VerticalScrollBarVisibility), typeof(ScrollBarVisibility), typeof(ScrollView));
+
+        public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
+        public ScrollBarVisibility VerticalScrollBarVisibility { get => (ScrollBarVisibility)GetValue(VerticalScrollBarVisibilityProperty); set => SetValue(VerticalScrollBarVisibilityProperty, value); }
+
+        /// <summary>Nothing is drawn, so there is nothing to scroll: completes at once.</summary>
+        public Task ScrollToAsync(double x, double y, bool animated) => Task.CompletedTask;
+
+        /// <summary>Nothing is drawn, so there is nothing to scroll: completes at once.</summary>
+        public Task ScrollToAsync(Element element, ScrollToPosition position, bool animated) => Task.CompletedTask;
+    }
+
+    [ContentProperty(nameof(Content))]
+    public class Border : View
+    {
+        public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(Border),
+            propertyChanged: (bindable, oldValue, newValue) =>
+            {
+                ((Element)bindable).RemoveLogicalChild(oldValue as Element);
+                ((Element)bindable).AddLogicalChild(newValue as Element);
+            });
+        public static readonly BindableProperty StrokeProperty = BindableProperty.Create(nameof(Stroke), typeof(Brush), typeof(Border));
+        public static readonly BindableProperty StrokeThicknessProperty = BindableProperty.Create(nameof(StrokeThickness), typeof(double), typeof(Border), 1d);
+        public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(Border));
+
+        public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
+        public Brush Stroke { get => (Brush)GetValue(StrokeProperty); set => SetValue(StrokeProperty, value); }
+        public double StrokeThickness { get => (double)GetValue(StrokeThicknessProperty); set => SetValue(StrokeThicknessProperty, value); }
+        public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
+    }
+
+    public class Frame : ContentView
+    {
+        public static readonly BindableProperty BorderColorProperty = BindableProperty.Create(nameof(BorderColor), typeof(Color), typeof(Frame));
+        public static readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(nameof(CornerRadius), typeof(float), typeof(Frame), -1f);
+        public static readonly BindableProperty HasShadowProperty = BindableProperty.Create(nameof(HasShadow), typeof(bool), typeof(Frame), true);
+
+        public Color BorderColor { get => (Color)GetValue(BorderColorProperty); set => SetValue(BorderColorProperty, value); }
+        public float CornerRadius { get => (float)GetValue(CornerRadiusProperty); set => SetValue(CornerRadiusProperty, value); }
+        public bool HasShadow { get => (bool)GetValue(HasShadowProperty); set => SetValue(HasShadowProperty, value); }
+    }
+}

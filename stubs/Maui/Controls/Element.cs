@@ -18,6 +18,12 @@ namespace Microsoft.Maui
     public interface IView { }
 }
 
+namespace Microsoft.Maui.Platform
+{
+    /// <summary>MAUI has this namespace; the app imports it (for nothing it uses), so it must exist.</summary>
+    static class NamespaceHolder { }
+}
+
 namespace Microsoft.Maui.Controls
 {
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]

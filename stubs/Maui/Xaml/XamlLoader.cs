@@ -25,6 +25,8 @@ namespace Microsoft.Maui.Controls.Xaml
         static readonly object NoValue = new();
         static readonly ConcurrentDictionary<string, Type> s_types = new();
         static readonly ConcurrentDictionary<Assembly, bool> s_referencesLoaded = new();
+        static readonly ConcurrentDictionary<(Type Type, string Name), PropertyInfo> s_properties = new();
+        static readonly ConcurrentDictionary<(Type Type, string Name), BindableProperty> s_bindables = new();
 
         static readonly Dictionary<string, Type> s_xTypes = new()
         {
@@ -161,29 +163,24 @@ namespace Microsoft.Maui.Controls.Xaml
             if (target is ResourceDictionary dictionary)
                 AddResource(dictionary, value, child);
             else if (ContentPropertyOf(target.GetType()) is { } contentProperty)
-                SetOrAdd(target, contentProperty, new List<(object, XElement)> { (value, child) }, child);
+                SetOrAdd(target, contentProperty, value, child);
             else if (!TryAddItem(target, value, child))
                 throw Error(child, $"{target.GetType().Name} has no content property for <{child.Name.LocalName}>.");
         }
 
-        /// <summary>Sets a property from element content: a collection property gets each item, other properties the single value.</summary>
-        void SetOrAdd(object target, string name, List<(object Value, XElement Element)> items, IXmlLineInfo position)
+        /// <summary>Element content: a collection property gets the item, another property the value.</summary>
+        void SetOrAdd(object target, string name, object value, XElement element)
         {
             var property = FindProperty(target.GetType(), name);
             var bindable = FindBindableProperty(target.GetType(), name);
             if (property == null && bindable == null)
                 return;
-            var propertyType = bindable?.ReturnType ?? property.PropertyType;
             var current = property != null ? property.GetValue(target) : ((BindableObject)target).GetValue(bindable);
             bool settable = bindable != null || property.CanWrite;
-            if (items.Count == 1 && settable && (current is null or string || !IsCollection(current) || propertyType.IsInstanceOfType(items[0].Value)))
-            {
-                SetMember(target, name, items[0].Value, position);
-                return;
-            }
-            foreach (var (value, element) in items)
-                if (current == null || !TryAddItem(current, value, element))
-                    throw Error(element, $"{target.GetType().Name}.{name} takes one value, not several.");
+            if (current is not (null or string) && IsCollection(current) && !(settable && (bindable?.ReturnType ?? property.PropertyType).IsInstanceOfType(value)))
+                TryAddItem(current, value, element);
+            else
+                SetMember(target, name, value, element);
         }
 
         static bool IsCollection(object value) =>
@@ -225,33 +222,46 @@ namespace Microsoft.Maui.Controls.Xaml
                 dictionary.Add(key, value);
         }
 
+        /// <summary>A property element: each item goes into the property's collection as soon as it is built (so that a later
+        /// item finds the resources of an earlier one), or the single value is set.</summary>
         void ApplyPropertyElement(object target, XElement element, Parents parents, Dictionary<string, object> names)
         {
             string local = element.Name.LocalName;
             int dot = local.LastIndexOf('.');
             var owner = ResolveType(element.Name.Namespace, local[..dot], null, element);
             string name = local[(dot + 1)..];
-            var items = new List<(object Value, XElement Element)>();
-            foreach (var child in element.Elements())
-                if (Build(child, parents, names) is var value && value != NoValue)
-                    items.Add((value, child));
-            if (!element.HasElements)
+            var children = element.Elements().ToList();
+            if (children.Count == 0)
             {
                 if (element.Value.Trim() is { Length: > 0 } text)
-                    items.Add((text, element));
-                else
-                    return;
-            }
-            if (items.Count == 0)
+                    SetMember(target, name, text, element);
                 return;
+            }
             if (!owner.IsInstanceOfType(target))
             {
-                if (items.Count > 1)
+                if (children.Count > 1)
                     throw Error(element, $"The attached property {local} takes one value.");
-                SetAttached(owner, name, target, items[0].Value, element);
+                if (Build(children[0], parents, names) is var attached && attached != NoValue)
+                    SetAttached(owner, name, target, attached, element);
                 return;
             }
-            SetOrAdd(target, name, items, element);
+            var property = FindProperty(target.GetType(), name);
+            var bindable = FindBindableProperty(target.GetType(), name);
+            var current = property != null ? property.GetValue(target) : bindable != null ? ((BindableObject)target).GetValue(bindable) : null;
+            var propertyType = bindable?.ReturnType ?? property?.PropertyType;
+            bool settable = bindable != null || property?.CanWrite == true;
+            bool add = current is not (null or string) && IsCollection(current)
+                && !(children.Count == 1 && settable && propertyType.IsAssignableFrom(ResolveElementType(children[0])));
+            if (!add && children.Count > 1)
+                throw Error(element, $"{target.GetType().Name}.{name} takes one value, not several.");
+            foreach (var child in children)
+                if (Build(child, parents, names) is var value && value != NoValue)
+                {
+                    if (add)
+                        TryAddItem(current, value, child);
+                    else
+                        SetMember(target, name, value, child);
+                }
         }
 
         object BuildTemplate(XElement element, Parents parents)
@@ -325,23 +335,26 @@ namespace Microsoft.Maui.Controls.Xaml
             eventInfo.AddEventHandler(target, handler);
         }
 
-        static PropertyInfo FindProperty(Type type, string name)
-        {
-            for (var t = type; t != null; t = t.BaseType)
-                if (t.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) is { } property)
-                    return property;
-            return null;
-        }
-
-        static BindableProperty FindBindableProperty(Type type, string name)
-        {
-            if (!typeof(BindableObject).IsAssignableFrom(type))
+        static PropertyInfo FindProperty(Type type, string name) =>
+            s_properties.GetOrAdd((type, name), key =>
+            {
+                for (var t = key.Type; t != null; t = t.BaseType)
+                    if (t.GetProperty(key.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) is { } property)
+                        return property;
                 return null;
-            var fields = type.GetFields(BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy)
-                .Where(f => f.FieldType == typeof(BindableProperty)).ToList();
-            return (fields.FirstOrDefault(f => f.Name == name + "Property")?.GetValue(null)
-                ?? fields.Select(f => f.GetValue(null)).FirstOrDefault(p => ((BindableProperty)p)?.PropertyName == name)) as BindableProperty;
-        }
+            });
+
+        /// <summary>The type's static XProperty field, else a BindableProperty of the type named X.</summary>
+        static BindableProperty FindBindableProperty(Type type, string name) =>
+            s_bindables.GetOrAdd((type, name), key =>
+            {
+                if (!typeof(BindableObject).IsAssignableFrom(key.Type))
+                    return null;
+                var fields = key.Type.GetFields(BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy)
+                    .Where(f => f.FieldType == typeof(BindableProperty)).ToList();
+                return (fields.FirstOrDefault(f => f.Name == key.Name + "Property")?.GetValue(null)
+                    ?? fields.Select(f => f.GetValue(null)).FirstOrDefault(p => ((BindableProperty)p)?.PropertyName == key.Name)) as BindableProperty;
+            });
 
         /// <summary>Sets a property to a value (a string to convert, an object, or a Binding); a property the type does not hold is ignored.</summary>
         void SetMember(object target, string name, object value, IXmlLineInfo position)

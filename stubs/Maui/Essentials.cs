@@ -123,7 +123,6 @@ namespace Microsoft.Maui.ApplicationModel.DataTransfer
 
     public class ShareFileRequest
     {
-        public string Title { get; set; }
         public ShareFile File { get; set; }
     }
 

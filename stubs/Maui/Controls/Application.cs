@@ -70,8 +70,6 @@ namespace Microsoft.Maui.Controls
         Page _page;
         bool _activated;
 
-        public Window() { }
-
         public Window(Page page) => Page = page;
 
         public double MinimumWidth { get; set; } = -1;

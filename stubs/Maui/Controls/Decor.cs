@@ -41,21 +41,16 @@ namespace Microsoft.Maui.Controls
     [ContentProperty(nameof(States))]
     public class VisualStateGroup
     {
-        public string Name { get; set; }
         public IList<VisualState> States { get; } = new List<VisualState>();
     }
 
     [ContentProperty(nameof(Setters))]
     public class VisualState
     {
-        public string Name { get; set; }
         public IList<Setter> Setters { get; } = new List<Setter>();
     }
 
-    public class Setter
-    {
-        public object Value { get; set; }
-    }
+    public class Setter { }
 
     /// <summary>A value chosen by platform or idiom; the XAML loader puts the chosen value where the markup stands.</summary>
     interface IChosenValue

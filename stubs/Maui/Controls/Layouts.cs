@@ -87,29 +87,17 @@ namespace Microsoft.Maui.Layouts
 
 namespace Microsoft.Maui.Controls
 {
-    public enum StackOrientation { Vertical, Horizontal }
-
     public enum ScrollToPosition { MakeVisible, Start, Center, End }
 
-    public abstract class StackBase : Layout
-    {
-        public static readonly BindableProperty SpacingProperty = BindableProperty.Create(nameof(Spacing), typeof(double), typeof(StackBase));
-
-        public double Spacing { get => (double)GetValue(SpacingProperty); set => SetValue(SpacingProperty, value); }
-    }
-
-    public class StackLayout : StackBase
-    {
-        public static readonly BindableProperty OrientationProperty = BindableProperty.Create(nameof(Orientation), typeof(StackOrientation), typeof(StackLayout));
-
-        public StackOrientation Orientation { get => (StackOrientation)GetValue(OrientationProperty); set => SetValue(OrientationProperty, value); }
-    }
-
-    public class VerticalStackLayout : StackBase
+    public class StackLayout : Layout
     {
     }
 
-    public class HorizontalStackLayout : StackBase
+    public class VerticalStackLayout : Layout
+    {
+    }
+
+    public class HorizontalStackLayout : Layout
     {
     }
 
@@ -121,7 +109,6 @@ namespace Microsoft.Maui.Controls
         public static readonly BindableProperty WrapProperty = BindableProperty.Create(nameof(Wrap), typeof(FlexWrap), typeof(FlexLayout));
         public static readonly BindableProperty BasisProperty = BindableProperty.CreateAttached("Basis", typeof(FlexBasis), typeof(FlexLayout), FlexBasis.Auto);
         public static readonly BindableProperty AlignSelfProperty = BindableProperty.CreateAttached("AlignSelf", typeof(FlexAlignSelf), typeof(FlexLayout));
-        public static readonly BindableProperty GrowProperty = BindableProperty.CreateAttached("Grow", typeof(float), typeof(FlexLayout));
 
         public FlexDirection Direction { get => (FlexDirection)GetValue(DirectionProperty); set => SetValue(DirectionProperty, value); }
         public FlexJustify JustifyContent { get => (FlexJustify)GetValue(JustifyContentProperty); set => SetValue(JustifyContentProperty, value); }
@@ -141,8 +128,6 @@ namespace Microsoft.Maui.Controls
 
     public class Grid : Layout
     {
-        public static readonly BindableProperty ColumnProperty = BindableProperty.CreateAttached("Column", typeof(int), typeof(Grid));
-
         public RowDefinitionCollection RowDefinitions { get; set; } = new();
     }
 
@@ -176,14 +161,8 @@ namespace Microsoft.Maui.Controls
                 ((Element)bindable).RemoveLogicalChild(oldValue as Element);
                 ((Element)bindable).AddLogicalChild(newValue as Element);
             });
-        public static readonly BindableProperty StrokeProperty = BindableProperty.Create(nameof(Stroke), typeof(Brush), typeof(Border));
-        public static readonly BindableProperty StrokeThicknessProperty = BindableProperty.Create(nameof(StrokeThickness), typeof(double), typeof(Border), 1d);
-        public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(Border));
 
         public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
-        public Brush Stroke { get => (Brush)GetValue(StrokeProperty); set => SetValue(StrokeProperty, value); }
-        public double StrokeThickness { get => (double)GetValue(StrokeThicknessProperty); set => SetValue(StrokeThicknessProperty, value); }
-        public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
     }
 
     public class Frame : ContentView

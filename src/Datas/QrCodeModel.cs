@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using Org.BouncyCastle.Utilities.Encoders;
-using VeldeLia.Mobile.Components.GlobalComponents;
+using VeldeLia.Mobile.Views.GlobalComponents;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Security;
 using VeldeLia.Utils.Converters;

@@ -1,5 +1,4 @@
 using Microsoft.Maui.Devices.Sensors;
-using VeldeLia.Application;
 using VeldeLia.Datas.Measures;
 using VeldeLia.Mobile.ViewModels.GraphsViewModels;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels;

@@ -1,4 +1,3 @@
-using VeldeLia.Application.Permissions.BluetoothPermissions;
 
 namespace VeldeLia.Services;
 

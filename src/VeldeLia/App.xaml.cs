@@ -1,6 +1,5 @@
 using System.Reflection;
 using VeldeLia.Desktop;
-using VeldeLia.Mobile.Services;
 using VeldeLia.Mobile.Views;
 using VeldeLia.Utils;
 using Syncfusion.Licensing;

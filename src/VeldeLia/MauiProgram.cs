@@ -4,7 +4,6 @@ using CommunityToolkit.Maui;
 using CommunityToolkit.Maui.Core;
 using Syncfusion.Maui.Core.Hosting;
 using ZXing.Net.Maui;
-using VeldeLia.Mobile.Services;
 
 public static class MauiProgram
 {

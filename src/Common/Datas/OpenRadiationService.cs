@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using VeldeLia.Datas.Measures;
 using VeldeLia.Datas.OpenRadiation;
-using VeldeLia.Mobile.Services;
+using VeldeLia.Mobile.Views.GlobalComponents;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Utils;
 

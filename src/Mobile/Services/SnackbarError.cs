@@ -2,7 +2,7 @@ using CommunityToolkit.Maui;
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
 
-namespace VeldeLia.Mobile.Services;
+namespace VeldeLia.Mobile.Views.GlobalComponents;
 
 public class SnackbarError
 {
@@ -19,7 +19,7 @@ public class SnackbarError
                 BackgroundColor = Color.FromArgb("#fc616b"),
                 TextColor = Colors.White,
                 CornerRadius = new CornerRadius(5),
-                Font = Font.SystemFontOfSize(12),
+                Font = Microsoft.Maui.Font.SystemFontOfSize(12),
             };
         }
         else 
@@ -29,7 +29,7 @@ public class SnackbarError
                 BackgroundColor = Color.FromArgb("#fc616b"),
                 TextColor = Colors.White,
                 CornerRadius = new CornerRadius(5),
-                Font = Font.SystemFontOfSize(15),
+                Font = Microsoft.Maui.Font.SystemFontOfSize(15),
             };
         }
         await Snackbar.Make(message,null,"",TimeSpan.FromSeconds(3),snackbarOptions).Show(cancellationTokenSource.Token);

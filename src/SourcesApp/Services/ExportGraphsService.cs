@@ -1,4 +1,3 @@
-using VeldeLia.Application;
 using VeldeLia.Datas.Graphs;
 using VeldeLia.Datas.Measures;
 using VeldeLia.Utils;

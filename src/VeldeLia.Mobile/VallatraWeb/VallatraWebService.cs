@@ -4,21 +4,14 @@ using System.Net.Http.Headers;
 using System.Text;
 using System.Text.Json;
 using Newtonsoft.Json;
-using VeldeLia.Application;
 using VeldeLia.Datas;
-using VeldeLia.Datas.BindingModel;
-using VeldeLia.Datas.Dose.Enums;
-using VeldeLia.Datas.MeasureLocation;
 using VeldeLia.Datas.Measures;
-using VeldeLia.Datas.Visits;
 using VeldeLia.Mobile.Views.GlobalComponents;
 using VeldeLia.VallatraWeb.VallatraWebRequests;
 using VeldeLia.VallatraWeb.VallatraWebRequests.Interventions;
 using VeldeLia.VallatraWeb.VallatraWebRequests.Measurement;
 using VeldeLia.VallatraWeb.VallatraWebResponses;
 using VeldeLia.Sensors.VallatraStick;
-using VeldeLia.Sensors.VallatraWaves;
-using VeldeLia.SystemManager;
 
 namespace VeldeLia.VallatraWeb;
 
@@ -300,9 +293,9 @@ public class VallatraWebService
             new DataDuringInterventionJson(new ObservableCollection<DataDuringInterventionJson.MeasurementsJson>()
                 {
                     new DataDuringInterventionJson.MeasurementsJson(date: DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz"),
-                        dose: dose)
+                        dose: dose, duration: 5, status: 0)
                 },
-                shiftId: shiftId);
+                shiftid: shiftId);
         return new DataDuringRequestJson(requestSensor, sessionInterventionJson);
     }
 
@@ -360,7 +353,7 @@ public class VallatraWebService
                 new SerialNumberJson("legacy", 6, 2, Convert.ToUInt32(serialNumberWithoutDot, 16)), 1);
         var requestBody = new MeasurementSessionV1Json(measure.StartDate, measure.Duration,
             (short)measure.NumberOfCount, (float)measure.CumulativeDose,
-            new Geolocation() { Longitude = (float)measure.Longitude, Latitude = (float)measure.Latitude },
+            new VallatraWebRequests.Measurement.Geolocation() { Longitude = (float)measure.Longitude, Latitude = (float)measure.Latitude },
             new MetaDataJson(measure.Title, measure.Comment,
                 new MetaDataJson.ExternalInfoJson() { Content = measure.ScanInfo }));
 

@@ -1,8 +1,6 @@
 using CommunityToolkit.Maui.Storage;
 using VeldeLia.Datas.Measures;
-using VeldeLia.Datas.RadioactiveSource;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
-using VeldeLia.Mobile.Interfaces;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Utils;

@@ -5,7 +5,6 @@ using Microsoft.Maui.Devices.Sensors;
 using VeldeLia.Datas.Measures;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.VeldeLiaMeasuresViewsDesktop;
-using VeldeLia.Mobile.Services;
 using VeldeLia.Mobile.Views.GlobalComponents;
 using VeldeLia.Mobile.Views.MeasuresViews.VeldeLiaMeasuresViews;
 using VeldeLia.Resources.Strings;

@@ -1,5 +1,4 @@
 using VeldeLia.Datas;
-using VeldeLia.Mobile.ViewModels.ServicePageViewModels;
 using VeldeLia.Mobile.ViewModels.SensorsViewModels;
 using VeldeLia.Resources.Strings;
 using VeldeLia.VallatraWeb;
@@ -80,7 +79,7 @@ namespace VeldeLia.Mobile.ViewModels.ParametersViewModels
 		{ get { return new List<string>() {
 			VallatraWebConstants.Rel,
 			VallatraWebConstants.App,
-			VallatraWebConstants.DrasaTec,
+			VallatraWebConstants.RaysUp,
 			VallatraWebConstants.CtrlQual,
 			VallatraWebConstants.Rie,
 			VallatraWebConstants.Dev,

@@ -40,9 +40,7 @@ namespace CommunityToolkit.Maui.Core
         public Color TextColor { get; set; }
         public Color ActionButtonTextColor { get; set; }
         public CornerRadius CornerRadius { get; set; }
-
-        /// <summary>A Microsoft.Maui.Font; typed object until the MAUI stand-in holds that type.</summary>
-        public object Font { get; set; }
+        public Microsoft.Maui.Font Font { get; set; }
     }
 }
 

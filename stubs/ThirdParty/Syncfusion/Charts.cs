@@ -89,4 +89,8 @@ namespace Syncfusion.Maui.Charts
     public class StackingColumnSeries : CartesianSeries
     {
     }
+
+    public class StepAreaSeries : CartesianSeries
+    {
+    }
 }

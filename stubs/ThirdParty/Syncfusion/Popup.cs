@@ -58,8 +58,6 @@ namespace Syncfusion.Maui.Popup
         public double HeaderFontSize { get; set; }
         public Color HeaderTextColor { get; set; }
         public Brush MessageBackground { get; set; }
-
-        /// <summary>A Microsoft.Maui.TextAlignment; typed object until the MAUI stand-in holds that enum.</summary>
-        public object HeaderTextAlignment { get; set; }
+        public Microsoft.Maui.TextAlignment HeaderTextAlignment { get; set; }
     }
 }

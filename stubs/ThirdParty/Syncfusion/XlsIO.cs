@@ -18,6 +18,7 @@ namespace Syncfusion.Drawing
         public byte B { get; }
 
         public static Color FromArgb(int alpha, int red, int green, int blue) => new(alpha, red, green, blue);
+        public static Color FromArgb(int red, int green, int blue) => new(255, red, green, blue);
     }
 }
 

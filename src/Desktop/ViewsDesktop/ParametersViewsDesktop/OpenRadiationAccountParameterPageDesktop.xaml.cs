@@ -1,9 +1,7 @@
-using CommunityToolkit.Maui.Views;
 using Microsoft.Maui.Controls;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.ParametersViewModelsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop.ParametersPagesComponentsDesktop;
-using VeldeLia.Desktop.ViewsDesktop.PopupViewsDesktop;
 using System;
 
 namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop;

@@ -3,7 +3,6 @@ using VeldeLia.Desktop.GlobalComponentsDesktop.ButtonsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.ComponentsViewModelsDesktop.ParametersComponentsViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.ParametersViewModelsDesktop;
-using VeldeLia.MvvmHelper.Base;
 
 namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop;
 

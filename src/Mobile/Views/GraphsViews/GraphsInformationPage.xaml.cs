@@ -1,7 +1,6 @@
 using VeldeLia.Mobile.Views.GlobalComponents;
 using VeldeLia.Mobile.Views.GraphsViews.GraphsComponents;
 using VeldeLia.Resources.Strings;
-using VeldeLia.Ressources;
 
 namespace VeldeLia.Mobile.Views.GraphsViews;
 

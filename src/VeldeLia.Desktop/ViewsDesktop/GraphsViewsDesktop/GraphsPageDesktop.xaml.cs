@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Views;
 using VeldeLia.Desktop.GlobalComponentsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.GraphsViewsDesktop.GraphsPageDesktopComponents;

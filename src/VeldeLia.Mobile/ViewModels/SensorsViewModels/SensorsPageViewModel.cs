@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Plugin.BLE.Abstractions.Contracts;
-using VeldeLia.Application.Permissions.BluetoothPermissions;
 using VeldeLia.Datas;
 using VeldeLia.Mobile.Views.GlobalComponents;
 using VeldeLia.VallatraWeb;
@@ -10,7 +9,6 @@ using VeldeLia.Sensors.VallatraGm;
 using VeldeLia.Sensors.VallatraStick;
 using VeldeLia.Services;
 using VeldeLia.Utils;
-using VeldeLia.Utils.Mappers;
 using System.Collections.ObjectModel;
 
 using AppRes = VeldeLia.Resources.Strings.AppRes;

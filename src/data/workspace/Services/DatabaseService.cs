@@ -19,7 +19,7 @@ namespace VeldeLia.Services
             if (Database != null)
                 return;
 
-            Database = new SQLiteConnection(Application.Constants.DatabasePath,
+            Database = new SQLiteConnection(Constants.DatabasePath,
                                               SQLiteOpenFlags.ReadWrite |
                                               SQLiteOpenFlags.Create |
                                               SQLiteOpenFlags.SharedCache);

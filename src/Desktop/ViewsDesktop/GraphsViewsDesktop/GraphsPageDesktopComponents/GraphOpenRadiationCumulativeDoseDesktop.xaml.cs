@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 using VeldeLia.Datas.Graphs;
-using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop.GraphsPageViewModelDesktop;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Services;
 using Syncfusion.Maui.Charts;

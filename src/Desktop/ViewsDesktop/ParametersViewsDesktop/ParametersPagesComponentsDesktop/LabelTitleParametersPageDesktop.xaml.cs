@@ -1,5 +1,4 @@
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.ParametersViewModelsDesktop;
-using VeldeLia.Mobile.GlobalComponents.BottomBar;
 
 namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop.ParametersPagesComponentsDesktop;
 

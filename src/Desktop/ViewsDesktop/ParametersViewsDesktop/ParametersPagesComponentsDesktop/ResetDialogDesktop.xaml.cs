@@ -1,12 +1,6 @@
-using CommunityToolkit.Maui.Layouts;
 using VeldeLia.Desktop.GlobalComponentsDesktop.ButtonsDesktop;
-using VeldeLia.Desktop.ViewModelsDesktop.ComponentsViewModelsDesktop.SettingsComponentsViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.ComponentsViewModelsDesktop.ParametersComponentsViewModelsDesktop;
-using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MainPageViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.ParametersViewModelsDesktop;
-using VeldeLia.Mobile.GlobalComponents.BottomBar;
-using VeldeLia.Mobile.ViewModels.ComponentsViewModels.ComponentsViewModels;
-using VeldeLia.Mobile.ViewModels.GlobalComponentsViewModels.BottomBarComponentsViewModels;
 using VeldeLia.Resources.Strings;
 using Syncfusion.Maui.Popup;
 

@@ -1,5 +1,6 @@
 using System;
 using VeldeLia.Mobile.ViewModels.InterventionsViewModels;
+using VeldeLia.Mobile.ViewModels.InterventionsViewModels.InterventionComponentsViewModels;
 
 namespace VeldeLia.Mobile.Views.InterventionsViews.InterventionsComponents;
 
@@ -14,8 +15,6 @@ public partial class RunningInterventionArea
     
     private void EndInterventionButton_OnClicked(object sender, EventArgs e)
     {
-        StopInterventionDialog.Instance
-            .Show(
-                isPopupWarnMinimumTime: false);
+        StopInterventionDialogViewModel.Instance.OpenDialog();
     }
 }

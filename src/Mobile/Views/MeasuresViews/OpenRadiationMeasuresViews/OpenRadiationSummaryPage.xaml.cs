@@ -1,12 +1,11 @@
 using VeldeLia.Datas.Measures;
-using VeldeLia.DataServices.DataServicesBaseClass;
-using VeldeLia.Modules.BLEFocus2;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels.MeasureSummaryPageComponentsViewModels;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPagesViewModels;
 using VeldeLia.Mobile.Views.GlobalComponents;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Utils;
 using System.Collections.ObjectModel;
+using Microsoft.Maui.Layouts;
 
 namespace VeldeLia.Mobile.Views.MeasuresViews.OpenRadiationMeasuresViews;
 

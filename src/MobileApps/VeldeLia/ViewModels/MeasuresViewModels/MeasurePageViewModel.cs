@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Core.Primitives;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Devices;

@@ -1,10 +1,7 @@
 using Microsoft.Maui.Controls.Shapes;
 using VeldeLia.Datas;
 using VeldeLia.Datas.Measures;
-using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasurePageComponents;
-using VeldeLia.Mobile.Views.SensorsViews.SensorsComponents.SensorsSettingsComponents;
 using VeldeLia.Resources.Strings;
-using VeldeLia.Utils.Intervals;
 using VeldeLia.Utils.Units;
 
 namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.MeasurePageComponentsViewModels;

@@ -6,11 +6,9 @@ using VeldeLia.Mobile.Views.GlobalComponents;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Services;
 using VeldeLia.Services.USB;
-using VeldeLia.Utils.Connectivity;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
 using VeldeLia.Sensors.VallatraStick;
-using OpenRadiationConstants = VeldeLia.Application.OpenRadiationConstants;
 
 namespace VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.ParametersViewModelsDesktop;
 

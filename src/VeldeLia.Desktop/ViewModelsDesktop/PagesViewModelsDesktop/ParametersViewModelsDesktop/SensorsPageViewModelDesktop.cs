@@ -7,13 +7,11 @@ using VeldeLia.VallatraWeb.VallatraWebResponses;
 using VeldeLia.Sensors.Global;
 using VeldeLia.Sensors.VallatraStick;
 using VeldeLia.Services.USB;
-using VeldeLia.Utils.Connectivity;
 using Color = Microsoft.Maui.Graphics.Color;
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
-using VeldeLia.Utils.Permissions;
 
 namespace VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 

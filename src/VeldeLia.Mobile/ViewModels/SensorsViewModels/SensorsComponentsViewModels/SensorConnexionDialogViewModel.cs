@@ -6,7 +6,6 @@ using VeldeLia.Services;
 using VeldeLia.Datas;
 using AppRes = VeldeLia.Resources.Strings.AppRes;
 using Plugin.BLE.Abstractions.Contracts;
-using VeldeLia.Application.Services;
 
 namespace VeldeLia.Mobile.ViewModels.SensorsViewModels.SensorsComponentsViewModels
 {

@@ -1,17 +1,9 @@
 using CommunityToolkit.Maui.Core;
 using VeldeLia.Datas;
-using VeldeLia.Datas.DevicesInformation;
-using VeldeLia.Datas.DevicesSettings;
 using VeldeLia.Datas.Graphs;
 using VeldeLia.Datas.Measures;
 using VeldeLia.Mobile.Views.GlobalComponents;
-using VeldeLia.Mobile.Views.MeasuresViews.OpenRadiationMeasuresSummaryViews.OpenRadiationSummaryComponents;
 using VeldeLia.Resources.Strings;
-using VeldeLia.Utils.BluetoothBLE;
-using VeldeLia.Utils.Devices;
-using VeldeLia.Utils.Maui;
-using VeldeLia.Utils.Reports.MeasuresReports;
-using VeldeLia.Utils.Settings.Inits;
 using VeldeLia.Utils.Units;
 using System.Collections.ObjectModel;
 

@@ -5,7 +5,6 @@ using VeldeLia.Mobile.ViewModels.MeasuresViewModels.MeasurePageComponentsViewMod
 using VeldeLia.Mobile.Views.GlobalComponents;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Services;
-using VeldeLia.Application;
 using VeldeLia.Mobile.ViewModels.GraphsViewModels;
 
 namespace VeldeLia.Mobile.ViewModels.ParametersViewModels

@@ -1,8 +1,6 @@
-using CommunityToolkit.Maui.Views;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics.Converters;
-using VeldeLia.Assets.ResConverters;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
 
 namespace VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasuresComponents;

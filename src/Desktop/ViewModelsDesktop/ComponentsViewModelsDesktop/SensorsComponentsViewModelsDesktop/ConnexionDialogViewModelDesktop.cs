@@ -1,12 +1,12 @@
-using VeldeLia.Desktop.Components.SensorPageDesktopComponents;
+using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Sensors.Global;
 
-namespace VeldeLia.Desktop.ViewModels.ComponentsViewModels.SensorPageComponentsViewModels;
+namespace VeldeLia.Desktop.ViewModelsDesktop.ComponentsViewModelsDesktop.SensorsComponentsViewModelsDesktop;
 
-public class ConnexionDialogDesktopViewModel : VeldeLia.Mobile.ViewModels.BaseViewModel
+public class ConnexionDialogViewModelDesktop : VeldeLia.Mobile.ViewModels.BaseViewModel
 {
-    public static ConnexionDialogDesktopViewModel Instance { get; } = new ConnexionDialogDesktopViewModel();
+    public static ConnexionDialogViewModelDesktop Instance { get; } = new ConnexionDialogViewModelDesktop();
     
     public SensorModel SensorClicked 
     {
@@ -30,7 +30,7 @@ public class ConnexionDialogDesktopViewModel : VeldeLia.Mobile.ViewModels.BaseVi
     
     internal void ConnectSensor()
     {
-        PagesViewModels.SensorPageDesktopViewModel.Instance.ConnectToSensor(SensorClicked);
+        PagesViewModelsDesktop.SensorsPageViewModelDesktop.Instance.ConnectToSensor(SensorClicked);
         CloseDialog();
     }
     

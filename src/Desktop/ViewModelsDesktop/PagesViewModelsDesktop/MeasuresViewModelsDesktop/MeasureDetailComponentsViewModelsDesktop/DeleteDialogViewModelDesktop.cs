@@ -1,15 +1,15 @@
 using VeldeLia.Datas.Measures;
-using VeldeLia.Desktop.Components.MeasureDetailsPageDesktopComponents;
-using VeldeLia.Desktop.Pages;
-using VeldeLia.Desktop.Pages.MeasuresPages;
-using VeldeLia.Desktop.ViewModels.PagesViewModels;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasureDetailsComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
 using VeldeLia.Mobile.ViewModels;
 
-namespace VeldeLia.Desktop.ViewModels.ComponentsViewModels.MeasureDetailPageComponentsViewModels;
+namespace VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop.MeasureDetailComponentsViewModelsDesktop;
 
-public class DeleteDialogDesktopViewModel : BaseViewModel
+public class DeleteDialogViewModelDesktop : BaseViewModel
 {
-    public static DeleteDialogDesktopViewModel Instance { get; } = new DeleteDialogDesktopViewModel();
+    public static DeleteDialogViewModelDesktop Instance { get; } = new DeleteDialogViewModelDesktop();
 
     private Measure ActualMeasure;
     
@@ -26,8 +26,8 @@ public class DeleteDialogDesktopViewModel : BaseViewModel
             }
         }
         
-        MeasuresPageDesktopViewModel.Instance.GetMeasures();
-        MainPageDesktopViewModel.Instance.View = new MeasuresPageDesktop();
+        MeasuresPageViewModelDesktop.Instance.GetMeasures();
+        MainPageViewModelDesktop.Instance.View = new MeasuresPageDesktop();
 
         CloseDialog();
     }

@@ -119,11 +119,11 @@ namespace VeldeLia.Services
         public void CompleteIntegratedDoseGraphExportFile(IWorksheet sheet, ObservableCollection<GroundIntegratedDoseOpenRadiationChartDatas> listOfProfessionalDose, ObservableCollection<FlyIntegratedDoseOpenRadiationChartDatas> listOfOtherDose)
         {
             int index = 4;
-            foreach(var item in listOfProfessionalDose)
+            foreach(var month in listOfProfessionalDose.Select(m => m.Month).Union(listOfOtherDose.Select(m => m.Month)).OrderBy(m => m))
             {
-                sheet[$"A{index}"].Text = item.Month.Date.ToString("MMMM yyyy");
-                sheet[$"B{index}"].Number = (item.DoseValue);
-                sheet[$"C{index}"].Number = listOfOtherDose.FirstOrDefault(m => m.Month == item.Month).DoseValue;
+                sheet[$"A{index}"].Text = month.Date.ToString("MMMM yyyy");
+                sheet[$"B{index}"].Number = listOfProfessionalDose.FirstOrDefault(m => m.Month == month)?.DoseValue ?? 0;
+                sheet[$"C{index}"].Number = listOfOtherDose.FirstOrDefault(m => m.Month == month)?.DoseValue ?? 0;
                 index++;
             }
         }

@@ -1,4 +1,4 @@
-using VeldeLia.Mobile.Components.GlobalComponents;
+using VeldeLia.Mobile.Views.GlobalComponents;
 
 namespace VeldeLia.Mobile.Pages;
 

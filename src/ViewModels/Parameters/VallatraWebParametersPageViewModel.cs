@@ -21,7 +21,7 @@ namespace VeldeLia.Mobile.ViewModels.ParametersViewModels
         }
 
 		#region Connectivity
-		public async void ConnectToVallatraWeb()
+		public async Task ConnectToVallatraWeb()
 		{
 			// Setting variables.
 

@@ -1,4 +1,5 @@
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
+using VeldeLia.Mobile.ViewModels.ParametersViewModels;
 using VeldeLia.Resources.Strings;
 using VeldeLia.VallatraWeb;
 
@@ -11,14 +12,14 @@ namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop
         public VallatraWebParametersPageDesktop()
         {
             InitializeComponent();
-            BindingContext = VallatraWebParametersPageViewModelDesktop.Instance;
+            BindingContext = VallatraWebParametersPageViewModel.Instance;
             if (VallatraWebService.Instance.CheckIfCookieIsValid().Result)
             {
-                VallatraWebParametersPageViewModelDesktop.Instance.SetConnectedBlock();
+                VallatraWebParametersPageViewModel.Instance.SetConnectedBlock();
             }
             else
             {
-                MainThread.BeginInvokeOnMainThread(async () => await VallatraWebParametersPageViewModelDesktop.Instance.DisconnectToVallatraWeb());
+                MainThread.BeginInvokeOnMainThread(async () => await VallatraWebParametersPageViewModel.Instance.DisconnectToVallatraWeb());
             }
         }
 
@@ -41,7 +42,7 @@ namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop
         /// </summary>
         private void Picker_OnSelectedIndexChanged(object? sender, EventArgs? e)
         {
-            VallatraWebParametersPageViewModelDesktop.Instance.PickerChange();
+            VallatraWebParametersPageViewModel.Instance.PickerChange();
         }
 
         /// <summary>
@@ -49,7 +50,7 @@ namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop
         /// </summary>
         private void Address_OnTextChanged(object? sender, TextChangedEventArgs e)
         {
-            VallatraWebParametersPageViewModelDesktop.Instance.PickerChange();
+            VallatraWebParametersPageViewModel.Instance.PickerChange();
         }
 
         /// <summary>
@@ -57,7 +58,7 @@ namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop
         /// </summary>
         private void Id_OnTextChanged(object? sender, TextChangedEventArgs e)
         {
-            VallatraWebParametersPageViewModelDesktop.Instance.PickerChange();
+            VallatraWebParametersPageViewModel.Instance.PickerChange();
         }
 
         /// <summary>
@@ -65,7 +66,7 @@ namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop
         /// </summary>
         private void PasswordEntry_OnTextChanged(object? sender, TextChangedEventArgs e)
         {
-            VallatraWebParametersPageViewModelDesktop.Instance.PickerChange();
+            VallatraWebParametersPageViewModel.Instance.PickerChange();
         }
 
         /// <summary>
@@ -73,7 +74,7 @@ namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop
         /// </summary>
         private async void ForgetPassword(object? sender, EventArgs? e)
         {
-            await VallatraWebParametersPageViewModelDesktop.Instance.ForgetPassword();
+            await VallatraWebParametersPageViewModel.Instance.ForgetPassword();
         }
 
         /// <summary>
@@ -81,7 +82,7 @@ namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop
         /// </summary>
         private async void ConnectToVallatraWeb(object? sender, EventArgs? e)
         {
-            await VallatraWebParametersPageViewModelDesktop.Instance.ConnectToVallatraWeb();
+            await VallatraWebParametersPageViewModel.Instance.ConnectToVallatraWeb();
         }
 
         /// <summary>
@@ -89,7 +90,7 @@ namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop
         /// </summary>
         private async void DisconnectToVallatraWeb(object? sender, EventArgs? e)
         {
-            await VallatraWebParametersPageViewModelDesktop.Instance.DisconnectToVallatraWeb();
+            await VallatraWebParametersPageViewModel.Instance.DisconnectToVallatraWeb();
         }
 
         /// <summary>
@@ -98,7 +99,7 @@ namespace VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop
         private void RadiameterSendDatasModeSwitch_OnToggled(object sender, ToggledEventArgs e)
         {
             var switchSender = (Switch)sender;
-            VallatraWebParametersPageViewModelDesktop.Instance.SetIsActivateRadiameterSendDatas(switchSender.IsToggled);
+            VallatraWebParametersPageViewModel.Instance.SetIsActivateRadiameterSendDatas(switchSender.IsToggled);
         }
 
         #endregion EVENTS HANDLERS

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Loader;
 using System.Runtime.ExceptionServices;
 using System.Xml;
 using System.Xml.Linq;
@@ -649,7 +650,7 @@ namespace Microsoft.Maui.Controls.Xaml
             return null;
         }
 
-        /// <summary>The XAML's assembly, what it references (loaded here), and every other loaded assembly.</summary>
+        /// <summary>The XAML's assembly, what it references (loaded here), and every other loaded assembly of its load context.</summary>
         List<Assembly> Assemblies()
         {
             if (s_referencesLoaded.TryAdd(_assembly, true))
@@ -658,9 +659,10 @@ namespace Microsoft.Maui.Controls.Xaml
                     try { Assembly.Load(reference); }
                     catch (Exception e) when (e is System.IO.IOException or BadImageFormatException) { }
                 }
-            var assemblies = new List<Assembly> { _assembly };
-            assemblies.AddRange(AppDomain.CurrentDomain.GetAssemblies().Where(a => a != _assembly && !a.IsDynamic));
-            return assemblies;
+            // The XAML's own load context first (a host may load the app more than once, each in its own context), then the default one.
+            var context = AssemblyLoadContext.GetLoadContext(_assembly) ?? AssemblyLoadContext.Default;
+            return new[] { _assembly }.Concat(context.Assemblies).Concat(AssemblyLoadContext.Default.Assemblies)
+                .Where(a => !a.IsDynamic).DistinctBy(a => a.GetName().Name).ToList();
         }
 
         #endregion

@@ -4,7 +4,7 @@ using VeldeLia.Datas.Measures;
 using VeldeLia.Utils.CustomControls;
 using System.Collections.ObjectModel;
 
-namespace VeldeLia.Desktop.Components.GraphsPageDesktopComponents;
+namespace VeldeLia.Desktop.ViewsDesktop.GraphsViewsDesktop.GraphsPageDesktopComponents;
 
 [XamlFilePath("Desktop\\Components\\GraphsPageDesktopComponents\\GraphDoseRateOpenRadiationDesktop.xaml")]
 public partial class GraphDoseRateOpenRadiationDesktop : Frame{

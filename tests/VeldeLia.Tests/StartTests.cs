@@ -1,0 +1,65 @@
+using System.Diagnostics;
+using VeldeLia.Datas;
+using VeldeLia.Datas.Measures;
+using VeldeLia.Desktop;
+using VeldeLia.Desktop.Pages;
+using VeldeLia.Desktop.ViewsDesktop.GraphsViewsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop;
+using VeldeLia.Mobile.Pages;
+using VeldeLia.Mobile.Views;
+using VeldeLia.Mobile.Views.GraphsViews;
+using VeldeLia.Mobile.Views.SensorsViews;
+using VeldeLia.Tests.Helpers;
+
+namespace VeldeLia.Tests;
+
+/// <summary>J1: the app starts on each UI, shows its tabs or menu, and creates its database.</summary>
+public class StartTests
+{
+    [Fact]
+    public Task MobileShowsTheShellWithItsTabs() => TestApp.Run(TestApp.Android, async app =>
+    {
+        Assert.IsType<AppShell>(app.Application.MainPage);
+        var tabs = await app.Ui(() => app.Shell.CurrentItem.Items.Where(tab => tab.IsVisible).Select(tab => tab.Title).ToList());
+        Assert.Equal(new[] { "Capteurs", "Mesures", "Carte", "Graphes", "Paramètres" }, tabs);
+        Assert.IsType<SensorsPage>(app.Screen);
+        await app.Ui(() =>
+        {
+            Assert.Single(AppSettings.Select());
+            Assert.Equal(MeasureType.FINITE_MEASURE, new MeasureSettings().SelectFirst().MeasureType);
+            Assert.Single(new LastConnectedSensor().Select());
+            Assert.Single(new OpenRadiationAccount().Select());
+        });
+
+        await app.Tab("Carte");
+        Assert.IsType<MapPage>(app.Screen);
+        await app.Tab("Graphes");
+        Assert.IsType<GraphsPage>(app.Screen);
+    });
+
+    [Fact]
+    public Task DesktopShowsTheMenuAndSwitchesTheContent() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        Assert.IsType<MainPageDesktop>(app.Application.MainPage);
+        Assert.IsType<SensorsPageDesktop>(app.Screen);
+
+        await app.Menu("Graphes");
+        Assert.IsType<GraphsPageDesktop>(app.Screen);
+        await app.Menu("Carte");
+        Assert.IsType<MapPageDesktop>(app.Screen);
+    });
+
+    [Fact]
+    public void ASecondInstanceQuits()
+    {
+        var host = Path.Combine(AppContext.BaseDirectory, "VeldeLia.Host.dll");
+        using var firstInstance = new Mutex(true, "VeldeLia.Host");
+        var start = new ProcessStartInfo("dotnet", $"\"{host}\" --platform Android") { RedirectStandardOutput = true };
+        start.Environment["MAUI_APPDATA"] = Directory.CreateTempSubdirectory("veldelia-host-").FullName;
+        using var second = Process.Start(start);
+        var output = second.StandardOutput.ReadToEnd();
+        Assert.True(second.WaitForExit(30000));
+        Assert.Equal(0, second.ExitCode);
+        Assert.DoesNotContain("window showing", output);
+    }
+}

@@ -133,16 +133,12 @@ namespace Microsoft.Maui.Controls.Xaml
         void Fill(object target, XElement element, Parents parents, Dictionary<string, object> names, bool textUsed)
         {
             var inner = new Parents(target, parents);
+            if (element.Attribute(X + "Name") is { } name)
+                Name(target, name.Value, names);
             foreach (var attribute in element.Attributes())
             {
-                if (attribute.IsNamespaceDeclaration)
+                if (attribute.IsNamespaceDeclaration || attribute.Name.Namespace == X)
                     continue;
-                if (attribute.Name.Namespace == X)
-                {
-                    if (attribute.Name.LocalName == "Name")
-                        names[attribute.Value] = target;
-                    continue;
-                }
                 ApplyAttribute(target, attribute, inner);
             }
             foreach (var child in element.Elements())
@@ -155,6 +151,17 @@ namespace Microsoft.Maui.Controls.Xaml
             string text = element.HasElements || textUsed ? null : element.Value.Trim();
             if (!string.IsNullOrEmpty(text) && ContentPropertyOf(target.GetType()) is { } contentProperty)
                 SetMember(target, contentProperty, text, element);
+        }
+
+        /// <summary>Puts an x:Name'd object in its name scope and, as MAUI's compiled XAML does, in the x:Class's field of that name
+        /// as soon as it is created, before its properties are set (handlers that run while the tree is built may read it).</summary>
+        void Name(object target, string name, Dictionary<string, object> names)
+        {
+            names[name] = target;
+            if (names == (_root as Element)?.NameScope
+                && _classType.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly) is { } field
+                && field.FieldType.IsInstanceOfType(target))
+                field.SetValue(_root, target);
         }
 
         static string ContentPropertyOf(Type type) => type.GetCustomAttribute<ContentPropertyAttribute>(true)?.Name;

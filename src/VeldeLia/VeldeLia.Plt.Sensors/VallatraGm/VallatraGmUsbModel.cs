@@ -86,7 +86,7 @@ public class VallatraGmUsbModel : SensorModel
         if (PlatformChecker.IsWindows())
         {
             if (measureSettings.MeasureType != MeasureType.OPENRADIATION_MEASURE)
-                GraphsPageViewModelDesktop.Instance.AddDataToCountRateList(_counts);
+                GraphsPageViewModelDesktop.Instance.AddDataToCountRateList(counts);
         }
         else
         {

@@ -1,7 +1,14 @@
 using System.Buffers.Binary;
+using System.Diagnostics;
+using System.Text;
 using Plugin.BLE;
+using VeldeLia.Desktop.GlobalComponentsDesktop.ButtonsDesktop;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop.SensorsNotConnectedComponentsDesktop;
 using VeldeLia.Mobile.ViewModels.SensorsViewModels;
 using VeldeLia.Resources.Strings;
+using VeldeLia.Sensors.Global;
 using VeldeLia.Mobile.Views.SensorsViews.SensorsComponents.SensorsConnectingComponents;
 using VeldeLia.Mobile.Views.SensorsViews.SensorsComponents.SensorsNotConnectedComponents;
 
@@ -33,6 +40,33 @@ public static class SimulatedSensors
             .WithCharacteristic(StickService, StickTemperature);
     }
 
+    public static readonly Guid GmService = Guid.Parse("FFD3A53C-653F-11EA-BC55-0242AC130003");
+    public static readonly Guid GmCounts = Guid.Parse("644825CA-653F-11EA-BC55-0242AC130003");
+    public static readonly Guid GmTemperature = Guid.Parse("B3F78624-653F-11EA-BC55-0242AC130003");
+
+    /// <summary>A Vallatra GM: serial "AB-CD" advertises as RIUMGMABCD.</summary>
+    public static SimulatedPeripheral Gm(string serial = "AB-CD")
+    {
+        var id = Convert.FromHexString(serial.Replace("-", ""));
+        return new SimulatedPeripheral("RIUMGM" + serial.Replace("-", ""))
+            .WithCharacteristic(GmService, Guid.Parse("90B4A556-7427-11EA-BC55-0242AC130003"), new byte[] { 0, 0, id[0], id[1] })
+            .WithCharacteristic(GmService, Guid.Parse("1726218E-76B0-11EA-BC55-0242AC130003"))
+            .WithCharacteristic(GmService, GmCounts)
+            .WithCharacteristic(GmService, GmTemperature);
+    }
+
+    /// <summary>
+    /// A GM's notifications: the counts of a window of <paramref name="milliseconds"/> (sent as BCD digits) and the temperature
+    /// (tenths of °C in the first 12 bits).
+    /// </summary>
+    public static void SendGm(this SimulatedPeripheral gm, byte counts, int milliseconds, double temperature = 21.5)
+    {
+        var window = Convert.FromHexString(milliseconds.ToString("D4"));
+        gm.Notify(GmService, GmCounts, new byte[] { counts, 0, window[0], window[1] });
+        var tenths = (int)Math.Round(temperature * 10);
+        gm.Notify(GmService, GmTemperature, new byte[] { (byte)(tenths >> 4), (byte)(tenths << 4) });
+    }
+
     /// <summary>One second of a Stick's notifications: battery %, counts per second, dose rate (µSv/h), temperature (°C).</summary>
     public static void Send(this SimulatedPeripheral stick, ushort countRate, double doseRate, double temperature = 21.5, ushort battery = 87)
     {
@@ -56,22 +90,91 @@ public static class SimulatedSensors
         return bytes;
     }
 
+    /// <summary>On the mobile UI: opens the sensors tab, waits for a running scan to end, presses the search button and waits for its end.</summary>
+    public static async Task SearchBle(this TestApp app)
+    {
+        await app.Tab(app.Shell.CurrentItem.Items[0].Title);
+        await app.Until(() => !SensorsPageViewModel.Instance.IsVisibleLoader);
+        await app.Ui(() => app.Find<SearchSensorButton>().SendClicked());
+        await app.Until(() => !SensorsPageViewModel.Instance.IsVisibleLoader);
+    }
+
     /// <summary>
     /// On the mobile UI: registers the peripheral, searches from the sensors tab, taps it in the list and presses Connect.
     /// </summary>
     public static async Task ConnectBle(this TestApp app, SimulatedPeripheral peripheral)
     {
         CrossBluetoothLE.Register(peripheral);
-        await app.Tab(app.Shell.CurrentItem.Items[0].Title);
-        await app.Until(() => !SensorsPageViewModel.Instance.IsVisibleLoader);
-        await app.Ui(() => app.Find<SearchSensorButton>().SendClicked());
-        await app.Until(() => !SensorsPageViewModel.Instance.IsVisibleLoader);
+        await app.SearchBle();
         await app.Ui(() =>
         {
             var list = app.Find<ListOfDevices>();
-            list.SendItemTapped(list.DataSource.DisplayItems.Cast<object>().Single());
+            list.SendItemTapped(list.DataSource.DisplayItems.Cast<SensorModel>().Single(sensor => sensor.SerialNumber == peripheral.Name));
         });
         await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorConnexionDialog_Button_Connexion, SensorConnexionDialog.Instance).SendClicked());
-        await app.Until(() => GlobalSession.Instance.Sensor != null);
+        await app.Until(() => GlobalSession.Instance.Sensor != null && !SensorConnexionDialog.Instance.IsOpen);
+    }
+
+    /// <summary>
+    /// On the desktop UI: searches from the sensors page, taps the sensor's port in the list and presses Connect
+    /// (the sensor shows as connected once its first frame has arrived).
+    /// </summary>
+    public static async Task ConnectUsb(this TestApp app, UsbSensor sensor)
+    {
+        await app.Menu(AppRes.MainPageDesktop_Menu_Sensor);
+        await app.Ui(() => app.Find<VallatraBlueBorderButtonDesktop>().SendClicked());
+        await app.Until(() => !SensorsPageViewModelDesktop.Instance.IsVisibleSearchLoader);
+        await app.Ui(() =>
+        {
+            var list = app.Find<ListOfSensorsDesktop>();
+            list.SendItemTapped(list.DataSource.DisplayItems.Cast<SensorModel>().Single(port => port.SerialNumber == sensor.AppPort));
+        });
+        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorConnexionDialog_Button_Connexion, ConnexionDialogDesktop.Instance).SendClicked());
+    }
+}
+
+/// <summary>
+/// A sensor on a USB serial link: a pty pair made by socat. The app sees <see cref="AppPort"/> (listed through VELDELIA_SERIAL_PORTS)
+/// and opens it; the test writes the sensor's frames into the other end.
+/// </summary>
+public sealed class UsbSensor : IDisposable
+{
+    readonly Process _socat;
+    readonly FileStream _sensorEnd;
+
+    public UsbSensor()
+    {
+        _socat = Process.Start(new ProcessStartInfo("socat", "-d -d pty,raw,echo=0 pty,raw,echo=0") { RedirectStandardError = true });
+        var ports = new List<string>();
+        while (ports.Count < 2)
+        {
+            var line = _socat.StandardError.ReadLine() ?? throw new InvalidOperationException("socat gave no pty pair.");
+            if (line.Contains("PTY is "))
+                ports.Add(line[(line.IndexOf("PTY is ") + 7)..].Trim());
+        }
+        AppPort = ports[0];
+        _sensorEnd = new FileStream(ports[1], FileMode.Open, FileAccess.Write);
+        Environment.SetEnvironmentVariable("VELDELIA_SERIAL_PORTS", AppPort);
+    }
+
+    public string AppPort { get; }
+
+    /// <summary>Sends bytes as the sensor does, in one write.</summary>
+    public void Write(byte[] bytes)
+    {
+        _sensorEnd.Write(bytes);
+        _sensorEnd.Flush();
+    }
+
+    /// <summary>Sends ASCII frames, each ended by '\n'.</summary>
+    public void Write(params string[] frames) => Write(Encoding.ASCII.GetBytes(string.Concat(frames.Select(frame => frame + "\n"))));
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("VELDELIA_SERIAL_PORTS", null);
+        _sensorEnd.Dispose();
+        _socat.Kill();
+        _socat.WaitForExit();
+        _socat.Dispose();
     }
 }

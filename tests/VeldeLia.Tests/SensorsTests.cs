@@ -72,6 +72,7 @@ public class SensorsTests
         {
             Assert.True(page.IsVisibleConnectedBlock);
             Assert.False(page.IsVisibleNotConnectedBlock);
+            Assert.True(RealTimeDatasViewModel.Instance.IsVisibleRealTimeDatasArea);
             Assert.Equal(("VallatraStick", "12-34"), (page.SensorNameText, page.SerialNumberText));
             Assert.Equal((Two(70.5), "µSv/h"), (RealTimeDatasViewModel.Instance.DatasValue, RealTimeDatasViewModel.Instance.DatasUnity));
             Assert.Equal(1234, GraphsPageViewModel.Instance.CountRateList.Single().DataValue);
@@ -114,6 +115,7 @@ public class SensorsTests
         {
             Assert.True(page.IsVisibleNotConnectedBlock);
             Assert.False(page.IsVisibleConnectedBlock);
+            Assert.False(RealTimeDatasViewModel.Instance.IsVisibleRealTimeDatasArea);
             Assert.Equal(("VallatraStick", "RIUMSTICK1234"), (page.FavoriteSensorName, page.FavoriteSensorSerialNumber));
         });
 

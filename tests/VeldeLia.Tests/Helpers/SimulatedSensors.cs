@@ -16,7 +16,7 @@ namespace VeldeLia.Tests.Helpers;
 
 /// <summary>
 /// Vallatra sensors as BLE peripherals of the Plugin.BLE stand-in, sending the bytes the real ones send,
-/// and the user's steps to connect one from the sensors page.
+/// and the user's steps to connect one from the sensors page (BLE on mobile, a <see cref="UsbSensor"/> on desktop).
 /// </summary>
 public static class SimulatedSensors
 {

@@ -1,5 +1,6 @@
 using System.Buffers.Binary;
 using Plugin.BLE;
+using VeldeLia.Sensors.Trames.TramesUsb;
 using VeldeLia.Mobile.ViewModels.SensorsViewModels;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Mobile.Views.SensorsViews.SensorsComponents.SensorsConnectingComponents;
@@ -42,6 +43,26 @@ public static class SimulatedSensors
         stick.Notify(StickService, StickTemperature, UInt32((uint)Math.Round(temperature * 10)));
     }
 
+    public static readonly Guid GmService = Guid.Parse("FFD3A53C653F11EABC550242AC130003");
+    public static readonly Guid GmCounts = Guid.Parse("644825CA653F11EABC550242AC130003");
+
+    /// <summary>A Vallatra GM: serial "12-34" advertises as RIUMGM1234.</summary>
+    public static SimulatedPeripheral Gm(string serial = "12-34") =>
+        new SimulatedPeripheral("RIUMGM" + serial.Replace("-", ""))
+            .WithCharacteristic(GmService, Guid.Parse("90B4A556742711EABC550242AC130003"), [0, 0, .. Convert.FromHexString(serial.Replace("-", ""))])
+            .WithCharacteristic(GmService, Guid.Parse("1726218E76b011EABC550242AC130003"))
+            .WithCharacteristic(GmService, GmCounts)
+            .WithCharacteristic(GmService, Guid.Parse("B3F78624653F11EABC550242AC130003"));
+
+    /// <summary>A GM's count notification: <paramref name="counts"/> counted in one second (the time is sent as the decimal digits "1000" ms).</summary>
+    public static void SendGm(this SimulatedPeripheral gm, byte counts) => gm.Notify(GmService, GmCounts, new byte[] { counts, 0, 0x10, 0x00 });
+
+    /// <summary>
+    /// An ASCII frame of a USB sensor, handed to the app's frame reader as UsbService does with what the serial port read.
+    /// Stick: "C1,counts,dose,temperature,battery,_,id-type,_,_,1C"; GM: "C1,id-_,_,counts,temperature x10,battery,time ms,_,1C".
+    /// </summary>
+    public static void UsbFrame(FormattableString frame) => TrameUsbDeserializerSelector.Instance.DeserializeUsbTrame(FormattableString.Invariant(frame));
+
     static byte[] UInt16(ushort value)
     {
         var bytes = new byte[2];
@@ -72,6 +93,6 @@ public static class SimulatedSensors
             list.SendItemTapped(list.DataSource.DisplayItems.Cast<object>().Single());
         });
         await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorConnexionDialog_Button_Connexion, SensorConnexionDialog.Instance).SendClicked());
-        await app.Until(() => GlobalSession.Instance.Sensor != null);
+        await app.Until(() => GlobalSession.Instance.Sensor != null && !SensorConnexionDialog.Instance.IsOpen);
     }
 }

@@ -45,7 +45,7 @@ namespace VeldeLia.Mobile.ViewModels.ParametersViewModels
 
                     if (double.Parse(value) > 0.99)
                     {
-                        BackgroundNoiseNewValue = "0,99";
+                        BackgroundNoiseNewValue = 0.99.ToString("0.00");
                     }
                 }
             }

@@ -1,0 +1,120 @@
+using VeldeLia.Datas;
+using VeldeLia.Datas.Graphs;
+using VeldeLia.Datas.Measures;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop.ParametersPagesComponentsDesktop;
+using VeldeLia.Mobile.ViewModels.GraphsViewModels;
+using VeldeLia.Mobile.Views.ParametersViews;
+using VeldeLia.Resources.Strings;
+using VeldeLia.Sensors.VallatraGm;
+using VeldeLia.Tests.Helpers;
+
+namespace VeldeLia.Tests;
+
+/// <summary>J20 background noise and J21 reset, from the parameters pages.</summary>
+public class ParametersTests
+{
+    [Fact]
+    public Task MobileBackgroundNoiseIsSavedAndSubtractedFromTheGmDose() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await app.Tab("Paramètres");
+        await app.Ui(() => TapRow(app, AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
+        Assert.IsType<BackgroundNoiseParameterPage>(app.Screen);
+        await app.Ui(() => app.Find<Entry>().Text = "0.15");
+        await app.Ui(() => ClickButton(app, AppRes.BackgroundNoiseParameterPage_Button_Save));
+        Assert.Equal(0.15, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
+        Assert.Contains("0.15 µSv/h", await app.Ui(() => app.All<Label>().Select(label => label.Text)));
+
+        var gm = SimulatedSensors.Gm("12-34");
+        await app.ConnectBle(gm);
+        await app.Ui(() => gm.SendGm(10));
+        Assert.Equal(0.54068 * 10 - 0.15, VallatraGmModel.Instance.DoseRate, 6);
+    });
+
+    [Fact]
+    public Task DesktopBackgroundNoiseIsSavedAndSubtractedFromTheGmDose() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        await app.Menu("Paramètres");
+        await app.Ui(() => TapRow(app, AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
+        Assert.IsType<BackgroundNoiseParameterPageDesktop>(app.Screen);
+        await app.Ui(() => app.Find<Entry>().Text = "0.2");
+        await app.Ui(() => ClickButton(app, AppRes.BackgroundNoiseParameterPage_Button_Save));
+        Assert.Equal(0.2, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
+
+        // 40 counts in 1000 ms: 40 cps, past the 30 cps of the low-rate formula.
+        SimulatedSensors.UsbFrame($"C1,GM1234-0,0,40,215,87,1000,0,1C");
+        Assert.Equal(-0.2 + 0.5452 * 40 + 0.00015 * 40 * 40 - 0.2, VallatraGmModel.Instance.DoseRate, 6);
+    });
+
+    [Fact]
+    public Task MobileResetOfTheSelectedSettings() => TestApp.Run(TestApp.Android, async app =>
+    {
+        var stick = SimulatedSensors.Stick("12-34");
+        await app.ConnectBle(stick);
+        stick.Send(countRate: 42, doseRate: 0.15);
+        await app.Tab("Paramètres");
+        await app.Ui(() => TapRow(app, AppRes.ParametersPage_ResetTitle));
+        Assert.IsType<ResetParametersPage>(app.Screen);
+
+        await app.Ui(() =>
+        {
+            Check(app, AppRes.ResetParametersPage_SettingsTitle_ResetGraphs);
+            Check(app, AppRes.ResetParametersPage_SettingsTitle_ResetLastSensorConnected);
+            ClickButton(app, AppRes.ResetParametersPage_Button_Reset);
+        });
+        await app.Until(() => app.Find<Label>(label => label.Text == AppRes.ResetParametersPage_ValidationText_DatasReset).IsVisible);
+        await app.Ui(() =>
+        {
+            Assert.Empty(new DoseRateChartDatas().Select());
+            Assert.Empty(new CountRateChartDatas().Select());
+            Assert.True(GraphsPageViewModel.Instance.IsVisibleNoDataGraphMessage);
+            Assert.Equal("", new LastConnectedSensor().Select()[0].SerialNumber);
+            Assert.All(app.All<CheckBox>(), box => Assert.False(box.IsChecked));
+        });
+    });
+
+    [Fact]
+    public Task DesktopResetAllFromItsDialog() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        SimulatedSensors.UsbFrame($"C1,42,0.15,21.5,87,0,RS1234-10001,0,0,1C");
+        await app.Until(() => new CountRateChartDatas().Select().Count == 0);
+        SimulatedSensors.UsbFrame($"C1,40,0.12,21.5,87,0,RS1234-10001,0,0,1C");
+        await app.Menu("Paramètres");
+        await app.Ui(() => TapRow(app, AppRes.ParametersPage_ResetTitle));
+        Assert.IsType<ResetParametersPageDesktop>(app.Screen);
+
+        await app.Ui(() => ClickButton(app, AppRes.ResetParametersPage_Button_ResetAll));
+        Assert.True(ResetDialogDesktop.Instance.IsOpen);
+        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.ResetDialog_Button_Reset, ResetDialogDesktop.Instance).SendClicked());
+        Assert.False(ResetDialogDesktop.Instance.IsOpen);
+        await app.Ui(() =>
+        {
+            Assert.Empty(new DoseRateChartDatas().Select());
+            Assert.True(GraphsPageViewModelDesktop.Instance.IsVisibleNoDataGraphMessage);
+            Assert.Equal(MeasureType.FINITE_MEASURE, new MeasureSettings().SelectFirst().MeasureType);
+        });
+    });
+
+    [Fact]
+    public Task MobileBackgroundNoiseAboveItsLimitIsSavedAsTheLimit() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await app.Tab("Paramètres");
+        await app.Ui(() => TapRow(app, AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
+        await app.Ui(() => app.Find<Entry>().Text = "1.5");
+        await app.Ui(() => ClickButton(app, AppRes.BackgroundNoiseParameterPage_Button_Save));
+        Assert.Equal(0.99, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
+    });
+
+    static void TapRow(TestApp app, string title)
+    {
+        var row = app.All<Layout>().Last(layout => layout.GestureRecognizers.Count > 0 && app.All<Label>(layout).Any(label => label.Text == title));
+        row.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(row);
+    }
+
+    /// <summary>Ticks the check box of the row titled <paramref name="title"/>.</summary>
+    static void Check(TestApp app, string title) =>
+        app.All<CheckBox>(app.All<Layout>().Last(layout => app.All<Label>(layout).Any(label => label.Text == title))).Single().IsChecked = true;
+
+    static void ClickButton(TestApp app, string text) => app.Find<Button>(button => button.Text == text).SendClicked();
+}

@@ -16,7 +16,7 @@ public class GraphsTests
     public Task MobileGraphsShowTheSensorValues() => TestApp.Run(TestApp.Android, async app =>
     {
         await app.Tab("Graphes");
-        Assert.Equal(new[] { true, true }, await app.Ui(() => NoDataShown(app)));
+        Assert.Equal(new[] { true, false }, await app.Ui(() => NoDataShown(app)));
         Assert.False(await app.Ui(() => app.Find<RealTimeDoseRateDataGraph>().IsVisible));
 
         var stick = SimulatedSensors.Stick("12-34");
@@ -26,7 +26,7 @@ public class GraphsTests
         await app.Tab("Graphes");
         Assert.Equal(new[] { 0.15, 0.12 }, await app.Ui(() => Points(app.Find<RealTimeDoseRateDataGraph>())));
         Assert.Equal(new[] { 42.0, 40.0 }, await app.Ui(() => Points(app.Find<RealTimeCountRateDataGraph>())));
-        Assert.Equal(new[] { false, true }, await app.Ui(() => NoDataShown(app)));
+        Assert.Equal(new[] { false, false }, await app.Ui(() => NoDataShown(app)));
 
         await app.Ui(() => app.Find<Syncfusion.Maui.Buttons.SfButton>().SendClicked());
         Assert.IsType<GraphsInformationPage>(app.Screen);
@@ -36,7 +36,7 @@ public class GraphsTests
     public Task DesktopGraphsShowTheSensorValues() => TestApp.Run(TestApp.WinUI, async app =>
     {
         await app.Menu("Graphes");
-        Assert.Equal(new[] { true, true }, await app.Ui(() => NoDataShown(app)));
+        Assert.Equal(new[] { true, false }, await app.Ui(() => NoDataShown(app)));
 
         SimulatedSensors.UsbFrame($"C1,42,0.15,21.5,87,0,RS1234-10001,0,0,1C");
         // Shown as connected a second later, which starts new graphs.
@@ -46,10 +46,25 @@ public class GraphsTests
         await app.Menu("Graphes");
         Assert.Equal(new[] { 0.12, 0.13 }, await app.Ui(() => Points(app.Find<RealTimeDoseRateDataGraphDesktop>())));
         Assert.Equal(new[] { 40.0, 41.0 }, await app.Ui(() => Points(app.Find<RealTimeCountRateDataGraphDesktop>())));
-        Assert.Equal(new[] { false, true }, await app.Ui(() => NoDataShown(app)));
+        Assert.Equal(new[] { false, false }, await app.Ui(() => NoDataShown(app)));
 
         await app.Ui(() => app.Find<Syncfusion.Maui.Buttons.SfButton>().SendClicked());
         Assert.IsType<GraphsInformationPageDesktop>(app.Screen);
+    });
+
+    [Fact]
+    public Task OpenRadiationMeasureShowsItsSeriesGraphInsteadOfTheRealTimeOnes() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        SimulatedSensors.UsbFrame($"C1,42,0.15,21.5,87,0,RS1234-10001,0,0,1C");
+        await app.Until(() => GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 0);
+        SimulatedSensors.UsbFrame($"C1,40,0.12,21.5,87,0,RS1234-10001,0,0,1C");
+
+        await app.Menu("Paramètres");
+        await app.Ui(() => app.TapRow(AppRes.ParametersPageDesktop_Button_OpenRadiationAccount));
+        await app.Ui(() => app.Find<CheckBox>().IsChecked = true);
+        await app.Menu("Graphes");
+        Assert.Equal(new[] { false, true }, await app.Ui(() => NoDataShown(app)));
+        Assert.False(await app.Ui(() => app.Find<RealTimeDoseRateDataGraphDesktop>().IsVisible));
     });
 
     /// <summary>Whether the "no data" message of the real-time graphs, then that of the OpenRadiation graph, is shown.</summary>

@@ -19,10 +19,10 @@ public class ParametersTests
     public Task MobileBackgroundNoiseIsSavedAndSubtractedFromTheGmDose() => TestApp.Run(TestApp.Android, async app =>
     {
         await app.Tab("Paramètres");
-        await app.Ui(() => TapRow(app, AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
+        await app.Ui(() => app.TapRow(AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
         Assert.IsType<BackgroundNoiseParameterPage>(app.Screen);
         await app.Ui(() => app.Find<Entry>().Text = "0.15");
-        await app.Ui(() => ClickButton(app, AppRes.BackgroundNoiseParameterPage_Button_Save));
+        await app.Ui(() => app.ClickButton(AppRes.BackgroundNoiseParameterPage_Button_Save));
         Assert.Equal(0.15, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
         Assert.Contains("0.15 µSv/h", await app.Ui(() => app.All<Label>().Select(label => label.Text)));
 
@@ -36,10 +36,10 @@ public class ParametersTests
     public Task DesktopBackgroundNoiseIsSavedAndSubtractedFromTheGmDose() => TestApp.Run(TestApp.WinUI, async app =>
     {
         await app.Menu("Paramètres");
-        await app.Ui(() => TapRow(app, AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
+        await app.Ui(() => app.TapRow(AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
         Assert.IsType<BackgroundNoiseParameterPageDesktop>(app.Screen);
         await app.Ui(() => app.Find<Entry>().Text = "0.2");
-        await app.Ui(() => ClickButton(app, AppRes.BackgroundNoiseParameterPage_Button_Save));
+        await app.Ui(() => app.ClickButton(AppRes.BackgroundNoiseParameterPage_Button_Save));
         Assert.Equal(0.2, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
 
         // 40 counts in 1000 ms: 40 cps, past the 30 cps of the low-rate formula.
@@ -54,14 +54,14 @@ public class ParametersTests
         await app.ConnectBle(stick);
         stick.Send(countRate: 42, doseRate: 0.15);
         await app.Tab("Paramètres");
-        await app.Ui(() => TapRow(app, AppRes.ParametersPage_ResetTitle));
+        await app.Ui(() => app.TapRow(AppRes.ParametersPage_ResetTitle));
         Assert.IsType<ResetParametersPage>(app.Screen);
 
         await app.Ui(() =>
         {
-            Check(app, AppRes.ResetParametersPage_SettingsTitle_ResetGraphs);
-            Check(app, AppRes.ResetParametersPage_SettingsTitle_ResetLastSensorConnected);
-            ClickButton(app, AppRes.ResetParametersPage_Button_Reset);
+            app.Check(AppRes.ResetParametersPage_SettingsTitle_ResetGraphs);
+            app.Check(AppRes.ResetParametersPage_SettingsTitle_ResetLastSensorConnected);
+            app.ClickButton(AppRes.ResetParametersPage_Button_Reset);
         });
         await app.Until(() => app.Find<Label>(label => label.Text == AppRes.ResetParametersPage_ValidationText_DatasReset).IsVisible);
         await app.Ui(() =>
@@ -81,12 +81,12 @@ public class ParametersTests
         await app.Until(() => new CountRateChartDatas().Select().Count == 0);
         SimulatedSensors.UsbFrame($"C1,40,0.12,21.5,87,0,RS1234-10001,0,0,1C");
         await app.Menu("Paramètres");
-        await app.Ui(() => TapRow(app, AppRes.ParametersPage_ResetTitle));
+        await app.Ui(() => app.TapRow(AppRes.ParametersPage_ResetTitle));
         Assert.IsType<ResetParametersPageDesktop>(app.Screen);
 
-        await app.Ui(() => ClickButton(app, AppRes.ResetParametersPage_Button_ResetAll));
+        await app.Ui(() => app.ClickButton(AppRes.ResetParametersPage_Button_ResetAll));
         Assert.True(ResetDialogDesktop.Instance.IsOpen);
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.ResetDialog_Button_Reset, ResetDialogDesktop.Instance).SendClicked());
+        await app.Ui(() => app.ClickButton(AppRes.ResetDialog_Button_Reset, ResetDialogDesktop.Instance));
         Assert.False(ResetDialogDesktop.Instance.IsOpen);
         await app.Ui(() =>
         {
@@ -100,21 +100,9 @@ public class ParametersTests
     public Task MobileBackgroundNoiseAboveItsLimitIsSavedAsTheLimit() => TestApp.Run(TestApp.Android, async app =>
     {
         await app.Tab("Paramètres");
-        await app.Ui(() => TapRow(app, AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
+        await app.Ui(() => app.TapRow(AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
         await app.Ui(() => app.Find<Entry>().Text = "1.5");
-        await app.Ui(() => ClickButton(app, AppRes.BackgroundNoiseParameterPage_Button_Save));
+        await app.Ui(() => app.ClickButton(AppRes.BackgroundNoiseParameterPage_Button_Save));
         Assert.Equal(0.99, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
     });
-
-    static void TapRow(TestApp app, string title)
-    {
-        var row = app.All<Layout>().Last(layout => layout.GestureRecognizers.Count > 0 && app.All<Label>(layout).Any(label => label.Text == title));
-        row.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(row);
-    }
-
-    /// <summary>Ticks the check box of the row titled <paramref name="title"/>.</summary>
-    static void Check(TestApp app, string title) =>
-        app.All<CheckBox>(app.All<Layout>().Last(layout => app.All<Label>(layout).Any(label => label.Text == title))).Single().IsChecked = true;
-
-    static void ClickButton(TestApp app, string text) => app.Find<Button>(button => button.Text == text).SendClicked();
 }

@@ -40,16 +40,22 @@ namespace VeldeLia.Mobile.ViewModels.GraphsViewModels
         public bool IsVisibleOpenRadiationDoseRateGraph { get => GetValue<bool>(); set => SetValue(value); }
         public bool IsVisibleGraphIntegratedDose { get => GetValue<bool>(); set => SetValue(value); }
 
-        public void SetNoDataGraphMessageVisibility() => IsVisibleNoDataGraphMessage = DoseRateList.Count == 0 && CountRateList.Count == 0;
+        /// <summary>
+        /// The sensor feeds the real-time graphs, except when the OpenRadiation measure is enabled: then its series graph is shown instead
+        /// (and its "no data" message asks to connect a sensor or to disable the OpenRadiation measure).
+        /// </summary>
+        private static bool IsOpenRadiationMeasure => new MeasureSettings().SelectFirst().MeasureType == MeasureType.OPENRADIATION_MEASURE;
 
-        public void SetRealTimeDoseRateGraphVisibility() => IsVisibleGraphDoseRate = DoseRateList.Count > 0;
+        public void SetNoDataGraphMessageVisibility() => IsVisibleNoDataGraphMessage = !IsOpenRadiationMeasure && DoseRateList.Count == 0 && CountRateList.Count == 0;
 
-        public void SetRealTimeCountRateGraphVisibility() => IsVisibleGraphCountRate = CountRateList.Count > 0;
+        public void SetRealTimeDoseRateGraphVisibility() => IsVisibleGraphDoseRate = !IsOpenRadiationMeasure && DoseRateList.Count > 0;
+
+        public void SetRealTimeCountRateGraphVisibility() => IsVisibleGraphCountRate = !IsOpenRadiationMeasure && CountRateList.Count > 0;
 
         public void SetOpenRadiationDoseRateGraphVisibility()
         {
-            IsVisibleOpenRadiationDoseRateGraph = OpenRadiationDoseRateList.Count > 0;
-            IsVisibleNoDataOpenRadiationDoesRateGraphMessage = !IsVisibleOpenRadiationDoseRateGraph;
+            IsVisibleOpenRadiationDoseRateGraph = IsOpenRadiationMeasure && OpenRadiationDoseRateList.Count > 0;
+            IsVisibleNoDataOpenRadiationDoesRateGraphMessage = IsOpenRadiationMeasure && OpenRadiationDoseRateList.Count == 0;
         }
 
         public void SetIntegratedDoseGraphVisibility() =>

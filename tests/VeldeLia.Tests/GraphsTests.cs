@@ -1,5 +1,6 @@
 using Syncfusion.Maui.Charts;
-using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
+using VeldeLia.Datas.Graphs;
+using VeldeLia.Datas.Measures;
 using VeldeLia.Desktop.ViewsDesktop.GraphsViewsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.GraphsViewsDesktop.GraphsPageDesktopComponents;
 using VeldeLia.Mobile.Views.GraphsViews;
@@ -24,8 +25,8 @@ public class GraphsTests
         stick.Send(countRate: 42, doseRate: 0.15);
         stick.Send(countRate: 40, doseRate: 0.12);
         await app.Tab("Graphes");
-        Assert.Equal(new[] { 0.15, 0.12 }, await app.Ui(() => Points(app.Find<RealTimeDoseRateDataGraph>())));
-        Assert.Equal(new[] { 42.0, 40.0 }, await app.Ui(() => Points(app.Find<RealTimeCountRateDataGraph>())));
+        Assert.Equal(new[] { 0.15, 0.12 }, await app.Ui(() => Points(app.Find<RealTimeDoseRateDataGraph>())[0]));
+        Assert.Equal(new[] { 42.0, 40.0 }, await app.Ui(() => Points(app.Find<RealTimeCountRateDataGraph>())[0]));
         Assert.Equal(new[] { false, false }, await app.Ui(() => NoDataShown(app)));
 
         await app.Ui(() => app.Find<Syncfusion.Maui.Buttons.SfButton>().SendClicked());
@@ -38,14 +39,12 @@ public class GraphsTests
         await app.Menu("Graphes");
         Assert.Equal(new[] { true, false }, await app.Ui(() => NoDataShown(app)));
 
-        SimulatedSensors.UsbFrame($"C1,42,0.15,21.5,87,0,RS1234-10001,0,0,1C");
-        // Shown as connected a second later, which starts new graphs.
-        await app.Until(() => GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 0);
-        SimulatedSensors.UsbFrame($"C1,40,0.12,21.5,87,0,RS1234-10001,0,0,1C");
-        SimulatedSensors.UsbFrame($"C1,41,0.13,21.5,87,0,RS1234-10001,0,0,1C");
+        await app.ConnectUsbStick();
+        SimulatedSensors.SendUsbStick(countRate: 40, doseRate: 0.12);
+        SimulatedSensors.SendUsbStick(countRate: 41, doseRate: 0.13);
         await app.Menu("Graphes");
-        Assert.Equal(new[] { 0.12, 0.13 }, await app.Ui(() => Points(app.Find<RealTimeDoseRateDataGraphDesktop>())));
-        Assert.Equal(new[] { 40.0, 41.0 }, await app.Ui(() => Points(app.Find<RealTimeCountRateDataGraphDesktop>())));
+        Assert.Equal(new[] { 0.12, 0.13 }, await app.Ui(() => Points(app.Find<RealTimeDoseRateDataGraphDesktop>())[0]));
+        Assert.Equal(new[] { 40.0, 41.0 }, await app.Ui(() => Points(app.Find<RealTimeCountRateDataGraphDesktop>())[0]));
         Assert.Equal(new[] { false, false }, await app.Ui(() => NoDataShown(app)));
 
         await app.Ui(() => app.Find<Syncfusion.Maui.Buttons.SfButton>().SendClicked());
@@ -55,16 +54,32 @@ public class GraphsTests
     [Fact]
     public Task OpenRadiationMeasureShowsItsSeriesGraphInsteadOfTheRealTimeOnes() => TestApp.Run(TestApp.WinUI, async app =>
     {
-        SimulatedSensors.UsbFrame($"C1,42,0.15,21.5,87,0,RS1234-10001,0,0,1C");
-        await app.Until(() => GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 0);
-        SimulatedSensors.UsbFrame($"C1,40,0.12,21.5,87,0,RS1234-10001,0,0,1C");
-
-        await app.Menu("Paramètres");
-        await app.Ui(() => app.TapRow(AppRes.ParametersPageDesktop_Button_OpenRadiationAccount));
-        await app.Ui(() => app.Find<CheckBox>().IsChecked = true);
+        await app.ConnectUsbStick();
+        SimulatedSensors.SendUsbStick(countRate: 40, doseRate: 0.12);
+        await app.EnableOpenRadiationMeasureOnDesktop();
         await app.Menu("Graphes");
         Assert.Equal(new[] { false, true }, await app.Ui(() => NoDataShown(app)));
         Assert.False(await app.Ui(() => app.Find<RealTimeDoseRateDataGraphDesktop>().IsVisible));
+    });
+
+    [Fact]
+    public Task SavedSeriesAddUpByMonthInTheIntegratedDoseGraph() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        await app.Menu("Graphes");
+        Assert.False(await app.Ui(() => app.Find<GraphOpenRadiationCumulativeDoseDesktop>().IsVisible));
+        await app.Ui(() =>
+        {
+            // What the OpenRadiation and Cosmic On Air summaries save when their "save the dose" box is ticked.
+            var ground = new GroundIntegratedDoseOpenRadiationChartDatas();
+            ground.SaveDose(new OpenRadiationSerialMeasure { StartDate = new DateTime(2025, 4, 1, 0, 30, 0), CumulativeDose = 1 });
+            ground.SaveDose(new OpenRadiationSerialMeasure { StartDate = new DateTime(2025, 3, 2, 10, 0, 0), CumulativeDose = 0.5 });
+            ground.SaveDose(new OpenRadiationSerialMeasure { StartDate = new DateTime(2025, 3, 31, 23, 0, 0), CumulativeDose = 0.25 });
+            new FlyIntegratedDoseOpenRadiationChartDatas().SaveDose(new OpenRadiationSerialMeasure { StartDate = new DateTime(2025, 3, 15), CumulativeDose = 2 });
+        });
+        await app.Menu("Graphes");
+        Assert.True(await app.Ui(() => app.Find<GraphOpenRadiationCumulativeDoseDesktop>().IsVisible));
+        Assert.Equal(new[] { new[] { 0.75, 1.0 }, new[] { 2.0 } }, await app.Ui(() => Points(app.Find<GraphOpenRadiationCumulativeDoseDesktop>())));
+        Assert.Equal(new[] { new DateTime(2025, 3, 1), new DateTime(2025, 4, 1) }, await app.Ui(() => new GroundIntegratedDoseOpenRadiationChartDatas().Select().Select(month => month.Month)));
     });
 
     /// <summary>Whether the "no data" message of the real-time graphs, then that of the OpenRadiation graph, is shown.</summary>
@@ -72,12 +87,11 @@ public class GraphsTests
         new[] { AppRes.GraphsPageDesktop_InformationText_NoDatasInGraphs, AppRes.GraphsPageDesktop_InformationMessage_NoDataOpenRadiationDoseRateGraph }
             .Select(text => app.Find<Label>(label => label.Text == text).IsVisible).ToArray();
 
-    /// <summary>The Y values of the first series of a graph.</summary>
-    static List<double> Points(Element graph)
-    {
-        var series = (CartesianSeries)Descendants(graph).OfType<CartesianSeries>().First();
-        return ((IEnumerable<object>)series.ItemsSource).Select(point => (double)point.GetType().GetProperty(series.YBindingPath).GetValue(point)).ToList();
-    }
+    /// <summary>The Y values of each series of a graph.</summary>
+    static double[][] Points(Element graph) =>
+        Descendants(graph).OfType<CartesianSeries>()
+            .Select(series => ((IEnumerable<object>)series.ItemsSource).Select(point => (double)point.GetType().GetProperty(series.YBindingPath).GetValue(point)).ToArray())
+            .ToArray();
 
     static IEnumerable<Element> Descendants(Element element) => element.LogicalChildren.SelectMany(Descendants).Prepend(element);
 }

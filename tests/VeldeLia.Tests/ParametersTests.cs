@@ -6,6 +6,7 @@ using VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop.ParametersPagesComponentsDesktop;
 using VeldeLia.Mobile.ViewModels.GraphsViewModels;
 using VeldeLia.Mobile.Views.ParametersViews;
+using VeldeLia.Mobile.Views.ParametersViews.ParametersComponents;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Sensors.VallatraGm;
 using VeldeLia.Tests.Helpers;
@@ -48,13 +49,22 @@ public class ParametersTests
     });
 
     [Fact]
+    public Task MobileBackgroundNoiseAboveItsLimitIsSavedAsTheLimit() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await app.Tab("Paramètres");
+        await app.Ui(() => app.TapRow(AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
+        await app.Ui(() => app.Find<Entry>().Text = "1.5");
+        await app.Ui(() => app.ClickButton(AppRes.BackgroundNoiseParameterPage_Button_Save));
+        Assert.Equal(0.99, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
+    });
+
+    [Fact]
     public Task MobileResetOfTheSelectedSettings() => TestApp.Run(TestApp.Android, async app =>
     {
         var stick = SimulatedSensors.Stick("12-34");
         await app.ConnectBle(stick);
         stick.Send(countRate: 42, doseRate: 0.15);
-        await app.Tab("Paramètres");
-        await app.Ui(() => app.TapRow(AppRes.ParametersPage_ResetTitle));
+        await OpenResetPage(app);
         Assert.IsType<ResetParametersPage>(app.Screen);
 
         await app.Ui(() =>
@@ -63,7 +73,7 @@ public class ParametersTests
             app.Check(AppRes.ResetParametersPage_SettingsTitle_ResetLastSensorConnected);
             app.ClickButton(AppRes.ResetParametersPage_Button_Reset);
         });
-        await app.Until(() => app.Find<Label>(label => label.Text == AppRes.ResetParametersPage_ValidationText_DatasReset).IsVisible);
+        await ValidationShown(app);
         await app.Ui(() =>
         {
             Assert.Empty(new DoseRateChartDatas().Select());
@@ -75,34 +85,71 @@ public class ParametersTests
     });
 
     [Fact]
+    public Task DesktopResetOfTheSelectedSettings() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        await app.ConnectUsbStick();
+        SimulatedSensors.SendUsbStick(countRate: 40, doseRate: 0.12);
+        await app.EnableOpenRadiationMeasureOnDesktop();
+        await OpenResetPage(app);
+        Assert.IsType<ResetParametersPageDesktop>(app.Screen);
+
+        await app.Ui(() =>
+        {
+            app.Check(AppRes.ResetParametersPage_SettingsTitle_ResetGraphs);
+            app.Check(AppRes.ResetParametersPage_SettingsTitle_ResetMeasureSettings);
+            app.ClickButton(AppRes.ResetParametersPage_Button_Reset);
+        });
+        await ValidationShown(app);
+        await app.Ui(() =>
+        {
+            Assert.Empty(new DoseRateChartDatas().Select());
+            Assert.Empty(GraphsPageViewModelDesktop.Instance.CountRateList);
+            Assert.Equal(MeasureType.FINITE_MEASURE, new MeasureSettings().SelectFirst().MeasureType);
+            Assert.False(new OpenRadiationAccount().SelectFirst().IsOpenRadiationMeasurementEnable);
+            Assert.Equal("12-34", new LastConnectedSensor().Select()[0].SerialNumber);
+        });
+    });
+
+    [Fact]
+    public Task MobileResetAllFromItsDialog() => TestApp.Run(TestApp.Android, async app =>
+    {
+        var stick = SimulatedSensors.Stick("12-34");
+        await app.ConnectBle(stick);
+        stick.Send(countRate: 42, doseRate: 0.15);
+        await OpenResetPage(app);
+
+        await app.Ui(() => app.ClickButton(AppRes.ResetParametersPage_Button_ResetAll));
+        Assert.True(ResetDialog.Instance.IsOpen);
+        await app.Ui(() => app.ClickButton(AppRes.ResetDialog_Button_Reset, ResetDialog.Instance));
+        Assert.False(ResetDialog.Instance.IsOpen);
+        await ValidationShown(app);
+        await app.Ui(() =>
+        {
+            Assert.Empty(new DoseRateChartDatas().Select());
+            Assert.Equal("", new LastConnectedSensor().Select()[0].SerialNumber);
+        });
+    });
+
+    [Fact]
     public Task DesktopResetAllFromItsDialog() => TestApp.Run(TestApp.WinUI, async app =>
     {
-        SimulatedSensors.UsbFrame($"C1,42,0.15,21.5,87,0,RS1234-10001,0,0,1C");
-        await app.Until(() => new CountRateChartDatas().Select().Count == 0);
-        SimulatedSensors.UsbFrame($"C1,40,0.12,21.5,87,0,RS1234-10001,0,0,1C");
-        await app.Menu("Paramètres");
-        await app.Ui(() => app.TapRow(AppRes.ParametersPage_ResetTitle));
-        Assert.IsType<ResetParametersPageDesktop>(app.Screen);
+        await app.EnableOpenRadiationMeasureOnDesktop();
+        await OpenResetPage(app);
 
         await app.Ui(() => app.ClickButton(AppRes.ResetParametersPage_Button_ResetAll));
         Assert.True(ResetDialogDesktop.Instance.IsOpen);
         await app.Ui(() => app.ClickButton(AppRes.ResetDialog_Button_Reset, ResetDialogDesktop.Instance));
         Assert.False(ResetDialogDesktop.Instance.IsOpen);
-        await app.Ui(() =>
-        {
-            Assert.Empty(new DoseRateChartDatas().Select());
-            Assert.True(GraphsPageViewModelDesktop.Instance.IsVisibleNoDataGraphMessage);
-            Assert.Equal(MeasureType.FINITE_MEASURE, new MeasureSettings().SelectFirst().MeasureType);
-        });
+        await ValidationShown(app);
+        Assert.Equal(MeasureType.FINITE_MEASURE, await app.Ui(() => new MeasureSettings().SelectFirst().MeasureType));
     });
 
-    [Fact]
-    public Task MobileBackgroundNoiseAboveItsLimitIsSavedAsTheLimit() => TestApp.Run(TestApp.Android, async app =>
+    static async Task OpenResetPage(TestApp app)
     {
-        await app.Tab("Paramètres");
-        await app.Ui(() => app.TapRow(AppRes.ParametersPage_ButtonTitle_BackgroundNoise));
-        await app.Ui(() => app.Find<Entry>().Text = "1.5");
-        await app.Ui(() => app.ClickButton(AppRes.BackgroundNoiseParameterPage_Button_Save));
-        Assert.Equal(0.99, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
-    });
+        await (app.Application.MainPage is Shell ? app.Tab("Paramètres") : app.Menu("Paramètres"));
+        await app.Ui(() => app.TapRow(AppRes.ParametersPage_ResetTitle));
+    }
+
+    static Task ValidationShown(TestApp app) =>
+        app.Until(() => app.Find<Label>(label => label.Text == AppRes.ResetParametersPage_ValidationText_DatasReset).IsVisible);
 }

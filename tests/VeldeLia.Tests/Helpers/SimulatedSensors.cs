@@ -1,5 +1,7 @@
 using System.Buffers.Binary;
 using Plugin.BLE;
+using VeldeLia.Datas;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
 using VeldeLia.Sensors.Trames.TramesUsb;
 using VeldeLia.Mobile.ViewModels.SensorsViewModels;
 using VeldeLia.Resources.Strings;
@@ -62,6 +64,16 @@ public static class SimulatedSensors
     /// Stick: "C1,counts,dose,temperature,battery,_,id-type,_,_,1C"; GM: "C1,id-_,_,counts,temperature x10,battery,time ms,_,1C".
     /// </summary>
     public static void UsbFrame(FormattableString frame) => TrameUsbDeserializerSelector.Instance.DeserializeUsbTrame(FormattableString.Invariant(frame));
+
+    /// <summary>One second of a USB Stick "12-34" (serial frames until a pty helper feeds a real port).</summary>
+    public static void SendUsbStick(double countRate, double doseRate) => UsbFrame($"C1,{countRate},{doseRate},21.5,87,0,RS1234-10001,0,0,1C");
+
+    /// <summary>On the desktop UI: a USB Stick's first frame, then the wait until the app shows it connected (which starts new graphs).</summary>
+    public static async Task ConnectUsbStick(this TestApp app)
+    {
+        SendUsbStick(42, 0.15);
+        await app.Until(() => new LastConnectedSensor().Select()[0].SerialNumber == "12-34" && GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 0);
+    }
 
     static byte[] UInt16(ushort value)
     {

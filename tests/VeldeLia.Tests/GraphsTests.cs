@@ -25,8 +25,8 @@ public class GraphsTests
         stick.Send(countRate: 42, doseRate: 0.15);
         stick.Send(countRate: 40, doseRate: 0.12);
         await app.Tab("Graphes");
-        Assert.Equal(new[] { 0.15, 0.12 }, await app.Ui(() => Points(app.Find<RealTimeDoseRateDataGraph>())[0]));
-        Assert.Equal(new[] { 42.0, 40.0 }, await app.Ui(() => Points(app.Find<RealTimeCountRateDataGraph>())[0]));
+        Assert.Equal(new[] { 0.15, 0.12 }, await app.Ui(() => Points(app, app.Find<RealTimeDoseRateDataGraph>())[0]));
+        Assert.Equal(new[] { 42.0, 40.0 }, await app.Ui(() => Points(app, app.Find<RealTimeCountRateDataGraph>())[0]));
         Assert.Equal(new[] { false, false }, await app.Ui(() => NoDataShown(app)));
 
         await app.Ui(() => app.Find<Syncfusion.Maui.Buttons.SfButton>().SendClicked());
@@ -43,8 +43,8 @@ public class GraphsTests
         SimulatedSensors.SendUsbStick(countRate: 40, doseRate: 0.12);
         SimulatedSensors.SendUsbStick(countRate: 41, doseRate: 0.13);
         await app.Menu("Graphes");
-        Assert.Equal(new[] { 0.12, 0.13 }, await app.Ui(() => Points(app.Find<RealTimeDoseRateDataGraphDesktop>())[0]));
-        Assert.Equal(new[] { 40.0, 41.0 }, await app.Ui(() => Points(app.Find<RealTimeCountRateDataGraphDesktop>())[0]));
+        Assert.Equal(new[] { 0.12, 0.13 }, await app.Ui(() => Points(app, app.Find<RealTimeDoseRateDataGraphDesktop>())[0]));
+        Assert.Equal(new[] { 40.0, 41.0 }, await app.Ui(() => Points(app, app.Find<RealTimeCountRateDataGraphDesktop>())[0]));
         Assert.Equal(new[] { false, false }, await app.Ui(() => NoDataShown(app)));
 
         await app.Ui(() => app.Find<Syncfusion.Maui.Buttons.SfButton>().SendClicked());
@@ -78,7 +78,7 @@ public class GraphsTests
         });
         await app.Menu("Graphes");
         Assert.True(await app.Ui(() => app.Find<GraphOpenRadiationCumulativeDoseDesktop>().IsVisible));
-        Assert.Equal(new[] { new[] { 0.75, 1.0 }, new[] { 2.0 } }, await app.Ui(() => Points(app.Find<GraphOpenRadiationCumulativeDoseDesktop>())));
+        Assert.Equal(new[] { new[] { 0.75, 1.0 }, new[] { 2.0 } }, await app.Ui(() => Points(app, app.Find<GraphOpenRadiationCumulativeDoseDesktop>())));
         Assert.Equal(new[] { new DateTime(2025, 3, 1), new DateTime(2025, 4, 1) }, await app.Ui(() => new GroundIntegratedDoseOpenRadiationChartDatas().Select().Select(month => month.Month)));
     });
 
@@ -88,10 +88,8 @@ public class GraphsTests
             .Select(text => app.Find<Label>(label => label.Text == text).IsVisible).ToArray();
 
     /// <summary>The Y values of each series of a graph.</summary>
-    static double[][] Points(Element graph) =>
-        Descendants(graph).OfType<CartesianSeries>()
+    static double[][] Points(TestApp app, Element graph) =>
+        app.All<CartesianSeries>(graph)
             .Select(series => ((IEnumerable<object>)series.ItemsSource).Select(point => (double)point.GetType().GetProperty(series.YBindingPath).GetValue(point)).ToArray())
             .ToArray();
-
-    static IEnumerable<Element> Descendants(Element element) => element.LogicalChildren.SelectMany(Descendants).Prepend(element);
 }

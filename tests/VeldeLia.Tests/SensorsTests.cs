@@ -27,7 +27,7 @@ public class SensorsTests
     static double GmDoseRate(double cps, double noise) =>
         cps < 30 ? 0.54068 * cps - noise : -0.2 + 0.5452 * cps + 0.00015 * cps * cps - noise;
 
-    /// <summary>Stores the background noise in the app's settings row, as the parameters page saves it.</summary>
+    /// <summary>Stores the background noise in the app's settings row, as the parameters page saves it (ParametersTests goes through that page).</summary>
     static Task SetBackgroundNoise(TestApp app, double noise) => app.Ui(() =>
     {
         var settings = AppSettings.Select()[0];
@@ -85,7 +85,6 @@ public class SensorsTests
     [Fact]
     public Task ConnectedGmShowsItsLiveValues() => TestApp.Run(TestApp.Android, async app =>
     {
-        await SetBackgroundNoise(app, 0.05);
         var gm = SimulatedSensors.Gm("AB-CD");
         await app.ConnectBle(gm);
 
@@ -97,7 +96,7 @@ public class SensorsTests
         {
             Assert.Equal(("Vallatra GM", "AB-CD"), (page.SensorNameText, page.SerialNumberText));
             Assert.Equal(16.8, GraphsPageViewModel.Instance.CountRateList.Single().DataValue);
-            Assert.Equal(Two(GmDoseRate(16.8, 0.05)), RealTimeDatasViewModel.Instance.DatasValue);
+            Assert.Equal(Two(GmDoseRate(16.8, 0)), RealTimeDatasViewModel.Instance.DatasValue);
             Assert.Equal("", new LastConnectedSensor().Select().Single().Name);
         });
     });

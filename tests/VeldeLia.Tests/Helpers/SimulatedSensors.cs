@@ -2,10 +2,13 @@ using System.Buffers.Binary;
 using System.Diagnostics;
 using System.Text;
 using Plugin.BLE;
+using VeldeLia.Datas;
 using VeldeLia.Desktop.GlobalComponentsDesktop.ButtonsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop.SensorsNotConnectedComponentsDesktop;
+using VeldeLia.Sensors.Trames.TramesUsb;
 using VeldeLia.Mobile.ViewModels.SensorsViewModels;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Sensors.Global;
@@ -40,33 +43,6 @@ public static class SimulatedSensors
             .WithCharacteristic(StickService, StickTemperature);
     }
 
-    public static readonly Guid GmService = Guid.Parse("FFD3A53C-653F-11EA-BC55-0242AC130003");
-    public static readonly Guid GmCounts = Guid.Parse("644825CA-653F-11EA-BC55-0242AC130003");
-    public static readonly Guid GmTemperature = Guid.Parse("B3F78624-653F-11EA-BC55-0242AC130003");
-
-    /// <summary>A Vallatra GM: serial "AB-CD" advertises as RIUMGMABCD.</summary>
-    public static SimulatedPeripheral Gm(string serial = "AB-CD")
-    {
-        var id = Convert.FromHexString(serial.Replace("-", ""));
-        return new SimulatedPeripheral("RIUMGM" + serial.Replace("-", ""))
-            .WithCharacteristic(GmService, Guid.Parse("90B4A556-7427-11EA-BC55-0242AC130003"), new byte[] { 0, 0, id[0], id[1] })
-            .WithCharacteristic(GmService, Guid.Parse("1726218E-76B0-11EA-BC55-0242AC130003"))
-            .WithCharacteristic(GmService, GmCounts)
-            .WithCharacteristic(GmService, GmTemperature);
-    }
-
-    /// <summary>
-    /// A GM's notifications: the counts of a window of <paramref name="milliseconds"/> (sent as BCD digits) and the temperature
-    /// (tenths of °C in the first 12 bits).
-    /// </summary>
-    public static void SendGm(this SimulatedPeripheral gm, byte counts, int milliseconds, double temperature = 21.5)
-    {
-        var window = Convert.FromHexString(milliseconds.ToString("D4"));
-        gm.Notify(GmService, GmCounts, new byte[] { counts, 0, window[0], window[1] });
-        var tenths = (int)Math.Round(temperature * 10);
-        gm.Notify(GmService, GmTemperature, new byte[] { (byte)(tenths >> 4), (byte)(tenths << 4) });
-    }
-
     /// <summary>One second of a Stick's notifications: battery %, counts per second, dose rate (µSv/h), temperature (°C).</summary>
     public static void Send(this SimulatedPeripheral stick, ushort countRate, double doseRate, double temperature = 21.5, ushort battery = 87)
     {
@@ -74,6 +50,40 @@ public static class SimulatedSensors
         stick.Notify(StickService, StickCounts, UInt16(countRate));
         stick.Notify(StickService, StickDoseRate, UInt32((uint)Math.Round(doseRate * 1000)));
         stick.Notify(StickService, StickTemperature, UInt32((uint)Math.Round(temperature * 10)));
+    }
+
+    public static readonly Guid GmService = Guid.Parse("FFD3A53C653F11EABC550242AC130003");
+    public static readonly Guid GmCounts = Guid.Parse("644825CA653F11EABC550242AC130003");
+
+    /// <summary>A Vallatra GM: serial "12-34" advertises as RIUMGM1234.</summary>
+    public static SimulatedPeripheral Gm(string serial = "12-34") =>
+        new SimulatedPeripheral("RIUMGM" + serial.Replace("-", ""))
+            .WithCharacteristic(GmService, Guid.Parse("90B4A556742711EABC550242AC130003"), [0, 0, .. Convert.FromHexString(serial.Replace("-", ""))])
+            .WithCharacteristic(GmService, Guid.Parse("1726218E76b011EABC550242AC130003"))
+            .WithCharacteristic(GmService, GmCounts)
+            .WithCharacteristic(GmService, Guid.Parse("B3F78624653F11EABC550242AC130003"));
+
+    /// <summary>
+    /// A GM's count notification: <paramref name="counts"/> counted in a window of <paramref name="milliseconds"/>, sent as its decimal
+    /// digits (BCD: 1000 ms is 0x10 0x00).
+    /// </summary>
+    public static void SendGm(this SimulatedPeripheral gm, byte counts, int milliseconds = 1000) =>
+        gm.Notify(GmService, GmCounts, [counts, 0, .. Convert.FromHexString(milliseconds.ToString("D4"))]);
+
+    /// <summary>
+    /// An ASCII frame of a USB sensor, handed to the app's frame reader as UsbService does with what the serial port read.
+    /// Stick: "C1,counts,dose,temperature,battery,_,id-type,_,_,1C"; GM: "C1,id-_,_,counts,temperature x10,battery,time ms,_,1C".
+    /// </summary>
+    public static void UsbFrame(FormattableString frame) => TrameUsbDeserializerSelector.Instance.DeserializeUsbTrame(FormattableString.Invariant(frame));
+
+    /// <summary>One second of a USB Stick "12-34" (serial frames until a pty helper feeds a real port).</summary>
+    public static void SendUsbStick(double countRate, double doseRate) => UsbFrame($"C1,{countRate},{doseRate},21.5,87,0,RS1234-10001,0,0,1C");
+
+    /// <summary>On the desktop UI: a USB Stick's first frame, then the wait until the app shows it connected (which starts new graphs).</summary>
+    public static async Task ConnectUsbStick(this TestApp app)
+    {
+        SendUsbStick(42, 0.15);
+        await app.Until(() => new LastConnectedSensor().Select()[0].SerialNumber == "12-34" && GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 0);
     }
 
     static byte[] UInt16(ushort value)

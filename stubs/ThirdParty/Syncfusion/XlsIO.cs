@@ -88,9 +88,12 @@ namespace Syncfusion.XlsIO
 
             public IWorkbooks Workbooks => this;
 
+            /// <summary>Reads the whole stream, as XlsIO does: the caller may close it before the workbook is saved.</summary>
             public IWorkbook Open(Stream stream)
             {
-                var workbook = new XLWorkbook(stream ?? throw new ArgumentNullException(nameof(stream)));
+                var copy = new MemoryStream();
+                (stream ?? throw new ArgumentNullException(nameof(stream))).CopyTo(copy);
+                var workbook = new XLWorkbook(copy);
                 _opened.Add(workbook);
                 return new Workbook(workbook);
             }

@@ -1,3 +1,4 @@
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
 using Syncfusion.Maui.Charts;
 using VeldeLia.Datas.Graphs;
 using VeldeLia.Datas.Measures;
@@ -39,9 +40,11 @@ public class GraphsTests
         await app.Menu("Graphes");
         Assert.Equal(new[] { true, false }, await app.Ui(() => NoDataShown(app)));
 
-        await app.ConnectUsbStick();
-        SimulatedSensors.SendUsbStick(countRate: 40, doseRate: 0.12);
-        SimulatedSensors.SendUsbStick(countRate: 41, doseRate: 0.13);
+        using var usb = await app.ConnectUsbStick();
+        usb.SendStick(countRate: 40, doseRate: 0.12);
+        await app.Until(() => GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 1);
+        usb.SendStick(countRate: 41, doseRate: 0.13);
+        await app.Until(() => GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 2);
         await app.Menu("Graphes");
         Assert.Equal(new[] { 0.12, 0.13 }, await app.Ui(() => Points(app, app.Find<RealTimeDoseRateDataGraphDesktop>())[0]));
         Assert.Equal(new[] { 40.0, 41.0 }, await app.Ui(() => Points(app, app.Find<RealTimeCountRateDataGraphDesktop>())[0]));
@@ -54,8 +57,9 @@ public class GraphsTests
     [Fact]
     public Task OpenRadiationMeasureShowsItsSeriesGraphInsteadOfTheRealTimeOnes() => TestApp.Run(TestApp.WinUI, async app =>
     {
-        await app.ConnectUsbStick();
-        SimulatedSensors.SendUsbStick(countRate: 40, doseRate: 0.12);
+        using var usb = await app.ConnectUsbStick();
+        usb.SendStick(countRate: 40, doseRate: 0.12);
+        await app.Until(() => GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 1);
         await app.EnableOpenRadiationMeasureOnDesktop();
         await app.Menu("Graphes");
         Assert.Equal(new[] { false, true }, await app.Ui(() => NoDataShown(app)));

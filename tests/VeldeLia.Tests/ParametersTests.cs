@@ -43,8 +43,11 @@ public class ParametersTests
         await app.Ui(() => app.ClickButton(AppRes.BackgroundNoiseParameterPage_Button_Save));
         Assert.Equal(0.2, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
 
-        // 40 counts in 1000 ms: 40 cps, past the 30 cps of the low-rate formula.
-        SimulatedSensors.UsbFrame($"C1,GM1234-0,0,40,215,87,1000,0,1C");
+        // A GM on USB: 40 counts in 1000 ms, 40 cps, past the 30 cps of the low-rate formula (its first frame only starts the link).
+        using var usb = new UsbSensor();
+        await app.ConnectUsb(usb);
+        usb.Write("C1,GM1234-0,0,40,215,87,1000,0,1C", "C1,GM1234-0,0,40,215,87,1000,0,1C");
+        await app.Until(() => VallatraGmModel.Instance?.DoseRate > 0);
         Assert.Equal(-0.2 + 0.5452 * 40 + 0.00015 * 40 * 40 - 0.2, VallatraGmModel.Instance.DoseRate, 6);
     });
 
@@ -87,8 +90,9 @@ public class ParametersTests
     [Fact]
     public Task DesktopResetOfTheSelectedSettings() => TestApp.Run(TestApp.WinUI, async app =>
     {
-        await app.ConnectUsbStick();
-        SimulatedSensors.SendUsbStick(countRate: 40, doseRate: 0.12);
+        using var usb = await app.ConnectUsbStick();
+        usb.SendStick(countRate: 40, doseRate: 0.12);
+        await app.Until(() => GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 1);
         await app.EnableOpenRadiationMeasureOnDesktop();
         await OpenResetPage(app);
         Assert.IsType<ResetParametersPageDesktop>(app.Screen);

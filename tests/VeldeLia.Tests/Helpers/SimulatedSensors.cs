@@ -8,7 +8,6 @@ using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop.SensorsNotConnectedComponentsDesktop;
-using VeldeLia.Sensors.Trames.TramesUsb;
 using VeldeLia.Mobile.ViewModels.SensorsViewModels;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Sensors.Global;
@@ -70,20 +69,22 @@ public static class SimulatedSensors
     public static void SendGm(this SimulatedPeripheral gm, byte counts, int milliseconds = 1000) =>
         gm.Notify(GmService, GmCounts, [counts, 0, .. Convert.FromHexString(milliseconds.ToString("D4"))]);
 
+    /// <summary>One second of a USB Stick "12-34": an ASCII frame "C1,counts,dose,temperature,battery,_,id-type,_,_,1C".</summary>
+    public static void SendStick(this UsbSensor usb, double countRate, double doseRate) =>
+        usb.Write(FormattableString.Invariant($"C1,{countRate},{doseRate},21.5,87,0,RS1234-10001,0,0,1C"));
+
     /// <summary>
-    /// An ASCII frame of a USB sensor, handed to the app's frame reader as UsbService does with what the serial port read.
-    /// Stick: "C1,counts,dose,temperature,battery,_,id-type,_,_,1C"; GM: "C1,id-_,_,counts,temperature x10,battery,time ms,_,1C".
+    /// On the desktop UI: connects a USB Stick "12-34" on a new pty and waits until the app shows it connected (which starts new
+    /// graphs). The first frame received only starts the link.
     /// </summary>
-    public static void UsbFrame(FormattableString frame) => TrameUsbDeserializerSelector.Instance.DeserializeUsbTrame(FormattableString.Invariant(frame));
-
-    /// <summary>One second of a USB Stick "12-34" (serial frames until a pty helper feeds a real port).</summary>
-    public static void SendUsbStick(double countRate, double doseRate) => UsbFrame($"C1,{countRate},{doseRate},21.5,87,0,RS1234-10001,0,0,1C");
-
-    /// <summary>On the desktop UI: a USB Stick's first frame, then the wait until the app shows it connected (which starts new graphs).</summary>
-    public static async Task ConnectUsbStick(this TestApp app)
+    public static async Task<UsbSensor> ConnectUsbStick(this TestApp app)
     {
-        SendUsbStick(42, 0.15);
+        var usb = new UsbSensor();
+        await app.ConnectUsb(usb);
+        usb.SendStick(42, 0.15);
+        usb.SendStick(42, 0.15);
         await app.Until(() => new LastConnectedSensor().Select()[0].SerialNumber == "12-34" && GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 0);
+        return usb;
     }
 
     static byte[] UInt16(ushort value)

@@ -1,4 +1,4 @@
-using VeldeLia.Desktop.ViewModels.PagesViewModels;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
 
 namespace VeldeLia.Desktop.Components.MeasureSettingsDesktopComponents
 {
@@ -16,7 +16,7 @@ namespace VeldeLia.Desktop.Components.MeasureSettingsDesktopComponents
     public MeasureSettingsCardDesktop()
     {
       InitializeComponent();
-      BindingContext = MeasureSettingsDesktopViewModel.Instance;
+      BindingContext = MeasureSettingsViewModelDesktop.Instance;
        
       TitleLabel.SetBinding(Label.TextProperty, new Binding("Title", source: this));
       SelectedIcon.SetBinding(IsVisibleProperty, new Binding("IsVisibleIcon", source: this));

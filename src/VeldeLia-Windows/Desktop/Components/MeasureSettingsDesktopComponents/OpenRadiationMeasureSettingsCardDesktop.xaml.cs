@@ -1,4 +1,4 @@
-using VeldeLia.Desktop.ViewModels.PagesViewModels;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
 
 namespace VeldeLia.Desktop.Components.MeasureSettingsDesktopComponents;
 
@@ -7,21 +7,21 @@ public partial class OpenRadiationMeasureSettingsCardDesktop : MeasureSettingsCa
     public OpenRadiationMeasureSettingsCardDesktop()
     {
         InitializeComponent();
-        BindingContext = MeasureSettingsDesktopViewModel.Instance;
+        BindingContext = MeasureSettingsViewModelDesktop.Instance;
     }
 
     private void SelectionCheckBoxTime_OnCheckedChanged(object sender, CheckedChangedEventArgs e)
     {
         if (((CheckBox)sender).IsChecked)
-            MeasureSettingsDesktopViewModel.Instance.SetOpenRadiationMeasureTime();
-        else MeasureSettingsDesktopViewModel.Instance.SetOpenRadiationMeasureCount();
+            MeasureSettingsViewModelDesktop.Instance.SetOpenRadiationMeasureTime();
+        else MeasureSettingsViewModelDesktop.Instance.SetOpenRadiationMeasureCount();
     }
 
     private void SelectionCheckBoxCount_OnCheckedChanged(object sender, CheckedChangedEventArgs e)
     {
         
         if (((CheckBox)sender).IsChecked)
-            MeasureSettingsDesktopViewModel.Instance.SetOpenRadiationMeasureCount();
-        else MeasureSettingsDesktopViewModel.Instance.SetOpenRadiationMeasureTime();
+            MeasureSettingsViewModelDesktop.Instance.SetOpenRadiationMeasureCount();
+        else MeasureSettingsViewModelDesktop.Instance.SetOpenRadiationMeasureTime();
     }
 }

@@ -1,7 +1,5 @@
-using CommunityToolkit.Maui.Behaviors;
-using Microsoft.Maui.Converters;
 using Microsoft.Maui.Layouts;
-using VeldeLia.Desktop.ViewModels.PagesViewModels;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
 using VeldeLia.Resources.Strings;
 
 namespace VeldeLia.Desktop.Components.MeasureSettingsDesktopComponents;
@@ -50,7 +48,7 @@ namespace VeldeLia.Desktop.Components.MeasureSettingsDesktopComponents;
 		private void VerifyEntryValue_TextChanged(object sender, TextChangedEventArgs e)
 		{
 			// On lance la méthode de vérification de contenu
-			MeasureSettingsDesktopViewModel.Instance.VerifyEntryValues();
+			MeasureSettingsViewModelDesktop.Instance.VerifyEntryValues();
 		}
 
 		// Properties

@@ -12,7 +12,7 @@ public partial class OpenRadiationMeasureSettingsCard : MeasureSettingsCard
 
 	private void SelectionCheckBoxTime_OnCheckedChanged(object sender, CheckedChangedEventArgs e)
 	{
-		if (TimeCheckbox.IsChecked)
+		if (((CheckBox)sender).IsChecked)
 			MeasureSettingsPageViewModel.Instance.SetOpenRadiationMeasureTime();
 		else
 			MeasureSettingsPageViewModel.Instance.SetOpenRadiationMeasureCount();
@@ -20,7 +20,7 @@ public partial class OpenRadiationMeasureSettingsCard : MeasureSettingsCard
 
 	private void SelectionCheckBoxCount_OnCheckedChanged(object sender, CheckedChangedEventArgs e)
 	{
-		if (CountCheckBox.IsChecked)
+		if (((CheckBox)sender).IsChecked)
 			MeasureSettingsPageViewModel.Instance.SetOpenRadiationMeasureCount();
 		else
 			MeasureSettingsPageViewModel.Instance.SetOpenRadiationMeasureTime();

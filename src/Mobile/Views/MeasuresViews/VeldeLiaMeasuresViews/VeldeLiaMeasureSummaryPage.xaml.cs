@@ -4,17 +4,22 @@ using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
-using VeldeLia.Mobile.Components.GlobalComponents;
-using VeldeLia.Mobile.Components.GlobalComponents.Buttons;
-using VeldeLia.Mobile.Components.MeasureSummaryPageComponents;
+using VeldeLia.Mobile.Views.GlobalComponents;
+using VeldeLia.Mobile.Views.GlobalComponents.Buttons;
+using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureSummaryComponents;
 using VeldeLia.Resources.Strings;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Gauges;
 
-namespace VeldeLia.Mobile.Pages.MeasuresPages.VeldeLiaMeasuresPages
+namespace VeldeLia.Mobile.Views.MeasuresViews.VeldeLiaMeasuresViews
 {
     public partial class VeldeLiaMeasureSummaryPage : GradientContentPage
     {
+        private LogoImage Logo;
+        private ScrollView scrollView;
+        private Editor EditorEntry;
+        private Image image;
+
         //------------------------------------------------------------------------
         // Methods
 

@@ -12,7 +12,7 @@ public partial class OpenRadiationMeasureSettingsCard : MeasureSettingsCard
 
 	private void SelectionCheckBoxTime_OnCheckedChanged(object sender, CheckedChangedEventArgs e)
 	{
-		if (((CheckBox)sender).IsChecked)
+		if (TimeCheckbox.IsChecked)
 			MeasureSettingsPageViewModel.Instance.SetOpenRadiationMeasureTime();
 		else
 			MeasureSettingsPageViewModel.Instance.SetOpenRadiationMeasureCount();
@@ -20,7 +20,7 @@ public partial class OpenRadiationMeasureSettingsCard : MeasureSettingsCard
 
 	private void SelectionCheckBoxCount_OnCheckedChanged(object sender, CheckedChangedEventArgs e)
 	{
-		if (((CheckBox)sender).IsChecked)
+		if (CountCheckBox.IsChecked)
 			MeasureSettingsPageViewModel.Instance.SetOpenRadiationMeasureCount();
 		else
 			MeasureSettingsPageViewModel.Instance.SetOpenRadiationMeasureTime();

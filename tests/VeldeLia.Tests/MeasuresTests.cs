@@ -1,9 +1,22 @@
+using System.Diagnostics;
+using System.Text;
 using CommunityToolkit.Maui.Alerts;
 using Plugin.BLE;
 using Syncfusion.Maui.Buttons;
 using VeldeLia.Datas.Measures;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop;
+using VeldeLia.Desktop.GlobalComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasureDetailsComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasuresComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.OpenRadiationMeasuresViewsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.VeldeLiaMeasuresViewsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop.SensorsNotConnectedComponentsDesktop;
 using VeldeLia.Mobile.Views.MeasuresViews;
 using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureDetailComponents;
+using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureSummaryComponents;
 using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasuresComponents;
 using VeldeLia.Mobile.Views.MeasuresViews.OpenRadiationMeasuresViews;
 using VeldeLia.Mobile.Views.MeasuresViews.VeldeLiaMeasuresViews;
@@ -39,7 +52,11 @@ public class MeasuresTests
     public Task SummaryRefusesAnEmptyTitleThenSavesOrCancels() => TestApp.Run(TestApp.Android, async app =>
     {
         var stick = await MeasuresTab(app);
-        await TakeMeasure(app, stick, frames: 3);
+        await app.Ui(() => app.Find<ImageButton>(root: app.Find<StartMeasureArea>()).SendClicked());
+        await app.Ui(() => TapCard(app, AppRes.MeasureSettingsPage_CardTitle_FreeTimeMeasure));
+        await Click(app, AppRes.MeasureSettingsPage_Button_Save);
+        await Click(app, AppRes.MeasureSettingsPage_Button_Close);
+        await TakeMeasure(app, stick, frames: 3, stop: true);
         await Click(app, AppRes.MeasureSummaryPage_Button_Save);
         Assert.Contains(Snackbar.Shown, snackbar => snackbar.Text == AppRes.VeldeLiaSummaryPage_Snackbar_MeasureNoTitle);
         Assert.IsType<VeldeLiaMeasureSummaryPage>(app.Screen);
@@ -51,12 +68,14 @@ public class MeasuresTests
         });
         await Click(app, AppRes.MeasureSummaryPage_Button_Save);
         await app.Until(() => app.Screen is MeasurePage);
-        await TakeMeasure(app, stick, frames: 3);
+        await TakeMeasure(app, stick, frames: 601, stop: true);
+        Assert.Contains("00h:10m:01s", await Texts(app));
         await Click(app, AppRes.MeasureSummaryPage_Button_Cancel);
+        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.CancelMeasureDialog_Button_Validate, CancelMeasureDialog.Instance).SendClicked());
         await app.Until(() => app.Screen is MeasurePage);
 
         var row = Assert.Single(await app.Ui(() => new VeldeLiaMeasure().Select()));
-        Assert.Equal(("Cave", "sous-sol", 1800d), (row.Title, row.Comment, row.AverageDoseRate));
+        Assert.Equal(("Cave", "sous-sol", 3, 1.5), (row.Title, row.Comment, row.Duration, row.CumulativeDose));
     });
 
     [Fact]
@@ -131,6 +150,121 @@ public class MeasuresTests
         await Click(app, AppRes.MeasureSettingsPage_Button_Close);
         await TakeMeasure(app, stick, frames: 4);
         Assert.Contains("00h:00m:03s", await Texts(app));
+
+        await StoreMany(app, 49);
+        await app.Ui(() => app.Find<Entry>().Text = "50e");
+        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
+        await app.Until(() => app.Screen is MeasurePage);
+        await app.Ui(() => app.Find<SfButton>(root: app.Find<StartMeasureArea>()).SendClicked());
+        Assert.True(await app.Ui(() => NumberMeasureAlertDialog.Instance.IsOpen && !GlobalSession.Instance.IsMeasureStarted));
+    });
+
+    #endregion
+
+    #region Desktop
+
+    [Fact]
+    public Task InstantMeasureChosenInTheSettingsOnDesktop() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        using var stick = await MeasuresMenu(app);
+        await StartOnDesktop(app, settings: true);
+        await app.Ui(() => TapCard(app, AppRes.MeasureSettingsPage_CardTitle_InstantMeasure));
+        await Click(app, AppRes.MeasureSettingsPage_Button_Save);
+        await Click(app, AppRes.MeasureSettingsPage_Button_Close);
+        await StartOnDesktop(app);
+        await Feed(app, stick, () => app.Screen is VeldeLiaMeasureSummaryPageDesktop);
+
+        var texts = await Texts(app);
+        Assert.Contains("00h:00m:01s", texts);
+        Assert.Contains(N(40), texts);
+        Assert.Contains(N(1.8), texts);
+        Assert.Contains(N(0.5), texts); // 1800 µSv/h during a second
+        Assert.Contains(AppRes.MeasureSummaryPageDesktop_AreasOfRegulation_YellowControlledArea, texts);
+    });
+
+    [Fact]
+    public Task DesktopSummaryRefusesAnEmptyTitleThenSavesOrCloses() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        using var stick = await MeasuresMenu(app);
+        await StartOnDesktop(app);
+        await Feed(app, stick, () => app.Screen is VeldeLiaMeasureSummaryPageDesktop);
+        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
+        Assert.IsType<VeldeLiaMeasureSummaryPageDesktop>(app.Screen);
+        Assert.Equal(app.Application.Resources["VallatraRed"], await app.Ui(() => app.Find<SimpleEntryDesktop>().Stroke));
+
+        await app.Ui(() =>
+        {
+            app.Find<Entry>().Text = "Cave";
+            app.Find<Editor>().Text = "sous-sol";
+        });
+        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
+        Assert.IsType<MeasuresPageDesktop>(app.Screen);
+        await StartOnDesktop(app);
+        await Feed(app, stick, () => app.Screen is VeldeLiaMeasureSummaryPageDesktop);
+        await Click(app, AppRes.MeasureDetailPage_Button_Close);
+        Assert.IsType<MeasuresPageDesktop>(app.Screen);
+
+        var row = Assert.Single(await app.Ui(() => new VeldeLiaMeasure().Select()));
+        Assert.Equal(("Cave", "sous-sol"), (row.Title, row.Comment));
+    });
+
+    [Fact]
+    public Task DesktopListShowsNewestFirstFiltersAndOpensTheRightDetail() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        await Store(app);
+        await app.Menu(AppRes.AppShell_Menu_Measures);
+        Assert.Equal(new[] { "Vol AF12", "Toit", "Forêt", "Cave" }, await Titles(app, await app.Ui(() => app.Find<MeasureListDesktop>())));
+        foreach (var (search, page) in new[] { ("sous", typeof(VeldeLiaMeasureDetailsPageDesktop)), ("Forêt", typeof(OpenRadiationDetailPageDesktop)), ("Vol", typeof(CosmicOnAirDetailPageDesktop)) })
+        {
+            await app.Menu(AppRes.AppShell_Menu_Measures);
+            var list = await app.Ui(() => app.Find<MeasureListDesktop>());
+            await app.Ui(() => app.Find<Entry>().Text = search);
+            var measure = (Measure)await app.Ui(() => list.DataSource.DisplayItems.Single());
+            await app.Ui(() => list.SendItemTapped(measure));
+            Assert.IsType(page, app.Screen);
+            Assert.Contains(measure.Title, await Texts(app));
+        }
+    });
+
+    [Fact]
+    public Task DesktopMeasuresAreDeletedFromTheListAndFromADetailPage() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        await Store(app);
+        await app.Menu(AppRes.AppShell_Menu_Measures);
+        var list = await app.Ui(() => app.Find<MeasureListDesktop>());
+        await Click(app, AppRes.MeasurePage_Button_Select);
+        foreach (var title in new[] { "Cave", "Forêt" })
+            await app.Ui(() => list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == title)));
+        await Click(app, AppRes.MeasuresPage_DesktopButton_Delete);
+        Assert.Equal(new[] { "Vol AF12", "Toit" }, await Titles(app, list));
+
+        await app.Ui(() => list.SendItemTapped(list.DataSource.DisplayItems.First()));
+        await Click(app, AppRes.OpenRadiationMeasureDetailPage_Button_Delete);
+        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.MeasureDetailPage_DialogButton_Delete, DeleteDialogDesktop.Instance).SendClicked());
+        Assert.Equal(new[] { "Toit" }, await Titles(app, await app.Ui(() => app.Find<MeasureListDesktop>())));
+        Assert.Equal(new[] { "Toit" }, await app.Ui(() => new VeldeLiaMeasure().Select().Select(m => m.Title)
+            .Concat(new OpenRadiationSerialMeasure().Select().Select(m => m.Title)).ToList()));
+        Assert.Empty(await app.Ui(() => Enumerable.Range(1, 2).SelectMany(serial => new OpenRadiationMeasure().SelectBySerialMeasureId(serial)).ToList()));
+    });
+
+    [Fact]
+    public Task DesktopSettingsAreUsedByTheNextMeasureUntilFiftyAreStored() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        using var stick = await MeasuresMenu(app);
+        await StartOnDesktop(app, settings: true);
+        await app.Ui(() => TapCard(app, AppRes.MeasureSettingsPage_CardTitle_FreeTimeMeasure));
+        await Click(app, AppRes.MeasureSettingsPage_Button_Save);
+        await Click(app, AppRes.MeasureSettingsPage_Button_Close);
+        await StartOnDesktop(app);
+        await Feed(app, stick, () => MeasuresPageViewModelDesktop.Instance.TimerSecondesValue == "03");
+        await app.Ui(() => app.Find<ImageButton>(root: app.Find<MeasureRunningComponentDesktop>()).SendClicked());
+        Assert.Contains("00h:00m:03s", await Texts(app));
+
+        await StoreMany(app, 49);
+        await app.Ui(() => app.Find<Entry>().Text = "50e");
+        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
+        await StartOnDesktop(app);
+        Assert.True(await app.Ui(() => MeasureCountAlertDialogDesktop.Instance.IsOpen && !GlobalSession.Instance.IsMeasureStarted));
     });
 
     #endregion
@@ -146,12 +280,14 @@ public class MeasuresTests
         return stick;
     }
 
-    /// <summary>Starts a measure and sends one-second frames of 40 cps and 1800 µSv/h until the summary shows.</summary>
-    static async Task TakeMeasure(TestApp app, SimulatedPeripheral stick, int frames)
+    /// <summary>Starts a measure, sends one-second frames of 40 cps and 1800 µSv/h (and stops it) until the summary shows.</summary>
+    static async Task TakeMeasure(TestApp app, SimulatedPeripheral stick, int frames, bool stop = false)
     {
         await app.Ui(() => app.Find<SfButton>(root: app.Find<StartMeasureArea>()).SendClicked());
         for (int i = 0; i < frames; i++)
             stick.Send(countRate: 40, doseRate: 1800);
+        if (stop)
+            await app.Ui(() => app.Find<SfButton>(root: app.Find<VeldeLiaMesureRunningArea>()).SendClicked());
         await app.Until(() => app.Screen is VeldeLiaMeasureSummaryPage);
     }
 
@@ -168,8 +304,87 @@ public class MeasuresTests
         }
     });
 
+    static Task StoreMany(TestApp app, int count) => app.Ui(() =>
+    {
+        for (int i = 0; i < count; i++)
+            new VeldeLiaMeasure(DateTime.Now.AddDays(-10)) { Title = "Ancienne " + i, Comment = "" }.Insert();
+    });
+
     static Task<List<string>> Titles(TestApp app, Syncfusion.Maui.ListView.SfListView list) =>
         app.Ui(() => list.DataSource.DisplayItems.Cast<Measure>().Select(measure => measure.Title).ToList());
+
+    /// <summary>A connected Stick on USB, the Measures menu entry shown.</summary>
+    static async Task<UsbStick> MeasuresMenu(TestApp app)
+    {
+        var stick = new UsbStick(app.Folder);
+        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorsPage_Search_Sensors).SendClicked());
+        await app.Until(() => SensorsPageViewModelDesktop.Instance.ListOfDevices.Count == 1);
+        await app.Ui(() =>
+        {
+            var list = app.Find<ListOfSensorsDesktop>();
+            list.SendItemTapped(list.DataSource.DisplayItems.Single());
+        });
+        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorConnexionDialog_Button_Connexion, ConnexionDialogDesktop.Instance).SendClicked());
+        await Feed(app, stick, () => MeasuresPageViewModelDesktop.Instance.IsVisibleNewMeasureArea);
+        await app.Menu(AppRes.AppShell_Menu_Measures);
+        return stick;
+    }
+
+    /// <summary>The settings (first) or start (last) button of the desktop's new-measure area.</summary>
+    static Task StartOnDesktop(TestApp app, bool settings = false) => app.Ui(() =>
+    {
+        var buttons = app.All<ImageButton>(app.Find<StartMeasureComponentDesktop>());
+        (settings ? buttons.First() : buttons.Last()).SendClicked();
+    });
+
+    /// <summary>Taps the measure-settings card of this title.</summary>
+    static void TapCard(TestApp app, string title)
+    {
+        var card = app.Find<View>(view => view.GetType().GetProperty("Title")?.GetValue(view) as string == title);
+        card.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(card);
+    }
+
+    /// <summary>Sends the Stick's frames, ten a second, until the condition holds.</summary>
+    static async Task Feed(TestApp app, UsbStick stick, Func<bool> until)
+    {
+        var end = DateTime.UtcNow.AddSeconds(10);
+        while (!await app.Ui(until))
+        {
+            Assert.True(DateTime.UtcNow < end, "the app did not get there from the sensor's frames");
+            stick.Send(countRate: 40, doseRate: 1800);
+            await Task.Delay(100);
+        }
+    }
+
+    /// <summary>A Vallatra Stick on USB: a pty pair made with socat; the app lists and opens one end, the test writes the Stick's frames to the other.</summary>
+    sealed class UsbStick : IDisposable
+    {
+        readonly Process _socat;
+        readonly FileStream _wire;
+
+        public UsbStick(string folder)
+        {
+            string appEnd = Path.Combine(folder, "usb-app"), stickEnd = Path.Combine(folder, "usb-stick");
+            _socat = Process.Start("socat", $"pty,raw,echo=0,link={appEnd} pty,raw,echo=0,link={stickEnd}");
+            Assert.True(SpinWait.SpinUntil(() => File.Exists(appEnd) && File.Exists(stickEnd), 5000));
+            Environment.SetEnvironmentVariable("VELDELIA_SERIAL_PORTS", appEnd);
+            _wire = new FileStream(stickEnd, FileMode.Open, FileAccess.Write);
+        }
+
+        /// <summary>One frame of the Stick 12-34 (ASCII, one a second): counts per second, dose rate in µSv/h.</summary>
+        public void Send(double countRate, double doseRate)
+        {
+            _wire.Write(Encoding.ASCII.GetBytes(FormattableString.Invariant($"C1,{countRate},{doseRate},21.5,87,0,VS001234-10001,0,0,1C\n")));
+            _wire.Flush();
+        }
+
+        public void Dispose()
+        {
+            _wire.Dispose();
+            _socat.Kill();
+            _socat.WaitForExit();
+        }
+    }
 
     static Task Click(TestApp app, string text) => app.Ui(() => app.Find<Button>(button => button.Text == text && button.IsVisible).SendClicked());
 

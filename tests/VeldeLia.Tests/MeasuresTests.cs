@@ -145,6 +145,9 @@ public class MeasuresTests
         var stick = await MeasuresTab(app);
         await app.Ui(() => app.Find<ImageButton>(root: app.Find<StartMeasureArea>()).SendClicked());
         Assert.IsType<MeasureSettingsPage>(app.Screen);
+        await app.Ui(() => app.All<Entry>().ElementAt(1).Text = "5");
+        await Click(app, AppRes.MeasureSettingsPage_Button_ResetSettings);
+        Assert.Equal(30, await app.Ui(() => new MeasureSettings().SelectFirst().MeasureTime));
         await app.Ui(() => app.All<Entry>().Last().Text = "3");
         await Click(app, AppRes.MeasureSettingsPage_Button_Save);
         await Click(app, AppRes.MeasureSettingsPage_Button_Close);
@@ -252,6 +255,9 @@ public class MeasuresTests
     {
         using var stick = await MeasuresMenu(app);
         await StartOnDesktop(app, settings: true);
+        await app.Ui(() => app.All<Entry>().ElementAt(1).Text = "5");
+        await Click(app, AppRes.MeasureSettingsPage_Button_ResetSettings);
+        Assert.Equal(30, await app.Ui(() => new MeasureSettings().SelectFirst().MeasureTime));
         await app.Ui(() => TapCard(app, AppRes.MeasureSettingsPage_CardTitle_FreeTimeMeasure));
         await Click(app, AppRes.MeasureSettingsPage_Button_Save);
         await Click(app, AppRes.MeasureSettingsPage_Button_Close);

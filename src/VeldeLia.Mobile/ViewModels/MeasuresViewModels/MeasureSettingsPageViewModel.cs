@@ -88,6 +88,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels
             {
                 SelectCard(MeasureType.FINITE_MEASURE);
             }
+            HoursEntry = MinutesEntry = 0;
             SecondsEntry = 30;
 
             CommentsEntry = "";

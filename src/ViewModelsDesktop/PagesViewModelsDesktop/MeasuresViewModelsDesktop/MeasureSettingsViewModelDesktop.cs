@@ -110,6 +110,7 @@ namespace VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresView
                 SelectCard(MeasureType.FINITE_MEASURE);
             }
 
+            HoursEntry = MinutesEntry = 0;
             SecondsEntry = 30;
             CommentsEntry = "";
 

@@ -3,11 +3,13 @@ using System.Text;
 using CommunityToolkit.Maui.Alerts;
 using Plugin.BLE;
 using Syncfusion.Maui.Buttons;
+using Syncfusion.Maui.Sliders;
+using VeldeLia.Datas;
 using VeldeLia.Datas.Measures;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
-using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop;
 using VeldeLia.Desktop.GlobalComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasureDetailsComponentsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasuresComponentsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.OpenRadiationMeasuresViewsDesktop;
@@ -23,6 +25,7 @@ using VeldeLia.Mobile.Views.MeasuresViews.VeldeLiaMeasuresViews;
 using VeldeLia.Mobile.Views.SettingsViews;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Tests.Helpers;
+using VeldeLia.Utils.Converters;
 using VeldeLia.Utils.Units;
 using ZXing.Net.Maui.Controls;
 
@@ -93,7 +96,6 @@ public class MeasuresTests
         await app.Until(() => app.Screen is MeasurePage);
         Assert.Equal("LOT-42", Assert.Single(await app.Ui(() => new VeldeLiaMeasure().Select())).ScanInfo);
     });
-
 
     [Fact]
     public Task ListShowsNewestFirstFiltersSortsAndOpensTheRightDetail() => TestApp.Run(TestApp.Android, async app =>
@@ -271,7 +273,64 @@ public class MeasuresTests
         await Click(app, AppRes.MeasureSummaryPage_Button_Save);
         await StartOnDesktop(app);
         Assert.True(await app.Ui(() => MeasureCountAlertDialogDesktop.Instance.IsOpen && !GlobalSession.Instance.IsMeasureStarted));
+
+        await app.Ui(() =>
+        {
+            var account = new OpenRadiationAccount().SelectFirst();
+            account.IsOpenRadiationMeasurementEnable = true;
+            Services.DatabaseService.Instance.Database.Update(account);
+        });
+        await StartOnDesktop(app, settings: true);
+        await app.Ui(() =>
+        {
+            TapCard(app, AppRes.OpenRadiationMeasureBadge_Title_MeasureOpenRadiation);
+            app.Find<CheckBox>().IsChecked = true;
+            app.All<SfSlider>().First().Value = 12;
+            app.All<SfSlider>().ElementAt(1).Value = 230;
+            app.All<CheckBox>().Last().IsChecked = true;
+        });
+        await Click(app, AppRes.MeasureSettingsPage_Button_Save);
+        var settings = await app.Ui(() => new MeasureSettings().SelectFirst());
+        Assert.Equal((MeasureType.OPENRADIATION_MEASURE, true, 10, 250, 0),
+            (settings.MeasureType, settings.IsOpenRadiationMeasureInTime, settings.OpenRadiationMeasureTime, settings.OpenRadiationMeasureCounts, settings.OpenRadiationMeasureSerieMaxDuration));
     });
+
+    #endregion
+
+    #region Rules
+
+    [Fact]
+    public void DoseRateFallsInTheRegulationAreaThatStartsAtItsLimit()
+    {
+        static (string, double) Area(double doseRate)
+        {
+            var (color, percentage) = MeasureComputer.Instance.CalculatePercentAndColorDoseBar(new VeldeLiaMeasure { AverageDoseRate = doseRate });
+            return (color.ToArgbHex(), percentage);
+        }
+        Assert.Equal((CumulativeDoseColor.WHITE_COLOR, 0d), Area(0));
+        Assert.Equal(CumulativeDoseColor.WHITE_COLOR, Area(80 / 730d - 1e-6).Item1);
+        Assert.Equal((CumulativeDoseColor.BLUE_COLOR, 16d), Area(80 / 730d)); // 80 µSv in a month
+        Assert.Equal((CumulativeDoseColor.YELLOW_COLOR, 48d), Area(4000 / 730d));
+        Assert.Equal((CumulativeDoseColor.ORANGE_COLOR, 64d), Area(2000)); // 2 mSv in an hour
+        Assert.Equal((CumulativeDoseColor.RED_COLOR, 100d), Area(5e6));
+    }
+
+    [Fact]
+    public void ValuesChangeUnitAtAThousand()
+    {
+        Assert.Equal((N(999), "µSv/h"), 999d.SetDoseRateUnity());
+        Assert.Equal((N(1), "mSv/h"), 1000d.SetDoseRateUnity());
+        Assert.Equal((N(2.5), "Sv"), 2.5e6.SetCumulativeDoseUnity());
+        Assert.Equal((N(1.5), "kcps"), 1500d.SetCountRateUnity());
+    }
+
+    [Fact]
+    public void MeasureWithoutFramesAveragesZeroAndTimesAddUp()
+    {
+        Assert.Equal(0, MeasureComputer.Instance.CalculateCountRateAverage(new List<double>(), 0));
+        Assert.Equal(0, MeasureComputer.Instance.CalculateDoseRateAverage(new List<double>(), 0));
+        Assert.Equal(3723, TimeConverters.TimeToSeconds(1, 2, 3));
+    }
 
     #endregion
 

@@ -4,7 +4,6 @@ using CommunityToolkit.Maui.Alerts;
 using Plugin.BLE;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Sliders;
-using VeldeLia.Datas;
 using VeldeLia.Datas.Measures;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
@@ -274,12 +273,8 @@ public class MeasuresTests
         await StartOnDesktop(app);
         Assert.True(await app.Ui(() => MeasureCountAlertDialogDesktop.Instance.IsOpen && !GlobalSession.Instance.IsMeasureStarted));
 
-        await app.Ui(() =>
-        {
-            var account = new OpenRadiationAccount().SelectFirst();
-            account.IsOpenRadiationMeasurementEnable = true;
-            Services.DatabaseService.Instance.Database.Update(account);
-        });
+        await app.EnableOpenRadiationMeasureOnDesktop();
+        await app.Menu(AppRes.AppShell_Menu_Measures);
         await StartOnDesktop(app, settings: true);
         await app.Ui(() =>
         {
@@ -451,7 +446,7 @@ public class MeasuresTests
         }
     }
 
-    static Task Click(TestApp app, string text) => app.Ui(() => app.Find<Button>(button => button.Text == text && button.IsVisible).SendClicked());
+    static Task Click(TestApp app, string text) => app.Ui(() => app.ClickButton(text));
 
     static Task<List<string>> Texts(TestApp app) => app.Ui(() => app.All<Label>().Select(label => label.Text).ToList());
 

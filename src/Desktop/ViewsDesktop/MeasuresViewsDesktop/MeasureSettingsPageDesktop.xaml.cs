@@ -44,6 +44,7 @@ public partial class MeasureSettingsPageDesktop : ContentView
     private async void SaveButton_Clicked(object sender, EventArgs e)
     {
         await MeasureSettingsViewModelDesktop.Instance.SaveSettings();
+        MeasuresPageViewModelDesktop.Instance.SetOpenRadiationMeasurePage();
     }
 
     private void CloseButton_Clicked(object sender, EventArgs e)

@@ -1,6 +1,8 @@
 using System.Diagnostics;
 using System.Text;
 using CommunityToolkit.Maui.Alerts;
+using Microsoft.Maui.Media;
+using Microsoft.Maui.Storage;
 using Plugin.BLE;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Sliders;
@@ -15,6 +17,7 @@ using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.OpenRadiationMeasuresVi
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.VeldeLiaMeasuresViewsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop.SensorsNotConnectedComponentsDesktop;
+using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
 using VeldeLia.Mobile.Views.MeasuresViews;
 using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureDetailComponents;
 using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureSummaryComponents;
@@ -81,7 +84,7 @@ public class MeasuresTests
     });
 
     [Fact]
-    public Task ScannedCodeGoesIntoTheMeasure() => TestApp.Run(TestApp.Android, async app =>
+    public Task ScannedCodeAndPhotoGoIntoTheMeasure() => TestApp.Run(TestApp.Android, async app =>
     {
         var stick = await MeasuresTab(app);
         await TakeMeasure(app, stick, frames: 3);
@@ -90,10 +93,17 @@ public class MeasuresTests
         await app.Until(() => app.Screen is VeldeLiaMeasureSummaryPage);
         Assert.Contains("LOT-42", await Texts(app));
 
+        MediaPicker.CaptureSupported = true;
+        MediaPicker.CapturePhotoResult = new FileResult(Path.Combine(app.Folder, "photo.jpg"));
+        File.WriteAllText(MediaPicker.CapturePhotoResult.FullPath, "jpeg");
+        await app.Ui(() => app.Find<ImageButton>().SendClicked());
+        await app.Until(() => app.All<Image>().Any(image => image.IsVisible && (image.Source as FileImageSource)?.File.EndsWith("photo.jpg") == true));
         await app.Ui(() => app.Find<Entry>().Text = "Lot");
         await Click(app, AppRes.MeasureSummaryPage_Button_Save);
         await app.Until(() => app.Screen is MeasurePage);
-        Assert.Equal("LOT-42", Assert.Single(await app.Ui(() => new VeldeLiaMeasure().Select())).ScanInfo);
+        var row = Assert.Single(await app.Ui(() => new VeldeLiaMeasure().Select()));
+        Assert.Equal("LOT-42", row.ScanInfo);
+        Assert.Equal("jpeg", File.ReadAllText(row.PicturePath));
     });
 
     [Fact]
@@ -125,6 +135,9 @@ public class MeasuresTests
         await app.Tab(AppRes.AppShell_Menu_Measures);
         var list = await app.Ui(() => app.Find<MeasureList>());
         await Click(app, AppRes.MeasurePage_Button_Select);
+        await app.Ui(() => app.Check(AppRes.MeasurePage_CheckboxText_SelectAll));
+        Assert.Equal(4, MeasurePageViewModel.Instance.SelectedMeasures.Count);
+        await app.Ui(() => app.Check(AppRes.MeasurePage_CheckboxText_SelectAll, false));
         foreach (var title in new[] { "Cave", "Forêt" })
             await app.Ui(() => list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == title)));
         await Click(app, AppRes.MeasurePage_Button_Delete);

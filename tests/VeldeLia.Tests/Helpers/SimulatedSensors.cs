@@ -1,10 +1,17 @@
 using System.Buffers.Binary;
+using System.Diagnostics;
+using System.Text;
 using Plugin.BLE;
 using VeldeLia.Datas;
+using VeldeLia.Desktop.GlobalComponentsDesktop.ButtonsDesktop;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop.SensorsNotConnectedComponentsDesktop;
 using VeldeLia.Sensors.Trames.TramesUsb;
 using VeldeLia.Mobile.ViewModels.SensorsViewModels;
 using VeldeLia.Resources.Strings;
+using VeldeLia.Sensors.Global;
 using VeldeLia.Mobile.Views.SensorsViews.SensorsComponents.SensorsConnectingComponents;
 using VeldeLia.Mobile.Views.SensorsViews.SensorsComponents.SensorsNotConnectedComponents;
 
@@ -12,7 +19,7 @@ namespace VeldeLia.Tests.Helpers;
 
 /// <summary>
 /// Vallatra sensors as BLE peripherals of the Plugin.BLE stand-in, sending the bytes the real ones send,
-/// and the user's steps to connect one from the sensors page.
+/// and the user's steps to connect one from the sensors page (BLE on mobile, a <see cref="UsbSensor"/> on desktop).
 /// </summary>
 public static class SimulatedSensors
 {
@@ -56,8 +63,12 @@ public static class SimulatedSensors
             .WithCharacteristic(GmService, GmCounts)
             .WithCharacteristic(GmService, Guid.Parse("B3F78624653F11EABC550242AC130003"));
 
-    /// <summary>A GM's count notification: <paramref name="counts"/> counted in one second (the time is sent as the decimal digits "1000" ms).</summary>
-    public static void SendGm(this SimulatedPeripheral gm, byte counts) => gm.Notify(GmService, GmCounts, new byte[] { counts, 0, 0x10, 0x00 });
+    /// <summary>
+    /// A GM's count notification: <paramref name="counts"/> counted in a window of <paramref name="milliseconds"/>, sent as its decimal
+    /// digits (BCD: 1000 ms is 0x10 0x00).
+    /// </summary>
+    public static void SendGm(this SimulatedPeripheral gm, byte counts, int milliseconds = 1000) =>
+        gm.Notify(GmService, GmCounts, [counts, 0, .. Convert.FromHexString(milliseconds.ToString("D4"))]);
 
     /// <summary>
     /// An ASCII frame of a USB sensor, handed to the app's frame reader as UsbService does with what the serial port read.
@@ -89,22 +100,91 @@ public static class SimulatedSensors
         return bytes;
     }
 
+    /// <summary>On the mobile UI: opens the sensors tab, waits for a running scan to end, presses the search button and waits for its end.</summary>
+    public static async Task SearchBle(this TestApp app)
+    {
+        await app.Tab(app.Shell.CurrentItem.Items[0].Title);
+        await app.Until(() => !SensorsPageViewModel.Instance.IsVisibleLoader);
+        await app.Ui(() => app.Find<SearchSensorButton>().SendClicked());
+        await app.Until(() => !SensorsPageViewModel.Instance.IsVisibleLoader);
+    }
+
     /// <summary>
     /// On the mobile UI: registers the peripheral, searches from the sensors tab, taps it in the list and presses Connect.
     /// </summary>
     public static async Task ConnectBle(this TestApp app, SimulatedPeripheral peripheral)
     {
         CrossBluetoothLE.Register(peripheral);
-        await app.Tab(app.Shell.CurrentItem.Items[0].Title);
-        await app.Until(() => !SensorsPageViewModel.Instance.IsVisibleLoader);
-        await app.Ui(() => app.Find<SearchSensorButton>().SendClicked());
-        await app.Until(() => !SensorsPageViewModel.Instance.IsVisibleLoader);
+        await app.SearchBle();
         await app.Ui(() =>
         {
             var list = app.Find<ListOfDevices>();
-            list.SendItemTapped(list.DataSource.DisplayItems.Cast<object>().Single());
+            list.SendItemTapped(list.DataSource.DisplayItems.Cast<SensorModel>().Single(sensor => sensor.SerialNumber == peripheral.Name));
         });
         await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorConnexionDialog_Button_Connexion, SensorConnexionDialog.Instance).SendClicked());
         await app.Until(() => GlobalSession.Instance.Sensor != null && !SensorConnexionDialog.Instance.IsOpen);
+    }
+
+    /// <summary>
+    /// On the desktop UI: searches from the sensors page, taps the sensor's port in the list and presses Connect
+    /// (the sensor shows as connected once its first frame has arrived).
+    /// </summary>
+    public static async Task ConnectUsb(this TestApp app, UsbSensor sensor)
+    {
+        await app.Menu(AppRes.MainPageDesktop_Menu_Sensor);
+        await app.Ui(() => app.Find<VallatraBlueBorderButtonDesktop>().SendClicked());
+        await app.Until(() => !SensorsPageViewModelDesktop.Instance.IsVisibleSearchLoader);
+        await app.Ui(() =>
+        {
+            var list = app.Find<ListOfSensorsDesktop>();
+            list.SendItemTapped(list.DataSource.DisplayItems.Cast<SensorModel>().Single(port => port.SerialNumber == sensor.AppPort));
+        });
+        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorConnexionDialog_Button_Connexion, ConnexionDialogDesktop.Instance).SendClicked());
+    }
+}
+
+/// <summary>
+/// A sensor on a USB serial link: a pty pair made by socat. The app sees <see cref="AppPort"/> (listed through VELDELIA_SERIAL_PORTS)
+/// and opens it; the test writes the sensor's frames into the other end.
+/// </summary>
+public sealed class UsbSensor : IDisposable
+{
+    readonly Process _socat;
+    readonly FileStream _sensorEnd;
+
+    public UsbSensor()
+    {
+        _socat = Process.Start(new ProcessStartInfo("socat", "-d -d pty,raw,echo=0 pty,raw,echo=0") { RedirectStandardError = true });
+        var ports = new List<string>();
+        while (ports.Count < 2)
+        {
+            var line = _socat.StandardError.ReadLine() ?? throw new InvalidOperationException("socat gave no pty pair.");
+            if (line.Contains("PTY is "))
+                ports.Add(line[(line.IndexOf("PTY is ") + 7)..].Trim());
+        }
+        AppPort = ports[0];
+        _sensorEnd = new FileStream(ports[1], FileMode.Open, FileAccess.Write);
+        Environment.SetEnvironmentVariable("VELDELIA_SERIAL_PORTS", AppPort);
+    }
+
+    public string AppPort { get; }
+
+    /// <summary>Sends bytes as the sensor does, in one write.</summary>
+    public void Write(byte[] bytes)
+    {
+        _sensorEnd.Write(bytes);
+        _sensorEnd.Flush();
+    }
+
+    /// <summary>Sends ASCII frames, each ended by '\n'.</summary>
+    public void Write(params string[] frames) => Write(Encoding.ASCII.GetBytes(string.Concat(frames.Select(frame => frame + "\n"))));
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("VELDELIA_SERIAL_PORTS", null);
+        _sensorEnd.Dispose();
+        _socat.Kill();
+        _socat.WaitForExit();
+        _socat.Dispose();
     }
 }

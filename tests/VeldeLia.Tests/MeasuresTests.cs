@@ -1,5 +1,3 @@
-using System.Diagnostics;
-using System.Text;
 using CommunityToolkit.Maui.Alerts;
 using Microsoft.Maui.Media;
 using Microsoft.Maui.Storage;
@@ -7,7 +5,6 @@ using Plugin.BLE;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Sliders;
 using VeldeLia.Datas.Measures;
-using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
 using VeldeLia.Desktop.GlobalComponentsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop;
@@ -15,8 +12,6 @@ using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasureDetailsComponent
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasuresComponentsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.OpenRadiationMeasuresViewsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.VeldeLiaMeasuresViewsDesktop;
-using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop;
-using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop.SensorPageComponentsDesktop.SensorsNotConnectedComponentsDesktop;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
 using VeldeLia.Mobile.Views.MeasuresViews;
 using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureDetailComponents;
@@ -387,17 +382,10 @@ public class MeasuresTests
         app.Ui(() => list.DataSource.DisplayItems.Cast<Measure>().Select(measure => measure.Title).ToList());
 
     /// <summary>A connected Stick on USB, the Measures menu entry shown.</summary>
-    static async Task<UsbStick> MeasuresMenu(TestApp app)
+    static async Task<UsbSensor> MeasuresMenu(TestApp app)
     {
-        var stick = new UsbStick(app.Folder);
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorsPage_Search_Sensors).SendClicked());
-        await app.Until(() => SensorsPageViewModelDesktop.Instance.ListOfDevices.Count == 1);
-        await app.Ui(() =>
-        {
-            var list = app.Find<ListOfSensorsDesktop>();
-            list.SendItemTapped(list.DataSource.DisplayItems.Single());
-        });
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorConnexionDialog_Button_Connexion, ConnexionDialogDesktop.Instance).SendClicked());
+        var stick = new UsbSensor();
+        await app.ConnectUsb(stick);
         await Feed(app, stick, () => MeasuresPageViewModelDesktop.Instance.IsVisibleNewMeasureArea);
         await app.Menu(AppRes.AppShell_Menu_Measures);
         return stick;
@@ -417,45 +405,15 @@ public class MeasuresTests
         card.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(card);
     }
 
-    /// <summary>Sends the Stick's frames, ten a second, until the condition holds.</summary>
-    static async Task Feed(TestApp app, UsbStick stick, Func<bool> until)
+    /// <summary>Sends a Stick's frames (40 cps, 1800 µSv/h), ten a second, until the condition holds.</summary>
+    static async Task Feed(TestApp app, UsbSensor stick, Func<bool> until)
     {
         var end = DateTime.UtcNow.AddSeconds(10);
         while (!await app.Ui(until))
         {
             Assert.True(DateTime.UtcNow < end, "the app did not get there from the sensor's frames");
-            stick.Send(countRate: 40, doseRate: 1800);
+            stick.Write("C1,40,1800,21.5,87,0,VS001234-10001,0,0,1C");
             await Task.Delay(100);
-        }
-    }
-
-    /// <summary>A Vallatra Stick on USB: a pty pair made with socat; the app lists and opens one end, the test writes the Stick's frames to the other.</summary>
-    sealed class UsbStick : IDisposable
-    {
-        readonly Process _socat;
-        readonly FileStream _wire;
-
-        public UsbStick(string folder)
-        {
-            string appEnd = Path.Combine(folder, "usb-app"), stickEnd = Path.Combine(folder, "usb-stick");
-            _socat = Process.Start("socat", $"pty,raw,echo=0,link={appEnd} pty,raw,echo=0,link={stickEnd}");
-            Assert.True(SpinWait.SpinUntil(() => File.Exists(appEnd) && File.Exists(stickEnd), 5000));
-            Environment.SetEnvironmentVariable("VELDELIA_SERIAL_PORTS", appEnd);
-            _wire = new FileStream(stickEnd, FileMode.Open, FileAccess.Write);
-        }
-
-        /// <summary>One frame of the Stick 12-34 (ASCII, one a second): counts per second, dose rate in µSv/h.</summary>
-        public void Send(double countRate, double doseRate)
-        {
-            _wire.Write(Encoding.ASCII.GetBytes(FormattableString.Invariant($"C1,{countRate},{doseRate},21.5,87,0,VS001234-10001,0,0,1C\n")));
-            _wire.Flush();
-        }
-
-        public void Dispose()
-        {
-            _wire.Dispose();
-            _socat.Kill();
-            _socat.WaitForExit();
         }
     }
 

@@ -55,10 +55,12 @@ public class StartTests
         var host = Path.Combine(AppContext.BaseDirectory, "VeldeLia.Host.dll");
         using var firstInstance = new Mutex(true, "VeldeLia.Host");
         var start = new ProcessStartInfo("dotnet", $"\"{host}\" --platform Android") { RedirectStandardOutput = true };
-        start.Environment["MAUI_APPDATA"] = Directory.CreateTempSubdirectory("veldelia-host-").FullName;
+        var appData = Directory.CreateTempSubdirectory("veldelia-host-").FullName;
+        start.Environment["MAUI_APPDATA"] = appData;
         using var second = Process.Start(start);
         var output = second.StandardOutput.ReadToEnd();
         Assert.True(second.WaitForExit(30000));
+        Directory.Delete(appData, true);
         Assert.Equal(0, second.ExitCode);
         Assert.DoesNotContain("window showing", output);
     }

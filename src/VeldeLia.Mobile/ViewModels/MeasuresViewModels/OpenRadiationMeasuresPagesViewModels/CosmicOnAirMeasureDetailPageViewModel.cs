@@ -175,7 +175,7 @@ public class CosmicOnAirMeasureDetailPageViewModel : BaseViewModel
     public async Task SendMeasureToOpenRadiation()
     {
         var openradiationAccount = new OpenRadiationAccount().SelectFirst();
-        foreach (var measure in ListOfMeasures)
+        foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
             if (await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, measure))
             {

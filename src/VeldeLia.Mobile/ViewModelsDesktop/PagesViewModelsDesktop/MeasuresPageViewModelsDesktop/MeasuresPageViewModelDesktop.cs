@@ -683,7 +683,7 @@ public class MeasuresPageViewModelDesktop : BaseViewModel
         else
         {
             _startOpenRadiationMeasureDuration = _startOpenRadiationMeasureDuration + (int)OpenRadiationMeasureService.Instance.ListOfTime.Sum();
-            await OpenRadiationMeasureService.Instance.EndOpenRadiationTimeMeasure(_startOpenRadiationMeasureDuration);
+            await OpenRadiationMeasureService.Instance.EndOpenRadiationTimeMeasure(totalDurationMeasure);
             UpdateDoseRateAverageOrCountRateVisibility((int)OpenRadiationMeasureService.Instance.ListOfTime.Sum());
             NumberOfMeasures = ListOfMeasuresOpenRadiation.Count;
             CumulativeDoseMeasureInProgressValue = OpenRadiationMeasureService.Instance.MeasureInProgress.CumulativeDose.SetCumulativeDoseUnity().Item1 + " " + OpenRadiationMeasureService.Instance.MeasureInProgress.CumulativeDose.SetCumulativeDoseUnity().Item2;

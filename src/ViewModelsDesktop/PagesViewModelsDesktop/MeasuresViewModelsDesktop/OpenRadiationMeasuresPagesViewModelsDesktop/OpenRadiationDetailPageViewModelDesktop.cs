@@ -174,7 +174,7 @@ public class OpenRadiationDetailPageViewModelDesktop : BaseViewModel
     {
         // send individual measures
         var openRadiationAccount = new OpenRadiationAccount().SelectFirst();
-        foreach (var measure in ListOfMeasures)
+        foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
             var isSend = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(
                 openRadiationAccount.Username,

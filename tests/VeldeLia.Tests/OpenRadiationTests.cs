@@ -1,0 +1,255 @@
+using System.Text.Json.Nodes;
+using CommunityToolkit.Maui.Alerts;
+using Microsoft.Maui.Devices.Sensors;
+using Plugin.BLE;
+using VeldeLia.Datas;
+using VeldeLia.Datas.Graphs;
+using VeldeLia.Datas.Measures;
+using VeldeLia.Mobile.ViewModels.GraphsViewModels;
+using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
+using VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPagesViewModels;
+using VeldeLia.Mobile.Views.GlobalComponents.Buttons;
+using VeldeLia.Mobile.Views.MeasuresViews;
+using VeldeLia.Mobile.Views.MeasuresViews.OpenRadiationMeasuresViews;
+using VeldeLia.Mobile.Views.ParametersViews;
+using VeldeLia.Resources.Strings;
+using VeldeLia.Stubs.Servers;
+using VeldeLia.Tests.Helpers;
+
+namespace VeldeLia.Tests;
+
+/// <summary>J9, J13 (OpenRadiation), J19: OpenRadiation and Cosmic-on-air series, sending them, the OpenRadiation account.</summary>
+public class OpenRadiationTests
+{
+    #region Steps
+
+    /// <summary>The replacement servers, the app pointed at their OpenRadiation.</summary>
+    static async Task<ReplacementServers> OpenRadiation()
+    {
+        var servers = await ReplacementServers.StartAsync();
+        Environment.SetEnvironmentVariable("VELDELIA_OPENRADIATION_URL", servers.BaseAddress.ToString());
+        Environment.SetEnvironmentVariable("VELDELIA_OPENRADIATION_API_KEY", "veldelia-test-api-key");
+        return servers;
+    }
+
+    /// <summary>Mobile: the Parameters tab, then its OpenRadiation entry.</summary>
+    static async Task<OpenRadiationAccountParametersPage> AccountPage(TestApp app)
+    {
+        await app.Tab("Paramètres");
+        await app.Ui(() =>
+        {
+            var entry = (View)app.Find<Label>(label => label.Text == "OpenRadiation / Cosmic On Air").Parent;
+            entry.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(entry);
+        });
+        return Assert.IsType<OpenRadiationAccountParametersPage>(app.Screen);
+    }
+
+    static Task LogIn(TestApp app, Page page, string password) => app.Ui(() =>
+    {
+        var entries = app.All<Entry>(page).ToList();
+        entries[0].Text = "alice.martin";
+        entries[1].Text = password;
+        app.Find<DarkActionButton>(button => button.Text == AppRes.OpenRadiationAccountParametersPage_Button_Connect, page).SendClicked();
+    });
+
+    /// <summary>Mobile: on the account page, logged in with <paramref name="password"/> if given, the switches (OpenRadiation measures,
+    /// automatic send) set, then back.</summary>
+    static async Task Switches(TestApp app, bool measures, bool automaticSend, string password = null)
+    {
+        var page = await AccountPage(app);
+        if (password != null)
+        {
+            await LogIn(app, page, password);
+            await app.Until(() => Account().IsConnected);
+        }
+        await app.Ui(() =>
+        {
+            var switches = app.All<Switch>(page).ToList();
+            switches[0].IsToggled = measures;
+            switches[1].IsToggled = automaticSend;
+        });
+        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.OpenRadiationAccountParametersPage_Button_Cancel, page).SendClicked());
+    }
+
+    static OpenRadiationAccount Account() => new OpenRadiationAccount().SelectFirst();
+
+    /// <summary>
+    /// Mobile, OpenRadiation measures on, a Stick connected: a ground or plane series of <paramref name="subMeasures"/> sub-measures of
+    /// 200 counts (the default end by counts), each two seconds of 100 counts at <see cref="DoseRate"/>; Stop; returns the summary page.
+    /// </summary>
+    static async Task<Page> Series(TestApp app, SimulatedPeripheral stick, bool plane, int subMeasures)
+    {
+        var measures = MeasurePageViewModel.Instance;
+        await app.Tab("Mesures");
+        // TODO(pages): the ground/plane buttons and Start of MeasurePage once it is on main
+        await app.Ui(async () =>
+        {
+            measures.UpdateButtonSelection(!plane);
+            await measures.StartMeasure();
+        });
+        for (int second = 0; second < 2 * subMeasures; second++)
+            stick.Send(countRate: 100, doseRate: DoseRate);
+        await app.Until(() => measures.ListOfMeasuresOpenRadiation.Count == subMeasures);
+        Assert.Equal(subMeasures, await app.Ui(() => GraphsPageViewModel.Instance.OpenRadiationDoseRateList.Count));
+        // TODO(pages): OpenRadiationMeasureRunning's Stop button
+        await app.Ui(() => measures.StopOpenRadiationMeasure());
+        return (Page)app.Screen;
+    }
+
+    const double DoseRate = 0.25;
+
+    static JsonObject Body(OpenRadiationMeasurement measurement) => (JsonObject)JsonNode.Parse(measurement.DataJson);
+
+    #endregion
+
+    [Fact]
+    public Task AccountLoginIsCheckedAtOpenRadiation() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await OpenRadiation();
+        var page = await AccountPage(app);
+        await app.Ui(() =>
+        {
+            var forgot = app.Find<Label>(label => label.Text == AppRes.OpenRadiationAccountParametersPage_HelpText_ForgotPassword);
+            forgot.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(forgot);
+        });
+        Assert.Equal(OpenRadiationConstants.OpenRadiationResetPasswordUrl, Browser.Requests.Single().Uri.ToString());
+
+        await LogIn(app, page, "wrong");
+        await app.Until(() => Snackbar.Shown.Any(snackbar => snackbar.Text == "userId or userPwd is not valid"));
+        Assert.False(await app.Ui(() => Account().IsConnected));
+
+        await LogIn(app, page, "OpenRad-2024");
+        await app.Until(() => Account().IsConnected);
+        Assert.Equal("alice.martin", await app.Ui(() => Account().Username));
+        Assert.True(await app.Ui(() => app.Find<Label>(label => label.Text == "alice.martin", page).IsVisible));
+
+        await app.Ui(() =>
+        {
+            var switches = app.All<Switch>(page).ToList();
+            switches[0].IsToggled = true;
+            switches[1].IsToggled = true;
+        });
+        Assert.True(await app.Ui(() => Account().IsOpenRadiationMeasurementEnable && Account().IsAutomaticSendEnable));
+        Assert.Equal(MeasureType.OPENRADIATION_MEASURE, await app.Ui(() => new MeasureSettings().SelectFirst().MeasureType));
+        Assert.Empty(servers.State.OpenRadiationMeasurements);
+    });
+
+    [Fact]
+    public Task GroundSeriesSaved() => TestApp.Run(TestApp.Android, async app =>
+    {
+        var stick = SimulatedSensors.Stick("12-34");
+        await app.ConnectBle(stick);
+        await Switches(app, measures: true, automaticSend: false);
+        var summary = Assert.IsType<OpenRadiationSummaryPage>(await Series(app, stick, plane: false, subMeasures: 2));
+
+        // TODO(pages): the summary page's title entry, ground-dose check box and Save button
+        var summaryModel = (OpenRadiationSummaryPageViewModel)summary.BindingContext;
+        await app.Ui(() =>
+        {
+            summaryModel.MeasureTitle = "Jardin";
+            summaryModel.IsCheckedSaveGroundDoseCheckbox = true;
+        });
+        await app.Ui(() => summaryModel.SaveMeasure());
+
+        Assert.IsType<MeasurePage>(app.Screen);
+        await app.Ui(() =>
+        {
+            var serial = Assert.Single(new OpenRadiationSerialMeasure().Select());
+            Assert.Equal(("Jardin", false), (serial.Title, serial.IsCosmicOnAirMeasure));
+            var subMeasures = new OpenRadiationMeasure().SelectBySerialMeasureId(serial.Index);
+            Assert.Equal(2, subMeasures.Count);
+            Assert.All(subMeasures, sub => Assert.Equal((2, 200d, 100d), (sub.Duration, sub.NumberOfCount, sub.AverageCountRate)));
+            Assert.Equal(serial.CumulativeDose, Assert.Single(new GroundIntegratedDoseOpenRadiationChartDatas().Select()).DoseValue);
+        });
+    });
+
+    [Fact]
+    public Task FlightWithoutFlightNumberIsRefused() => TestApp.Run(TestApp.Android, async app =>
+    {
+        var stick = SimulatedSensors.Stick("12-34");
+        await app.ConnectBle(stick);
+        await Switches(app, measures: true, automaticSend: false);
+        var summary = Assert.IsType<CosmicOnAirSummaryPage>(await Series(app, stick, plane: true, subMeasures: 1));
+
+        // TODO(pages): the summary page's entries and Save button
+        var summaryModel = (CosmicOnAirSummaryPageViewModel)summary.BindingContext;
+        await app.Ui(() =>
+        {
+            summaryModel.MeasureTitle = "Lyon - Oslo";
+            summaryModel.DepartureAirport = "LYS";
+            summaryModel.ArrivalAirport = "OSL";
+        });
+        await app.Ui(() => summaryModel.SaveMeasure());
+        Assert.Contains(AppRes.CosmicOnAirSummaryPage_Snackbar_FlightInformationNeeded, Snackbar.Shown.Select(snackbar => snackbar.Text));
+        Assert.Same(summary, app.Screen);
+        Assert.Empty(await app.Ui(() => new OpenRadiationSerialMeasure().Select()));
+
+        await app.Ui(() => summaryModel.FlyNumber = "AF1234");
+        await app.Ui(() => summaryModel.SaveMeasure());
+        var serial = await app.Ui(() => Assert.Single(new OpenRadiationSerialMeasure().Select()));
+        Assert.Equal((true, "AF1234", "LYS", "OSL"), (serial.IsCosmicOnAirMeasure, serial.FlightNumber, serial.DepartureAirport, serial.ArrivalAirport));
+    });
+
+    [Fact]
+    public Task SeriesReachOpenRadiationAutomaticallyAndFromTheDetailPage() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await OpenRadiation();
+        Geolocation.LocationResult = new Location(45.76, 4.83, 170);
+        var stick = SimulatedSensors.Stick("12-34");
+        await app.ConnectBle(stick);
+        await Switches(app, measures: true, automaticSend: true, password: "OpenRad-2024");
+
+        var ground = Assert.IsType<OpenRadiationSummaryPage>(await Series(app, stick, plane: false, subMeasures: 2));
+        var groundModel = (OpenRadiationSummaryPageViewModel)ground.BindingContext;
+        await app.Ui(() =>
+        {
+            groundModel.MeasureTitle = "Jardin";
+            groundModel.SelectCityButton();
+        });
+        await app.Ui(() => groundModel.SaveMeasure());
+        await app.Until(() => servers.State.OpenRadiationMeasurements.Count == 2);
+        var serial = await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single());
+        Assert.True(serial.IsSend);
+        var subMeasures = await app.Ui(() => new OpenRadiationMeasure().SelectBySerialMeasureId(serial.Index));
+        foreach (var (sub, sent) in subMeasures.Zip(servers.State.OpenRadiationMeasurements))
+        {
+            var body = Body(sent);
+            Assert.Equal(("alice.martin", "OpenRad-2024", "routine"), ((string)body["userId"], (string)body["userPwd"], (string)body["reportContext"]));
+            Assert.Equal(sub.Uuid, (string)body["reportUuid"]);
+            Assert.Equal(sub.AverageDoseRate, (double)body["value"]);
+            Assert.Equal(DoseRate * OpenRadiationConstants.OpenRadiationMeasureFactor, sub.AverageDoseRate, 9);
+            Assert.Equal(200, (int)body["hitsNumber"]);
+            Assert.Equal((45.76, 4.83, 170), ((double)body["latitude"], (double)body["longitude"], (int)body["altitude"]));
+            Assert.Equal(("city", "12-34", "VallatraStick"), ((string)body["measurementEnvironment"], (string)body["apparatusId"], (string)body["apparatusVersion"]));
+            Assert.StartsWith("serie_", (string)body["tags"][0]);
+            Assert.Equal("Jardin, ", (string)body["description"]);
+        }
+
+        await Switches(app, measures: true, automaticSend: false);
+        var flight = Assert.IsType<CosmicOnAirSummaryPage>(await Series(app, stick, plane: true, subMeasures: 2));
+        var flightModel = (CosmicOnAirSummaryPageViewModel)flight.BindingContext;
+        await app.Ui(() =>
+        {
+            flightModel.MeasureTitle = "Lyon - Oslo";
+            (flightModel.FlyNumber, flightModel.DepartureAirport, flightModel.ArrivalAirport) = ("AF1234", "LYS", "OSL");
+            flightModel.SelectButtonThunderstorm();
+        });
+        await app.Ui(() => flightModel.SaveMeasure());
+        Assert.Equal(2, servers.State.OpenRadiationMeasurements.Count);
+        var flightSerial = await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single(measure => measure.IsCosmicOnAirMeasure));
+        Assert.False(flightSerial.IsSend);
+
+        // TODO(pages): the list's item, then the detail page's Send button
+        await app.Ui(() => Shell.Current.Navigation.PushAsync(new CosmicOnAirMeasureDetailPage(flightSerial)));
+        await app.Ui(() => ((CosmicOnAirMeasureDetailPageViewModel)app.Screen.BindingContext).SendMeasureToOpenRadiation());
+        await app.Until(() => servers.State.OpenRadiationMeasurements.Count == 4);
+        Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single(measure => measure.IsCosmicOnAirMeasure).IsSend));
+        foreach (var sent in servers.State.OpenRadiationMeasurements.Skip(2))
+        {
+            var body = Body(sent);
+            Assert.Equal(("plane", "AF1234", true), ((string)body["measurementEnvironment"], (string)body["flightNumber"], (bool)body["storm"]));
+            Assert.Equal(new[] { "LYS", "OSL" }, body["tags"].AsArray().Skip(1).Select(tag => ((string)tag)[^3..]));
+        }
+        Assert.DoesNotContain(Snackbar.Shown, snackbar => snackbar.Text.StartsWith(AppRes.OpenRadiationService_SnackbarError_ImpossibleToSend));
+    });
+}

@@ -647,7 +647,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels
 
         public void DisconnectToDevices()
         {
-            if (GlobalSession.Instance.IsMeasureStarted)
+            if (GlobalSession.Instance.IsMeasureStarted && !Utils.PlatformChecker.IsWindows())
             {
                 if (new MeasureSettings().SelectFirst().MeasureType == MeasureType.OPENRADIATION_MEASURE)
                 {

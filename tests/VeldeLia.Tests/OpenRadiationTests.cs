@@ -5,6 +5,10 @@ using Plugin.BLE;
 using VeldeLia.Datas;
 using VeldeLia.Datas.Graphs;
 using VeldeLia.Datas.Measures;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasuresComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.OpenRadiationMeasuresViewsDesktop;
 using VeldeLia.Mobile.ViewModels.GraphsViewModels;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPagesViewModels;
@@ -13,6 +17,7 @@ using VeldeLia.Mobile.Views.MeasuresViews;
 using VeldeLia.Mobile.Views.MeasuresViews.OpenRadiationMeasuresViews;
 using VeldeLia.Mobile.Views.ParametersViews;
 using VeldeLia.Resources.Strings;
+using VeldeLia.Sensors.VallatraStick;
 using VeldeLia.Stubs.Servers;
 using VeldeLia.Tests.Helpers;
 
@@ -36,11 +41,7 @@ public class OpenRadiationTests
     static async Task<OpenRadiationAccountParametersPage> AccountPage(TestApp app)
     {
         await app.Tab("Paramètres");
-        await app.Ui(() =>
-        {
-            var entry = (View)app.Find<Label>(label => label.Text == "OpenRadiation / Cosmic On Air").Parent;
-            entry.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(entry);
-        });
+        await app.Ui(() => app.TapRow("OpenRadiation / Cosmic On Air"));
         return Assert.IsType<OpenRadiationAccountParametersPage>(app.Screen);
     }
 
@@ -135,35 +136,6 @@ public class OpenRadiationTests
     });
 
     [Fact]
-    public Task GroundSeriesSaved() => TestApp.Run(TestApp.Android, async app =>
-    {
-        var stick = SimulatedSensors.Stick("12-34");
-        await app.ConnectBle(stick);
-        await Switches(app, measures: true, automaticSend: false);
-        var summary = Assert.IsType<OpenRadiationSummaryPage>(await Series(app, stick, plane: false, subMeasures: 2));
-
-        // TODO(pages): the summary page's title entry, ground-dose check box and Save button
-        var summaryModel = (OpenRadiationSummaryPageViewModel)summary.BindingContext;
-        await app.Ui(() =>
-        {
-            summaryModel.MeasureTitle = "Jardin";
-            summaryModel.IsCheckedSaveGroundDoseCheckbox = true;
-        });
-        await app.Ui(() => summaryModel.SaveMeasure());
-
-        Assert.IsType<MeasurePage>(app.Screen);
-        await app.Ui(() =>
-        {
-            var serial = Assert.Single(new OpenRadiationSerialMeasure().Select());
-            Assert.Equal(("Jardin", false), (serial.Title, serial.IsCosmicOnAirMeasure));
-            var subMeasures = new OpenRadiationMeasure().SelectBySerialMeasureId(serial.Index);
-            Assert.Equal(2, subMeasures.Count);
-            Assert.All(subMeasures, sub => Assert.Equal((2, 200d, 100d), (sub.Duration, sub.NumberOfCount, sub.AverageCountRate)));
-            Assert.Equal(serial.CumulativeDose, Assert.Single(new GroundIntegratedDoseOpenRadiationChartDatas().Select()).DoseValue);
-        });
-    });
-
-    [Fact]
     public Task FlightWithoutFlightNumberIsRefused() => TestApp.Run(TestApp.Android, async app =>
     {
         var stick = SimulatedSensors.Stick("12-34");
@@ -205,12 +177,16 @@ public class OpenRadiationTests
         {
             groundModel.MeasureTitle = "Jardin";
             groundModel.SelectCityButton();
+            groundModel.IsCheckedSaveGroundDoseCheckbox = true;
         });
         await app.Ui(() => groundModel.SaveMeasure());
         await app.Until(() => servers.State.OpenRadiationMeasurements.Count == 2);
+        Assert.IsType<MeasurePage>(app.Screen);
         var serial = await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single());
-        Assert.True(serial.IsSend);
+        Assert.Equal(("Jardin", false, true), (serial.Title, serial.IsCosmicOnAirMeasure, serial.IsSend));
+        Assert.Equal(serial.CumulativeDose, await app.Ui(() => new GroundIntegratedDoseOpenRadiationChartDatas().Select().Single().DoseValue));
         var subMeasures = await app.Ui(() => new OpenRadiationMeasure().SelectBySerialMeasureId(serial.Index));
+        Assert.All(subMeasures, sub => Assert.Equal((2, 200d), (sub.Duration, sub.NumberOfCount)));
         foreach (var (sub, sent) in subMeasures.Zip(servers.State.OpenRadiationMeasurements))
         {
             var body = Body(sent);
@@ -218,7 +194,7 @@ public class OpenRadiationTests
             Assert.Equal(sub.Uuid, (string)body["reportUuid"]);
             Assert.Equal(sub.AverageDoseRate, (double)body["value"]);
             Assert.Equal(DoseRate * OpenRadiationConstants.OpenRadiationMeasureFactor, sub.AverageDoseRate, 9);
-            Assert.Equal(200, (int)body["hitsNumber"]);
+            Assert.Equal((200, sub.StartDate.AddSeconds(2)), ((int)body["hitsNumber"], (DateTime)body["endTime"]));
             Assert.Equal((45.76, 4.83, 170), ((double)body["latitude"], (double)body["longitude"], (int)body["altitude"]));
             Assert.Equal(("city", "12-34", "VallatraStick"), ((string)body["measurementEnvironment"], (string)body["apparatusId"], (string)body["apparatusVersion"]));
             Assert.StartsWith("serie_", (string)body["tags"][0]);
@@ -251,5 +227,68 @@ public class OpenRadiationTests
             Assert.Equal(new[] { "LYS", "OSL" }, body["tags"].AsArray().Skip(1).Select(tag => ((string)tag)[^3..]));
         }
         Assert.DoesNotContain(Snackbar.Shown, snackbar => snackbar.Text.StartsWith(AppRes.OpenRadiationService_SnackbarError_ImpossibleToSend));
+    });
+
+    [Fact]
+    public Task DesktopGroundSeriesByTimeAsksForThePosition() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        using var usb = await app.ConnectUsbStick();
+        await app.EnableOpenRadiationMeasureOnDesktop();
+        // TODO(pages): MeasureSettingsPageDesktop's OpenRadiation card, sub-measures of one minute
+        await app.Ui(() =>
+        {
+            var settings = new MeasureSettings().SelectFirst();
+            (settings.IsOpenRadiationMeasureInTime, settings.OpenRadiationMeasureTime) = (true, 1);
+            settings.Update();
+        });
+        await app.Menu("Mesures");
+        var measures = MeasuresPageViewModelDesktop.Instance;
+        var frames = 0;
+        async Task Seconds(int count)
+        {
+            // 10 counts a second, 600 in a sub-measure: more than the 200 of the counts setting, which does not apply here
+            for (int second = 0; second < count; second++)
+            {
+                var temperature = 20 + ++frames % 2;
+                usb.SendStick(countRate: 10, doseRate: 0.25, temperature);
+                await app.Until(() => VallatraStickModel.Instance.Temperature == temperature);
+            }
+        }
+        Task Start() => app.Ui(() =>
+        {
+            app.Find<OpenRadiationMeasureTypeButtonDesktop>(button => button.Text == AppRes.MeasurePage_Button_GroundLevel).SendClicked();
+            app.Find<ImageButton>(button => ((FileImageSource)button.Source).File == "add.png", app.Find<StartMeasureComponentDesktop>()).SendClicked();
+        });
+
+        await Start();
+        await Seconds(3);
+        await app.Ui(() => app.ClickButton(AppRes.MeasurePage_Button_Cancel));
+        await app.Ui(() => app.ClickButton(AppRes.CancelDialog_Button_Valid, CancelDialogDesktop.Instance));
+        Assert.False(GlobalSession.Instance.IsMeasureStarted);
+        Assert.True(measures.IsVisibleNewMeasureArea);
+
+        await Start();
+        await Seconds(121);
+        Assert.Equal(new[] { (60, 600d), (60, 600d) }, measures.ListOfMeasuresOpenRadiation.Select(sub => (sub.Duration, sub.NumberOfCount)));
+        await app.Ui(() => app.Find<ImageButton>(button => ((FileImageSource)button.Source).File == "stop.png", app.Find<OpenRadiationMeasureRunningDesktop>()).SendClicked());
+        var summary = Assert.IsType<OpenRadiationSummaryPageDesktop>(app.Screen);
+        await app.Ui(() =>
+        {
+            app.All<Entry>(summary).First().Text = "Bureau";
+            app.All<CheckBox>(summary).First().IsChecked = true;
+            app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, summary);
+        });
+        Assert.True(AlertLatitudeLongitudeDialogDesktop.Instance.IsOpen);
+        Assert.Empty(await app.Ui(() => new OpenRadiationSerialMeasure().Select()));
+        await app.Ui(() => app.ClickButton(AppRes.CancelDialog_Button_Valid, AlertLatitudeLongitudeDialogDesktop.Instance));
+
+        await app.Until(() => app.Screen is MeasuresPageDesktop);
+        await app.Ui(() =>
+        {
+            var serial = Assert.Single(new OpenRadiationSerialMeasure().Select());
+            Assert.Equal(("Bureau", 121, false), (serial.Title, serial.Duration, serial.IsCosmicOnAirMeasure));
+            Assert.Equal(new[] { 60, 60 }, new OpenRadiationMeasure().SelectBySerialMeasureId(serial.Index).Select(sub => sub.Duration));
+            Assert.Equal(serial.CumulativeDose, Assert.Single(new GroundIntegratedDoseOpenRadiationChartDatas().Select()).DoseValue);
+        });
     });
 }

@@ -70,8 +70,8 @@ public static class SimulatedSensors
         gm.Notify(GmService, GmCounts, [counts, 0, .. Convert.FromHexString(milliseconds.ToString("D4"))]);
 
     /// <summary>One second of a USB Stick "12-34": an ASCII frame "C1,counts,dose,temperature,battery,_,id-type,_,_,1C".</summary>
-    public static void SendStick(this UsbSensor usb, double countRate, double doseRate) =>
-        usb.Write(FormattableString.Invariant($"C1,{countRate},{doseRate},21.5,87,0,RS1234-10001,0,0,1C"));
+    public static void SendStick(this UsbSensor usb, double countRate, double doseRate, double temperature = 21.5) =>
+        usb.Write(FormattableString.Invariant($"C1,{countRate},{doseRate},{temperature},87,0,RS1234-10001,0,0,1C"));
 
     /// <summary>
     /// On the desktop UI: connects a USB Stick "12-34" on a new pty and waits until the app shows it connected (which starts new

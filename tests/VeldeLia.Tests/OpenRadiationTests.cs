@@ -232,6 +232,7 @@ public class OpenRadiationTests
     [Fact]
     public Task DesktopGroundSeriesByTimeAsksForThePosition() => TestApp.Run(TestApp.WinUI, async app =>
     {
+        await using var servers = await OpenRadiation();
         using var usb = await app.ConnectUsbStick();
         await app.EnableOpenRadiationMeasureOnDesktop();
         // TODO(pages): MeasureSettingsPageDesktop's OpenRadiation card, sub-measures of one minute
@@ -290,5 +291,16 @@ public class OpenRadiationTests
             Assert.Equal(new[] { 60, 60 }, new OpenRadiationMeasure().SelectBySerialMeasureId(serial.Index).Select(sub => sub.Duration));
             Assert.Equal(serial.CumulativeDose, Assert.Single(new GroundIntegratedDoseOpenRadiationChartDatas().Select()).DoseValue);
         });
+
+        await app.Ui(() =>
+        {
+            var list = app.Find<MeasureListDesktop>();
+            list.SendItemTapped(list.DataSource.DisplayItems.Cast<object>().Single());
+        });
+        await app.Ui(() => app.ClickButton(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<OpenRadiationDetailPageDesktop>(app.Screen)));
+        await app.Until(() => Toast.Shown.Any(toast => toast.Text == AppRes.OpenRadiationDetailPage_SnackbarInfo_MeasuresSent));
+        Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single().IsSend));
+        Assert.All(servers.State.OpenRadiationMeasurements, sent => Assert.Equal(60 * 10, (int)Body(sent)["hitsNumber"]));
+        Assert.DoesNotContain(Toast.Shown, toast => toast.Text.StartsWith(AppRes.OpenRadiationService_SnackbarError_ImpossibleToSend));
     });
 }

@@ -11,15 +11,17 @@ using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasuresComponentsDeskt
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.OpenRadiationMeasuresViewsDesktop;
 using VeldeLia.Mobile.ViewModels.GraphsViewModels;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
-using VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPagesViewModels;
 using VeldeLia.Mobile.Views.GlobalComponents.Buttons;
 using VeldeLia.Mobile.Views.MeasuresViews;
+using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasuresComponents;
 using VeldeLia.Mobile.Views.MeasuresViews.OpenRadiationMeasuresViews;
 using VeldeLia.Mobile.Views.ParametersViews;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Sensors.VallatraStick;
 using VeldeLia.Stubs.Servers;
 using VeldeLia.Tests.Helpers;
+using Syncfusion.Maui.Buttons;
+using Syncfusion.Maui.Sliders;
 
 namespace VeldeLia.Tests;
 
@@ -82,20 +84,26 @@ public class OpenRadiationTests
     {
         var measures = MeasurePageViewModel.Instance;
         await app.Tab("Mesures");
-        // TODO(pages): the ground/plane buttons and Start of MeasurePage once it is on main
-        await app.Ui(async () =>
+        await app.Ui(() =>
         {
-            measures.UpdateButtonSelection(!plane);
-            await measures.StartMeasure();
+            var type = plane ? AppRes.MeasurePage_Button_OnPlane : AppRes.MeasurePage_Button_GroundLevel;
+            app.Find<OpenRadiationMeasureTypeButton>(button => button.Text == type).SendClicked();
+            app.Find<SfButton>(root: app.Find<StartMeasureArea>()).SendClicked();
         });
         for (int second = 0; second < 2 * subMeasures; second++)
             stick.Send(countRate: 100, doseRate: DoseRate);
         await app.Until(() => measures.ListOfMeasuresOpenRadiation.Count == subMeasures);
         Assert.Equal(subMeasures, await app.Ui(() => GraphsPageViewModel.Instance.OpenRadiationDoseRateList.Count));
-        // TODO(pages): OpenRadiationMeasureRunning's Stop button
-        await app.Ui(() => measures.StopOpenRadiationMeasure());
+        await app.Ui(() => app.Find<SfButton>(root: app.Find<OpenRadiationMeasureRunning>()).SendClicked());
         return (Page)app.Screen;
     }
+
+    /// <summary>Types into the summary page's entries, in their order (title first).</summary>
+    static Task Type(TestApp app, Page summary, params string[] texts) => app.Ui(() =>
+    {
+        foreach (var (entry, text) in app.All<Entry>(summary).Zip(texts))
+            entry.Text = text;
+    });
 
     const double DoseRate = 0.25;
 
@@ -143,21 +151,15 @@ public class OpenRadiationTests
         await Switches(app, measures: true, automaticSend: false);
         var summary = Assert.IsType<CosmicOnAirSummaryPage>(await Series(app, stick, plane: true, subMeasures: 1));
 
-        // TODO(pages): the summary page's entries and Save button
-        var summaryModel = (CosmicOnAirSummaryPageViewModel)summary.BindingContext;
-        await app.Ui(() =>
-        {
-            summaryModel.MeasureTitle = "Lyon - Oslo";
-            summaryModel.DepartureAirport = "LYS";
-            summaryModel.ArrivalAirport = "OSL";
-        });
-        await app.Ui(() => summaryModel.SaveMeasure());
+        await Type(app, summary, "Lyon - Oslo", "", "LYS", "OSL");
+        await app.Ui(() => app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, summary));
         Assert.Contains(AppRes.CosmicOnAirSummaryPage_Snackbar_FlightInformationNeeded, Snackbar.Shown.Select(snackbar => snackbar.Text));
         Assert.Same(summary, app.Screen);
         Assert.Empty(await app.Ui(() => new OpenRadiationSerialMeasure().Select()));
 
-        await app.Ui(() => summaryModel.FlyNumber = "AF1234");
-        await app.Ui(() => summaryModel.SaveMeasure());
+        await Type(app, summary, "Lyon - Oslo", "AF1234");
+        await app.Ui(() => app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, summary));
+        await app.Until(() => app.Screen is MeasurePage);
         var serial = await app.Ui(() => Assert.Single(new OpenRadiationSerialMeasure().Select()));
         Assert.Equal((true, "AF1234", "LYS", "OSL"), (serial.IsCosmicOnAirMeasure, serial.FlightNumber, serial.DepartureAirport, serial.ArrivalAirport));
     });
@@ -172,14 +174,13 @@ public class OpenRadiationTests
         await Switches(app, measures: true, automaticSend: true, password: "OpenRad-2024");
 
         var ground = Assert.IsType<OpenRadiationSummaryPage>(await Series(app, stick, plane: false, subMeasures: 2));
-        var groundModel = (OpenRadiationSummaryPageViewModel)ground.BindingContext;
+        await Type(app, ground, "Jardin");
         await app.Ui(() =>
         {
-            groundModel.MeasureTitle = "Jardin";
-            groundModel.SelectCityButton();
-            groundModel.IsCheckedSaveGroundDoseCheckbox = true;
+            app.Find<SfButton>(button => button.Text == AppRes.OpenRadiationSummaryPage_Button_City, ground).SendClicked();
+            app.All<CheckBox>(ground).First().IsChecked = true; // the ground dose
+            app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, ground);
         });
-        await app.Ui(() => groundModel.SaveMeasure());
         await app.Until(() => servers.State.OpenRadiationMeasurements.Count == 2);
         Assert.IsType<MeasurePage>(app.Screen);
         var serial = await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single());
@@ -203,21 +204,23 @@ public class OpenRadiationTests
 
         await Switches(app, measures: true, automaticSend: false);
         var flight = Assert.IsType<CosmicOnAirSummaryPage>(await Series(app, stick, plane: true, subMeasures: 2));
-        var flightModel = (CosmicOnAirSummaryPageViewModel)flight.BindingContext;
+        await Type(app, flight, "Lyon - Oslo", "AF1234", "LYS", "OSL");
         await app.Ui(() =>
         {
-            flightModel.MeasureTitle = "Lyon - Oslo";
-            (flightModel.FlyNumber, flightModel.DepartureAirport, flightModel.ArrivalAirport) = ("AF1234", "LYS", "OSL");
-            flightModel.SelectButtonThunderstorm();
+            app.Find<SfButton>(button => button.Text == AppRes.CosmicOnAirSummaryPage_Button_ThunderstormCrossing, flight).SendClicked();
+            app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, flight);
         });
-        await app.Ui(() => flightModel.SaveMeasure());
+        await app.Until(() => app.Screen is MeasurePage);
         Assert.Equal(2, servers.State.OpenRadiationMeasurements.Count);
         var flightSerial = await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single(measure => measure.IsCosmicOnAirMeasure));
         Assert.False(flightSerial.IsSend);
 
-        // TODO(pages): the list's item, then the detail page's Send button
-        await app.Ui(() => Shell.Current.Navigation.PushAsync(new CosmicOnAirMeasureDetailPage(flightSerial)));
-        await app.Ui(() => ((CosmicOnAirMeasureDetailPageViewModel)app.Screen.BindingContext).SendMeasureToOpenRadiation());
+        await app.Ui(() =>
+        {
+            var list = app.Find<MeasureList>();
+            list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == "Lyon - Oslo"));
+        });
+        await app.Ui(() => app.ClickButton(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<CosmicOnAirMeasureDetailPage>(app.Screen)));
         await app.Until(() => servers.State.OpenRadiationMeasurements.Count == 4);
         Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single(measure => measure.IsCosmicOnAirMeasure).IsSend));
         foreach (var sent in servers.State.OpenRadiationMeasurements.Skip(2))
@@ -235,25 +238,29 @@ public class OpenRadiationTests
         await using var servers = await OpenRadiation();
         using var usb = await app.ConnectUsbStick();
         await app.EnableOpenRadiationMeasureOnDesktop();
-        // TODO(pages): MeasureSettingsPageDesktop's OpenRadiation card, sub-measures of one minute
+        await app.Menu("Mesures");
+        await app.Ui(() => app.All<ImageButton>(app.Find<StartMeasureComponentDesktop>()).First().SendClicked());
         await app.Ui(() =>
         {
-            var settings = new MeasureSettings().SelectFirst();
-            (settings.IsOpenRadiationMeasureInTime, settings.OpenRadiationMeasureTime) = (true, 1);
-            settings.Update();
+            // sub-measures of five minutes, the shortest
+            app.Find<CheckBox>().IsChecked = true;
+            app.Find<SfSlider>().Value = 5;
+            app.ClickButton(AppRes.MeasureSettingsPage_Button_Save);
         });
-        await app.Menu("Mesures");
+        await app.Ui(() => app.ClickButton(AppRes.MeasureSettingsPage_Button_Close));
         var measures = MeasuresPageViewModelDesktop.Instance;
         var frames = 0;
         async Task Seconds(int count)
         {
-            // 10 counts a second, 600 in a sub-measure: more than the 200 of the counts setting, which does not apply here
+            // 10 counts a second, 3000 in a sub-measure: more than the 200 of the counts setting, which does not apply here.
+            // A frame is sent once the app has read the one before (its temperature, near the frame's end, differs).
             for (int second = 0; second < count; second++)
             {
                 var temperature = 20 + ++frames % 2;
                 usb.SendStick(countRate: 10, doseRate: 0.25, temperature);
-                await app.Until(() => VallatraStickModel.Instance.Temperature == temperature);
+                Assert.True(SpinWait.SpinUntil(() => VallatraStickModel.Instance.Temperature == temperature, 5000));
             }
+            await app.Ui(() => { });
         }
         Task Start() => app.Ui(() =>
         {
@@ -269,8 +276,8 @@ public class OpenRadiationTests
         Assert.True(measures.IsVisibleNewMeasureArea);
 
         await Start();
-        await Seconds(121);
-        Assert.Equal(new[] { (60, 600d), (60, 600d) }, measures.ListOfMeasuresOpenRadiation.Select(sub => (sub.Duration, sub.NumberOfCount)));
+        await Seconds(601);
+        Assert.Equal(new[] { (300, 3000d), (300, 3000d) }, measures.ListOfMeasuresOpenRadiation.Select(sub => (sub.Duration, sub.NumberOfCount)));
         await app.Ui(() => app.Find<ImageButton>(button => ((FileImageSource)button.Source).File == "stop.png", app.Find<OpenRadiationMeasureRunningDesktop>()).SendClicked());
         var summary = Assert.IsType<OpenRadiationSummaryPageDesktop>(app.Screen);
         await app.Ui(() =>
@@ -287,8 +294,8 @@ public class OpenRadiationTests
         await app.Ui(() =>
         {
             var serial = Assert.Single(new OpenRadiationSerialMeasure().Select());
-            Assert.Equal(("Bureau", 121, false), (serial.Title, serial.Duration, serial.IsCosmicOnAirMeasure));
-            Assert.Equal(new[] { 60, 60 }, new OpenRadiationMeasure().SelectBySerialMeasureId(serial.Index).Select(sub => sub.Duration));
+            Assert.Equal(("Bureau", 601, false), (serial.Title, serial.Duration, serial.IsCosmicOnAirMeasure));
+            Assert.Equal(new[] { 300, 300 }, new OpenRadiationMeasure().SelectBySerialMeasureId(serial.Index).Select(sub => sub.Duration));
             Assert.Equal(serial.CumulativeDose, Assert.Single(new GroundIntegratedDoseOpenRadiationChartDatas().Select()).DoseValue);
         });
 
@@ -300,7 +307,7 @@ public class OpenRadiationTests
         await app.Ui(() => app.ClickButton(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<OpenRadiationDetailPageDesktop>(app.Screen)));
         await app.Until(() => Toast.Shown.Any(toast => toast.Text == AppRes.OpenRadiationDetailPage_SnackbarInfo_MeasuresSent));
         Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single().IsSend));
-        Assert.All(servers.State.OpenRadiationMeasurements, sent => Assert.Equal(60 * 10, (int)Body(sent)["hitsNumber"]));
+        Assert.All(servers.State.OpenRadiationMeasurements, sent => Assert.Equal(3000, (int)Body(sent)["hitsNumber"]));
         Assert.DoesNotContain(Toast.Shown, toast => toast.Text.StartsWith(AppRes.OpenRadiationService_SnackbarError_ImpossibleToSend));
     });
 }

@@ -2,6 +2,8 @@ using System.Text.Json.Nodes;
 using CommunityToolkit.Maui.Alerts;
 using Microsoft.Maui.Devices.Sensors;
 using Plugin.BLE;
+using Syncfusion.Maui.Buttons;
+using Syncfusion.Maui.Sliders;
 using VeldeLia.Datas;
 using VeldeLia.Datas.Graphs;
 using VeldeLia.Datas.Measures;
@@ -11,7 +13,6 @@ using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasuresComponentsDeskt
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.OpenRadiationMeasuresViewsDesktop;
 using VeldeLia.Mobile.ViewModels.GraphsViewModels;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
-using VeldeLia.Mobile.Views.GlobalComponents.Buttons;
 using VeldeLia.Mobile.Views.MeasuresViews;
 using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasuresComponents;
 using VeldeLia.Mobile.Views.MeasuresViews.OpenRadiationMeasuresViews;
@@ -20,8 +21,6 @@ using VeldeLia.Resources.Strings;
 using VeldeLia.Sensors.VallatraStick;
 using VeldeLia.Stubs.Servers;
 using VeldeLia.Tests.Helpers;
-using Syncfusion.Maui.Buttons;
-using Syncfusion.Maui.Sliders;
 
 namespace VeldeLia.Tests;
 
@@ -52,7 +51,7 @@ public class OpenRadiationTests
         var entries = app.All<Entry>(page).ToList();
         entries[0].Text = "alice.martin";
         entries[1].Text = password;
-        app.Find<DarkActionButton>(button => button.Text == AppRes.OpenRadiationAccountParametersPage_Button_Connect, page).SendClicked();
+        app.ClickButton(AppRes.OpenRadiationAccountParametersPage_Button_Connect, page);
     });
 
     /// <summary>Mobile: on the account page, logged in with <paramref name="password"/> if given, the switches (OpenRadiation measures,
@@ -71,7 +70,7 @@ public class OpenRadiationTests
             switches[0].IsToggled = measures;
             switches[1].IsToggled = automaticSend;
         });
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.OpenRadiationAccountParametersPage_Button_Cancel, page).SendClicked());
+        await app.Ui(() => app.ClickButton(AppRes.OpenRadiationAccountParametersPage_Button_Cancel, page));
     }
 
     static OpenRadiationAccount Account() => new OpenRadiationAccount().SelectFirst();

@@ -1,0 +1,312 @@
+using System.Text.Json.Nodes;
+using CommunityToolkit.Maui.Alerts;
+using Microsoft.Maui.Devices.Sensors;
+using Plugin.BLE;
+using Syncfusion.Maui.Buttons;
+using Syncfusion.Maui.Sliders;
+using VeldeLia.Datas;
+using VeldeLia.Datas.Graphs;
+using VeldeLia.Datas.Measures;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasuresComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.OpenRadiationMeasuresViewsDesktop;
+using VeldeLia.Mobile.ViewModels.GraphsViewModels;
+using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
+using VeldeLia.Mobile.Views.MeasuresViews;
+using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasuresComponents;
+using VeldeLia.Mobile.Views.MeasuresViews.OpenRadiationMeasuresViews;
+using VeldeLia.Mobile.Views.ParametersViews;
+using VeldeLia.Resources.Strings;
+using VeldeLia.Sensors.VallatraStick;
+using VeldeLia.Stubs.Servers;
+using VeldeLia.Tests.Helpers;
+
+namespace VeldeLia.Tests;
+
+/// <summary>J9, J13 (OpenRadiation), J19: OpenRadiation and Cosmic-on-air series, sending them, the OpenRadiation account.</summary>
+public class OpenRadiationTests
+{
+    #region Steps
+
+    /// <summary>The replacement servers, the app pointed at their OpenRadiation.</summary>
+    static async Task<ReplacementServers> OpenRadiation()
+    {
+        var servers = await ReplacementServers.StartAsync();
+        Environment.SetEnvironmentVariable("VELDELIA_OPENRADIATION_URL", servers.BaseAddress.ToString());
+        Environment.SetEnvironmentVariable("VELDELIA_OPENRADIATION_API_KEY", "veldelia-test-api-key");
+        return servers;
+    }
+
+    /// <summary>Mobile: the Parameters tab, then its OpenRadiation entry.</summary>
+    static async Task<OpenRadiationAccountParametersPage> AccountPage(TestApp app)
+    {
+        await app.Tab("Paramètres");
+        await app.Ui(() => app.TapRow("OpenRadiation / Cosmic On Air"));
+        return Assert.IsType<OpenRadiationAccountParametersPage>(app.Screen);
+    }
+
+    static Task LogIn(TestApp app, Page page, string password) => app.Ui(() =>
+    {
+        var entries = app.All<Entry>(page).ToList();
+        entries[0].Text = "alice.martin";
+        entries[1].Text = password;
+        app.ClickButton(AppRes.OpenRadiationAccountParametersPage_Button_Connect, page);
+    });
+
+    /// <summary>Mobile: on the account page, logged in with <paramref name="password"/> if given, the switches (OpenRadiation measures,
+    /// automatic send) set, then back.</summary>
+    static async Task Switches(TestApp app, bool measures, bool automaticSend, string password = null)
+    {
+        var page = await AccountPage(app);
+        if (password != null)
+        {
+            await LogIn(app, page, password);
+            await app.Until(() => Account().IsConnected);
+        }
+        await app.Ui(() =>
+        {
+            var switches = app.All<Switch>(page).ToList();
+            switches[0].IsToggled = measures;
+            switches[1].IsToggled = automaticSend;
+        });
+        await app.Ui(() => app.ClickButton(AppRes.OpenRadiationAccountParametersPage_Button_Cancel, page));
+    }
+
+    static OpenRadiationAccount Account() => new OpenRadiationAccount().SelectFirst();
+
+    /// <summary>
+    /// Mobile, OpenRadiation measures on, a Stick connected: a ground or plane series of <paramref name="subMeasures"/> sub-measures of
+    /// 200 counts (the default end by counts), each two seconds of 100 counts at <see cref="DoseRate"/>; Stop; returns the summary page.
+    /// </summary>
+    static async Task<Page> Series(TestApp app, SimulatedPeripheral stick, bool plane, int subMeasures)
+    {
+        var measures = MeasurePageViewModel.Instance;
+        await app.Tab("Mesures");
+        await app.Ui(() =>
+        {
+            var type = plane ? AppRes.MeasurePage_Button_OnPlane : AppRes.MeasurePage_Button_GroundLevel;
+            app.Find<OpenRadiationMeasureTypeButton>(button => button.Text == type).SendClicked();
+            app.Find<SfButton>(root: app.Find<StartMeasureArea>()).SendClicked();
+        });
+        for (int second = 0; second < 2 * subMeasures; second++)
+            stick.Send(countRate: 100, doseRate: DoseRate);
+        await app.Until(() => measures.ListOfMeasuresOpenRadiation.Count == subMeasures);
+        Assert.Equal(subMeasures, await app.Ui(() => GraphsPageViewModel.Instance.OpenRadiationDoseRateList.Count));
+        await app.Ui(() => app.Find<SfButton>(root: app.Find<OpenRadiationMeasureRunning>()).SendClicked());
+        return (Page)app.Screen;
+    }
+
+    /// <summary>Types into the summary page's entries, in their order (title first).</summary>
+    static Task Type(TestApp app, Page summary, params string[] texts) => app.Ui(() =>
+    {
+        foreach (var (entry, text) in app.All<Entry>(summary).Zip(texts))
+            entry.Text = text;
+    });
+
+    const double DoseRate = 0.25;
+
+    static JsonObject Body(OpenRadiationMeasurement measurement) => (JsonObject)JsonNode.Parse(measurement.DataJson);
+
+    #endregion
+
+    [Fact]
+    public Task AccountLoginIsCheckedAtOpenRadiation() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await OpenRadiation();
+        var page = await AccountPage(app);
+        await app.Ui(() =>
+        {
+            var forgot = app.Find<Label>(label => label.Text == AppRes.OpenRadiationAccountParametersPage_HelpText_ForgotPassword);
+            forgot.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(forgot);
+        });
+        Assert.Equal(OpenRadiationConstants.OpenRadiationResetPasswordUrl, Browser.Requests.Single().Uri.ToString());
+
+        await LogIn(app, page, "wrong");
+        await app.Until(() => Snackbar.Shown.Any(snackbar => snackbar.Text == "userId or userPwd is not valid"));
+        Assert.False(await app.Ui(() => Account().IsConnected));
+
+        await LogIn(app, page, "OpenRad-2024");
+        await app.Until(() => Account().IsConnected);
+        Assert.Equal("alice.martin", await app.Ui(() => Account().Username));
+        Assert.True(await app.Ui(() => app.Find<Label>(label => label.Text == "alice.martin", page).IsVisible));
+
+        await app.Ui(() =>
+        {
+            var switches = app.All<Switch>(page).ToList();
+            switches[0].IsToggled = true;
+            switches[1].IsToggled = true;
+        });
+        Assert.True(await app.Ui(() => Account().IsOpenRadiationMeasurementEnable && Account().IsAutomaticSendEnable));
+        Assert.Equal(MeasureType.OPENRADIATION_MEASURE, await app.Ui(() => new MeasureSettings().SelectFirst().MeasureType));
+        Assert.Empty(servers.State.OpenRadiationMeasurements);
+    });
+
+    [Fact]
+    public Task FlightWithoutFlightNumberIsRefused() => TestApp.Run(TestApp.Android, async app =>
+    {
+        var stick = SimulatedSensors.Stick("12-34");
+        await app.ConnectBle(stick);
+        await Switches(app, measures: true, automaticSend: false);
+        var summary = Assert.IsType<CosmicOnAirSummaryPage>(await Series(app, stick, plane: true, subMeasures: 1));
+
+        await Type(app, summary, "Lyon - Oslo", "", "LYS", "OSL");
+        await app.Ui(() => app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, summary));
+        Assert.Contains(AppRes.CosmicOnAirSummaryPage_Snackbar_FlightInformationNeeded, Snackbar.Shown.Select(snackbar => snackbar.Text));
+        Assert.Same(summary, app.Screen);
+        Assert.Empty(await app.Ui(() => new OpenRadiationSerialMeasure().Select()));
+
+        await Type(app, summary, "Lyon - Oslo", "AF1234");
+        await app.Ui(() => app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, summary));
+        await app.Until(() => app.Screen is MeasurePage);
+        var serial = await app.Ui(() => Assert.Single(new OpenRadiationSerialMeasure().Select()));
+        Assert.Equal((true, "AF1234", "LYS", "OSL"), (serial.IsCosmicOnAirMeasure, serial.FlightNumber, serial.DepartureAirport, serial.ArrivalAirport));
+    });
+
+    [Fact]
+    public Task SeriesReachOpenRadiationAutomaticallyAndFromTheDetailPage() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await OpenRadiation();
+        Geolocation.LocationResult = new Location(45.76, 4.83, 170);
+        var stick = SimulatedSensors.Stick("12-34");
+        await app.ConnectBle(stick);
+        await Switches(app, measures: true, automaticSend: true, password: "OpenRad-2024");
+
+        var ground = Assert.IsType<OpenRadiationSummaryPage>(await Series(app, stick, plane: false, subMeasures: 2));
+        await Type(app, ground, "Jardin");
+        await app.Ui(() =>
+        {
+            app.Find<SfButton>(button => button.Text == AppRes.OpenRadiationSummaryPage_Button_City, ground).SendClicked();
+            app.All<CheckBox>(ground).First().IsChecked = true; // the ground dose
+            app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, ground);
+        });
+        await app.Until(() => servers.State.OpenRadiationMeasurements.Count == 2);
+        Assert.IsType<MeasurePage>(app.Screen);
+        var serial = await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single());
+        Assert.Equal(("Jardin", false, true), (serial.Title, serial.IsCosmicOnAirMeasure, serial.IsSend));
+        Assert.Equal(serial.CumulativeDose, await app.Ui(() => new GroundIntegratedDoseOpenRadiationChartDatas().Select().Single().DoseValue));
+        var subMeasures = await app.Ui(() => new OpenRadiationMeasure().SelectBySerialMeasureId(serial.Index));
+        Assert.All(subMeasures, sub => Assert.Equal((2, 200d), (sub.Duration, sub.NumberOfCount)));
+        foreach (var (sub, sent) in subMeasures.Zip(servers.State.OpenRadiationMeasurements))
+        {
+            var body = Body(sent);
+            Assert.Equal(("alice.martin", "OpenRad-2024", "routine"), ((string)body["userId"], (string)body["userPwd"], (string)body["reportContext"]));
+            Assert.Equal(sub.Uuid, (string)body["reportUuid"]);
+            Assert.Equal(sub.AverageDoseRate, (double)body["value"]);
+            Assert.Equal(DoseRate * OpenRadiationConstants.OpenRadiationMeasureFactor, sub.AverageDoseRate, 9);
+            Assert.Equal((200, sub.StartDate.AddSeconds(2)), ((int)body["hitsNumber"], (DateTime)body["endTime"]));
+            Assert.Equal((45.76, 4.83, 170), ((double)body["latitude"], (double)body["longitude"], (int)body["altitude"]));
+            Assert.Equal(("city", "12-34", "VallatraStick"), ((string)body["measurementEnvironment"], (string)body["apparatusId"], (string)body["apparatusVersion"]));
+            Assert.StartsWith("serie_", (string)body["tags"][0]);
+            Assert.Equal("Jardin, ", (string)body["description"]);
+        }
+
+        await Switches(app, measures: true, automaticSend: false);
+        var flight = Assert.IsType<CosmicOnAirSummaryPage>(await Series(app, stick, plane: true, subMeasures: 2));
+        await Type(app, flight, "Lyon - Oslo", "AF1234", "LYS", "OSL");
+        await app.Ui(() =>
+        {
+            app.Find<SfButton>(button => button.Text == AppRes.CosmicOnAirSummaryPage_Button_ThunderstormCrossing, flight).SendClicked();
+            app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, flight);
+        });
+        await app.Until(() => app.Screen is MeasurePage);
+        Assert.Equal(2, servers.State.OpenRadiationMeasurements.Count);
+        var flightSerial = await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single(measure => measure.IsCosmicOnAirMeasure));
+        Assert.False(flightSerial.IsSend);
+
+        await app.Ui(() =>
+        {
+            var list = app.Find<MeasureList>();
+            list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == "Lyon - Oslo"));
+        });
+        await app.Ui(() => app.ClickButton(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<CosmicOnAirMeasureDetailPage>(app.Screen)));
+        await app.Until(() => servers.State.OpenRadiationMeasurements.Count == 4);
+        Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single(measure => measure.IsCosmicOnAirMeasure).IsSend));
+        foreach (var sent in servers.State.OpenRadiationMeasurements.Skip(2))
+        {
+            var body = Body(sent);
+            Assert.Equal(("plane", "AF1234", true), ((string)body["measurementEnvironment"], (string)body["flightNumber"], (bool)body["storm"]));
+            Assert.Equal(new[] { "LYS", "OSL" }, body["tags"].AsArray().Skip(1).Select(tag => ((string)tag)[^3..]));
+        }
+        Assert.DoesNotContain(Snackbar.Shown, snackbar => snackbar.Text.StartsWith(AppRes.OpenRadiationService_SnackbarError_ImpossibleToSend));
+    });
+
+    [Fact]
+    public Task DesktopGroundSeriesByTimeAsksForThePosition() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        await using var servers = await OpenRadiation();
+        using var usb = await app.ConnectUsbStick();
+        await app.EnableOpenRadiationMeasureOnDesktop();
+        await app.Menu("Mesures");
+        await app.Ui(() => app.All<ImageButton>(app.Find<StartMeasureComponentDesktop>()).First().SendClicked());
+        await app.Ui(() =>
+        {
+            // sub-measures of five minutes, the shortest
+            app.Find<CheckBox>().IsChecked = true;
+            app.Find<SfSlider>().Value = 5;
+            app.ClickButton(AppRes.MeasureSettingsPage_Button_Save);
+        });
+        await app.Ui(() => app.ClickButton(AppRes.MeasureSettingsPage_Button_Close));
+        var measures = MeasuresPageViewModelDesktop.Instance;
+        var frames = 0;
+        async Task Seconds(int count)
+        {
+            // 10 counts a second, 3000 in a sub-measure: more than the 200 of the counts setting, which does not apply here.
+            // A frame is sent once the app has read the one before (its temperature, near the frame's end, differs).
+            for (int second = 0; second < count; second++)
+            {
+                var temperature = 20 + ++frames % 2;
+                usb.SendStick(countRate: 10, doseRate: 0.25, temperature);
+                Assert.True(SpinWait.SpinUntil(() => VallatraStickModel.Instance.Temperature == temperature, 5000));
+            }
+            await app.Ui(() => { });
+        }
+        Task Start() => app.Ui(() =>
+        {
+            app.Find<OpenRadiationMeasureTypeButtonDesktop>(button => button.Text == AppRes.MeasurePage_Button_GroundLevel).SendClicked();
+            app.Find<ImageButton>(button => ((FileImageSource)button.Source).File == "add.png", app.Find<StartMeasureComponentDesktop>()).SendClicked();
+        });
+
+        await Start();
+        await Seconds(3);
+        await app.Ui(() => app.ClickButton(AppRes.MeasurePage_Button_Cancel));
+        await app.Ui(() => app.ClickButton(AppRes.CancelDialog_Button_Valid, CancelDialogDesktop.Instance));
+        Assert.False(GlobalSession.Instance.IsMeasureStarted);
+        Assert.True(measures.IsVisibleNewMeasureArea);
+
+        await Start();
+        await Seconds(601);
+        Assert.Equal(new[] { (300, 3000d), (300, 3000d) }, measures.ListOfMeasuresOpenRadiation.Select(sub => (sub.Duration, sub.NumberOfCount)));
+        await app.Ui(() => app.Find<ImageButton>(button => ((FileImageSource)button.Source).File == "stop.png", app.Find<OpenRadiationMeasureRunningDesktop>()).SendClicked());
+        var summary = Assert.IsType<OpenRadiationSummaryPageDesktop>(app.Screen);
+        await app.Ui(() =>
+        {
+            app.All<Entry>(summary).First().Text = "Bureau";
+            app.All<CheckBox>(summary).First().IsChecked = true;
+            app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, summary);
+        });
+        Assert.True(AlertLatitudeLongitudeDialogDesktop.Instance.IsOpen);
+        Assert.Empty(await app.Ui(() => new OpenRadiationSerialMeasure().Select()));
+        await app.Ui(() => app.ClickButton(AppRes.CancelDialog_Button_Valid, AlertLatitudeLongitudeDialogDesktop.Instance));
+
+        await app.Until(() => app.Screen is MeasuresPageDesktop);
+        await app.Ui(() =>
+        {
+            var serial = Assert.Single(new OpenRadiationSerialMeasure().Select());
+            Assert.Equal(("Bureau", 601, false), (serial.Title, serial.Duration, serial.IsCosmicOnAirMeasure));
+            Assert.Equal(new[] { 300, 300 }, new OpenRadiationMeasure().SelectBySerialMeasureId(serial.Index).Select(sub => sub.Duration));
+            Assert.Equal(serial.CumulativeDose, Assert.Single(new GroundIntegratedDoseOpenRadiationChartDatas().Select()).DoseValue);
+        });
+
+        await app.Ui(() =>
+        {
+            var list = app.Find<MeasureListDesktop>();
+            list.SendItemTapped(list.DataSource.DisplayItems.Cast<object>().Single());
+        });
+        await app.Ui(() => app.ClickButton(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<OpenRadiationDetailPageDesktop>(app.Screen)));
+        await app.Until(() => Toast.Shown.Any(toast => toast.Text == AppRes.OpenRadiationDetailPage_SnackbarInfo_MeasuresSent));
+        Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single().IsSend));
+        Assert.All(servers.State.OpenRadiationMeasurements, sent => Assert.Equal(3000, (int)Body(sent)["hitsNumber"]));
+        Assert.DoesNotContain(Toast.Shown, toast => toast.Text.StartsWith(AppRes.OpenRadiationService_SnackbarError_ImpossibleToSend));
+    });
+}

@@ -54,6 +54,7 @@ internal static class VallatraWebEndpoints
             if (string.IsNullOrWhiteSpace(title)) return Error(400, 4001, "data.meta_data.title is required");
             var (date, duration, count, dose) = (ReqDate(body, "data.date"), Req<int>(body, "data.duration"), Req<int>(body, "data.count"),
                 Req<double>(body, "data.dose"));
+            if (duration < 0 || count < 0 || dose < 0) return Error(400, 1, "data.duration, data.count and data.dose must not be negative");
             var (latitude, longitude) = (Opt<double?>(body, "data.geolocation.latitude"), Opt<double?>(body, "data.geolocation.longitude"));
             var (comment, info) = (Opt<string>(body, "data.meta_data.comment"), Opt<string>(body, "data.meta_data.external_info.content"));
             var kept = state.AddMeasurementSession(id => new MeasurementSession(id, user.Username, sensor.SerialNumber.Formatted, date,

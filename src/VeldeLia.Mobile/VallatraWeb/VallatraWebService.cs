@@ -352,7 +352,7 @@ public class VallatraWebService
             new SensorInformationJson(
                 new SerialNumberJson("legacy", 6, 2, Convert.ToUInt32(serialNumberWithoutDot, 16)), 1);
         var requestBody = new MeasurementSessionV1Json(measure.StartDate, measure.Duration,
-            (short)measure.NumberOfCount, (float)measure.CumulativeDose,
+            (int)measure.NumberOfCount, (float)measure.CumulativeDose,
             new VallatraWebRequests.Measurement.Geolocation() { Longitude = (float)measure.Longitude, Latitude = (float)measure.Latitude },
             new MetaDataJson(measure.Title, measure.Comment,
                 new MetaDataJson.ExternalInfoJson() { Content = measure.ScanInfo }));

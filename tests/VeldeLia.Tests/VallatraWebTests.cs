@@ -1,0 +1,251 @@
+using CommunityToolkit.Maui.Alerts;
+using Syncfusion.Maui.Buttons;
+using VeldeLia.Datas;
+using VeldeLia.Datas.Measures;
+using VeldeLia.Mobile.ViewModels.InterventionsViewModels;
+using VeldeLia.Mobile.ViewModels.MeasuresViewModels.VeldeLiaMeasuresPagesViewModels;
+using VeldeLia.Mobile.Views.InterventionsViews;
+using VeldeLia.Mobile.Views.InterventionsViews.InterventionsComponents;
+using VeldeLia.Mobile.Views.MeasuresViews.VeldeLiaMeasuresViews;
+using VeldeLia.Resources.Strings;
+using VeldeLia.Stubs.Servers;
+using VeldeLia.Tests.Helpers;
+using VeldeLia.Utils.Units;
+
+namespace VeldeLia.Tests;
+
+/// <summary>J13 (VallatraWeb), J15-J18: login, switches, measures sent, sensor availability, interventions; then the rules they rest on.</summary>
+public class VallatraWebTests
+{
+    const string Alice = "alice.martin";
+
+    #region Jobs
+
+    [Fact]
+    public Task MobileLogInWrongThenRightThenLogOut() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await VallatraWebSteps.StartServers();
+        await app.OpenVallatraWebPage();
+        await app.LogIn(servers, password: "wrong");
+        await app.Until(() => app.Shows(AppRes.PairingToVallatraWebParametersPageView_IncorrectPwd));
+        Assert.Empty(servers.State.Sessions);
+
+        await app.LogIn(servers);
+        await app.Until(() => app.Shows(Alice));
+        var settings = await app.Ui(() => AppSettings.Select()[0]);
+        Assert.True(settings.IsAuthorizeRadiameterSendDatas && settings.IsAuthorizePersonalDosimetryWorker);
+        Assert.Equal(Alice, servers.State.Sessions.Single().Username);
+
+        await app.Ui(() => app.Press(AppRes.PairingToVallatraWebParametersPageView_Disconnection));
+        await app.Until(() => AppSettings.Select()[0].VallatraWebCookie == "");
+        settings = await app.Ui(() => AppSettings.Select()[0]);
+        Assert.False(settings.IsAuthorizeRadiameterSendDatas || settings.IsAuthorizePersonalDosimetryWorker || app.Shows(Alice));
+        Assert.Empty(servers.State.Sessions);
+    });
+
+    [Fact]
+    public Task MobileForgotPasswordOpensTheResetPage() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await app.OpenVallatraWebPage();
+        await app.Ui(() => app.Find<Picker>().SelectedIndex = 1);
+        await app.Ui(() => app.Press(AppRes.PairingToVallatraWebParametersPageView_ForgetPassword));
+        Assert.Equal(new Uri("https://app.dosimetry.example/reset-password"), Browser.Requests.Single().Uri);
+    });
+
+    [Fact]
+    public Task DesktopLogInAndLogOut() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        await using var servers = await VallatraWebSteps.StartServers();
+        await app.OpenVallatraWebPage();
+        await app.LogIn(servers, "bruno.leroy", "Radiameter#7");
+        await app.Until(() => app.Shows("bruno.leroy"));
+        Assert.Equal("bruno.leroy", servers.State.Sessions.Single().Username);
+
+        await app.Ui(() => app.Press(AppRes.PairingToVallatraWebParametersPageView_Disconnection));
+        await app.Until(() => AppSettings.Select()[0].VallatraWebCookie == "");
+        Assert.Empty(servers.State.Sessions);
+    });
+
+    [Fact]
+    public Task InterventionSwitchSwapsTheMeasuresTabAndAutoSendIsStored() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await app.LogInAlice();
+        var switches = await app.Ui(() => app.All<Switch>().ToList());
+        Assert.Equal(new[] { AppRes.InterventionPage_Title_IndividualDosimetry }, await MeasureOrInterventionTab(app));
+
+        await app.Ui(() => switches[0].IsToggled = false);
+        Assert.Equal(new[] { AppRes.AppShell_Menu_Measures }, await MeasureOrInterventionTab(app));
+        await app.Ui(() => switches[1].IsToggled = true);
+        var settings = await app.Ui(() => AppSettings.Select()[0]);
+        Assert.True(!settings.IsActivateModePersonalDosimetryWorker && settings.IsActivateRadiameterSendDatas);
+    });
+
+    [Fact]
+    public Task MeasureSentFromItsDetailPage() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await app.LogInAlice();
+        var measure = await OpenMeasure(app, "1A-2B");
+        await app.Ui(() => ((VeldeLiaMeasureDetailPageViewModel)app.Screen.BindingContext).SendMeasure());
+
+        var kept = servers.State.MeasurementSessions.Single();
+        Assert.Equal((Alice, "1A-2B", "Hall B", "door", "LOT-7", 60, 40000, 0.25, 45.5, 4.25),
+            (kept.Username, kept.Sensor, kept.Title, kept.Comment, kept.ExternalInfo, kept.Duration, kept.Count, kept.Dose, kept.Latitude, kept.Longitude));
+        Assert.True(await app.Ui(() => new VeldeLiaMeasure().SelectById(measure.Index).IsSend));
+        Assert.Contains(Snackbar.Shown, shown => shown.Text == AppRes.MeasurePage_SnackbarInformation_MeasureSend);
+    });
+
+    [Fact]
+    public Task BadgeShowsTheStickIsAvailableOnVallatraWeb() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await app.LogInAlice();
+        await app.ConnectBle(SimulatedSensors.Stick("1A-2B"));
+        await app.Until(() => app.Shows(AppRes.SensorPageView_InformativeText_AvailableOnVallatraWeb));
+    });
+
+    [Fact]
+    public Task InterventionFromStartToEnd() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await app.LogInAlice();
+        var stick = await StartIntervention(app, "1A-2B");
+        stick.Send(countRate: 30, doseRate: 36);
+        await app.Until(() => app.Shows($"{0.01:0.00} µSv"));
+        await app.Until(() => servers.State.Shifts.Single().Data.Count == 1, 8);
+        var item = servers.State.Shifts.Single().Data[0];
+        Assert.Equal((0.05, 5u, 0u), (Math.Round(item.Dose, 6), item.Duration, item.Status));
+
+        await StopIntervention(app, "Zone 3");
+        Assert.True(await app.Ui(() => app.Shows($"{0.01:0.00} µSv")));
+        await app.Ui(() => app.Press(AppRes.SummaryInterventionPage_Button_Validate));
+        await app.Until(() => servers.State.Shifts.Single().End != null);
+        var shift = servers.State.Shifts.Single();
+        Assert.Equal((Alice, "1A-2B", 0.01, "Zone 3"), (shift.Username, shift.Sensor, Math.Round(shift.End.Dose, 6), shift.End.Comment));
+        Assert.Empty(await app.Ui(() => new Intervention().Select()));
+        Assert.IsType<InterventionPage>(app.Screen);
+        Assert.Contains(Snackbar.Shown, shown => shown.Text == AppRes.SummaryInterventionPage_ResponseOkVallatraWeb);
+    });
+
+    [Fact]
+    public Task InterventionKeptAfterAFailedEndIsResent() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await app.LogInAlice();
+        await StartIntervention(app, "1A-2B");
+        await StopIntervention(app, "Zone 4");
+        Environment.SetEnvironmentVariable("VELDELIA_INTERNET_CHECK_URL", servers.BaseAddress + "offline");
+        await app.Ui(() => app.Press(AppRes.SummaryInterventionPage_Button_Validate));
+        await app.Until(() => app.Screen is InterventionPage && app.Find<InterventionsList>().DataSource.DisplayItems.Count == 1);
+        Assert.Contains(Snackbar.Shown, shown => shown.Text == AppRes.PairingToVallatraWebParametersPageView_NotInternet);
+        Assert.Null(servers.State.Shifts.Single().End);
+
+        Environment.SetEnvironmentVariable("VELDELIA_INTERNET_CHECK_URL", servers.BaseAddress.ToString());
+        await app.Ui(() => app.Find<InterventionsList>().SendItemTapped(app.Find<InterventionsList>().DataSource.DisplayItems.Single()));
+        Assert.Equal((true, "Zone 4"), await app.Ui(() => (app.Shows(Alice), app.Find<Editor>().Text)));
+        await app.Ui(() => app.Press(AppRes.SummaryInterventionPage_Button_Validate));
+        await app.Until(() => servers.State.Shifts.Single().End != null);
+        Assert.Equal("Zone 4", servers.State.Shifts.Single().End.Comment);
+        Assert.Empty(await app.Ui(() => new Intervention().Select()));
+        Assert.IsType<InterventionPage>(app.Screen);
+    });
+
+    #endregion
+
+    #region Rules
+
+    [Fact]
+    public Task RoleFlagsAndEnabledFollowTheAccount() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await VallatraWebSteps.StartServers();
+        await app.OpenVallatraWebPage();
+        await app.LogIn(servers, "claire.dubois", "Former-Staff1");
+        await app.Until(() => app.Shows(AppRes.PairingToVallatraWebParametersPageView_UserEnabled));
+        Assert.Empty(servers.State.Sessions);
+
+        await app.LogIn(servers, "bruno.leroy", "Radiameter#7");
+        await app.Until(() => app.Shows("bruno.leroy"));
+        var settings = await app.Ui(() => AppSettings.Select()[0]);
+        Assert.True(settings.IsAuthorizeRadiameterSendDatas && !settings.IsAuthorizePersonalDosimetryWorker);
+        Assert.Equal(new[] { false, true }, await app.Ui(() => app.All<Switch>().Select(s => Visible(s)).ToArray()));
+        Assert.Equal(new[] { AppRes.AppShell_Menu_Measures }, await MeasureOrInterventionTab(app));
+    });
+
+    [Fact]
+    public Task StickNotOnTheAccountIsShownUnavailableAndCannotStartAnIntervention() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await app.LogInAlice();
+        await StartIntervention(app, "3C-4D");
+        await app.Until(() => Snackbar.Shown.Any(shown => shown.Text == AppRes.error_4011));
+        Assert.Empty(servers.State.Shifts);
+        Assert.True(InterventionPageViewModel.Instance.IsVisibleStartInterventionArea);
+        await app.Tab(AppRes.AppShell_Menu_Sensors);
+        Assert.True(await app.Ui(() => app.Shows(AppRes.SensorPageView_InformativeText_UnavailableOnVallatraWeb)));
+    });
+
+    [Fact]
+    public Task SessionEndedOnTheServerStopsSendingAndAsksToLogInAgain() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await app.LogInAlice();
+        using (var other = new HttpClient())
+        {
+            var logout = new HttpRequestMessage(HttpMethod.Post, new Uri(servers.BaseAddress, "api/rest/logout"));
+            logout.Headers.Add("Cookie", await app.Ui(() => AppSettings.Select()[0].VallatraWebCookie));
+            (await other.SendAsync(logout)).EnsureSuccessStatusCode();
+        }
+        var measure = await OpenMeasure(app, "1A-2B");
+        await app.Ui(() => ((VeldeLiaMeasureDetailPageViewModel)app.Screen.BindingContext).SendMeasure());
+        Assert.Contains(Snackbar.Shown, shown => shown.Text == AppRes.InterventionPageView_InvalidSession);
+        Assert.Empty(servers.State.MeasurementSessions);
+        Assert.False(await app.Ui(() => new VeldeLiaMeasure().SelectById(measure.Index).IsSend));
+
+        await app.Ui(async () => { await Shell.Current.Navigation.PopAsync(); await Shell.Current.Navigation.PopAsync(); });
+        await app.OpenVallatraWebPage();
+        await app.Until(() => AppSettings.Select()[0].VallatraWebCookie == "" && !app.Shows(Alice));
+    });
+
+    #endregion
+
+    #region Steps
+
+    static bool Visible(Element element) => element == null || (element is not VisualElement { IsVisible: false } && Visible(element.Parent));
+
+    static Task<string[]> MeasureOrInterventionTab(TestApp app) => app.Ui(() => app.Shell.CurrentItem.Items
+        .Where(tab => tab.IsVisible && (tab.Title == AppRes.AppShell_Menu_Measures || tab.Title == AppRes.InterventionPage_Title_IndividualDosimetry))
+        .Select(tab => tab.Title).ToArray());
+
+    /// <summary>A saved measure of the Stick <paramref name="serial"/>, its detail page open.</summary>
+    static async Task<VeldeLiaMeasure> OpenMeasure(TestApp app, string serial)
+    {
+        var measure = new VeldeLiaMeasure(new DateTime(2024, 5, 6, 7, 8, 9)) { Title = "Hall B", Comment = "door", ScanInfo = "LOT-7",
+            SensorName = "VallatraStick " + serial, SerialNumber = serial, Duration = 60, NumberOfCount = 40000, CumulativeDose = 0.25,
+            Latitude = 45.5, Longitude = 4.25, ColorCumulativeDose = CumulativeDoseColor.WHITE_COLOR };
+        await app.Ui(() =>
+        {
+            measure.Insert();
+            Shell.Current.Navigation.PushAsync(new VeldeLiaMeasureDetailPage(measure));
+        });
+        return measure;
+    }
+
+    /// <summary>Connects the Stick (dose rate 36 µSv/h), opens the Intervention tab, presses Start and waits for the answer.</summary>
+    static async Task<Plugin.BLE.SimulatedPeripheral> StartIntervention(TestApp app, string serial)
+    {
+        var stick = SimulatedSensors.Stick(serial);
+        await app.ConnectBle(stick);
+        stick.Send(countRate: 30, doseRate: 36);
+        await app.Until(() => GlobalSession.Instance.Sensor.DoseRate == 36);
+        await app.Tab(AppRes.InterventionPage_Title_IndividualDosimetry);
+        var alerts = Snackbar.Shown.Count;
+        await app.Ui(() => app.Find<SfButton>(root: app.Find<StartInterventionArea>()).SendClicked());
+        await app.Until(() => InterventionPageViewModel.Instance.IsVisibleRunningInterventionArea || Snackbar.Shown.Count > alerts);
+        return stick;
+    }
+
+    /// <summary>End button, the dialog's Validate, then the comment typed on the summary page.</summary>
+    static async Task StopIntervention(TestApp app, string comment)
+    {
+        await app.Ui(() => app.Find<SfButton>(root: app.Find<RunningInterventionArea>()).SendClicked());
+        await app.Ui(() => app.Press(AppRes.StopInterventionDialog_Button_Validate, StopInterventionDialog.Instance));
+        Assert.IsType<SummaryInterventionPage>(app.Screen);
+        await app.Ui(() => app.Find<Editor>().Text = comment);
+    }
+
+    #endregion
+}

@@ -197,7 +197,7 @@ public class VallatraWebTests
 
         await app.Ui(async () => { await Shell.Current.Navigation.PopAsync(); await Shell.Current.Navigation.PopAsync(); });
         await app.OpenVallatraWebPage();
-        await app.Until(() => AppSettings.Select()[0].VallatraWebCookie == "" && !app.Shows(Alice));
+        await app.Until(() => AppSettings.Select()[0].VallatraWebCookie == "" && app.Shows(AppRes.PairingToVallatraWebParametersPageView_ConsigneServer));
     });
 
     #endregion

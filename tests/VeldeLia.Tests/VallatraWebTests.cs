@@ -103,6 +103,15 @@ public class VallatraWebTests
     });
 
     [Fact]
+    public Task DesktopBadgeShowsTheUsbStickIsAvailableOnVallatraWeb() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        await using var servers = await app.LogInAlice();
+        await app.Menu(AppRes.MainPageDesktop_Menu_Sensor);
+        SimulatedSensors.UsbFrame($"C1,42,0.15,21.5,87,0,RS1A2B-10001,0,0,1C");
+        await app.Until(() => app.Shows(AppRes.SensorPageView_InformativeText_AvailableOnVallatraWeb));
+    });
+
+    [Fact]
     public Task InterventionFromStartToEnd() => TestApp.Run(TestApp.Android, async app =>
     {
         await using var servers = await app.LogInAlice();
@@ -163,7 +172,7 @@ public class VallatraWebTests
         await app.Until(() => app.Shows("bruno.leroy"));
         var settings = await app.Ui(() => AppSettings.Select()[0]);
         Assert.True(settings.IsAuthorizeRadiameterSendDatas && !settings.IsAuthorizePersonalDosimetryWorker);
-        Assert.Equal(new[] { false, true }, await app.Ui(() => app.All<Switch>().Select(s => Visible(s)).ToArray()));
+        Assert.Equal(new[] { false, true }, await app.Ui(() => app.All<Switch>().Select(VallatraWebSteps.Visible).ToArray()));
         Assert.Equal(new[] { AppRes.AppShell_Menu_Measures }, await MeasureOrInterventionTab(app));
     });
 
@@ -203,8 +212,6 @@ public class VallatraWebTests
     #endregion
 
     #region Steps
-
-    static bool Visible(Element element) => element == null || (element is not VisualElement { IsVisible: false } && Visible(element.Parent));
 
     static Task<string[]> MeasureOrInterventionTab(TestApp app) => app.Ui(() => app.Shell.CurrentItem.Items
         .Where(tab => tab.IsVisible && (tab.Title == AppRes.AppShell_Menu_Measures || tab.Title == AppRes.InterventionPage_Title_IndividualDosimetry))

@@ -16,17 +16,14 @@ public static class VallatraWebSteps
         return servers;
     }
 
-    /// <summary>A tap on a view carrying a TapGestureRecognizer.</summary>
-    public static Task Tap(this TestApp app, View view) =>
-        app.Ui(() => view.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(view));
-
     /// <summary>Whether a label with this text (or formatted text; runs of spaces count as one) is on screen, it and all its parents visible.</summary>
     public static bool Shows(this TestApp app, string text, Element root = null) =>
         app.All<Label>(root).Any(label => Words(label.Text ?? label.FormattedText?.ToString()) == Words(text) && Visible(label));
 
     static string Words(string text) => text == null ? null : string.Join(' ', text.Split(' ', StringSplitOptions.RemoveEmptyEntries));
 
-    static bool Visible(Element element) =>
+    /// <summary>It and all its parents are visible.</summary>
+    public static bool Visible(Element element) =>
         element == null || (element is not VisualElement { IsVisible: false } && Visible(element.Parent));
 
     /// <summary>Parameters (tab or menu entry), then its VallatraWeb entry.</summary>
@@ -36,7 +33,7 @@ public static class VallatraWebSteps
             await app.Tab(AppRes.AppShell_Menu_Parameters);
         else
             await app.Menu(AppRes.MainPageDesktop_Menu_Parameters);
-        await app.Tap(app.Find<StackLayout>(row => row.Children.OfType<Label>().Any(label => label.Text == "VallatraWeb")));
+        await app.Ui(() => app.TapRow("VallatraWeb"));
         Assert.True(app.Screen is VallatraWebParametersPage or VallatraWebParametersPageDesktop);
     }
 
@@ -58,7 +55,7 @@ public static class VallatraWebSteps
         await app.Ui(() => app.Press(AppRes.PairingToVallatraWebParametersPageView_Connection));
     }
 
-    /// <summary>Mobile: starts the servers and logs in as alice.martin (ROLE_VELDELIA + ROLE_PERSONAL_DOSIMETRY_WORKER, Stick 1A-2B).</summary>
+    /// <summary>Starts the servers and logs in as alice.martin (ROLE_VELDELIA + ROLE_PERSONAL_DOSIMETRY_WORKER, Stick 1A-2B).</summary>
     public static async Task<ReplacementServers> LogInAlice(this TestApp app)
     {
         var servers = await StartServers();

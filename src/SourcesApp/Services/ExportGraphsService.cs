@@ -67,7 +67,7 @@ namespace VeldeLia.Services
         {
             var assembly = typeof(App).GetTypeInfo().Assembly;
 
-            if (System.Globalization.CultureInfo.CurrentCulture.ToString() == "fr-FR")
+            if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "fr")
                 return assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportEndMeasureOpenRadiationGraphFr.xlsx");
             else
                 return assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportEndMeasureOpenRadiationGraphEn.xlsx");
@@ -110,7 +110,7 @@ namespace VeldeLia.Services
         {
             var assembly = typeof(App).GetTypeInfo().Assembly;
 
-            if (System.Globalization.CultureInfo.CurrentCulture.ToString() == "fr-FR")
+            if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "fr")
                 return assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportOpenRadiationIntegratedDoseChart.ExportOpenRadiationIntegratedDoseChartFr.xlsx");
 
             else
@@ -119,11 +119,11 @@ namespace VeldeLia.Services
         public void CompleteIntegratedDoseGraphExportFile(IWorksheet sheet, ObservableCollection<GroundIntegratedDoseOpenRadiationChartDatas> listOfProfessionalDose, ObservableCollection<FlyIntegratedDoseOpenRadiationChartDatas> listOfOtherDose)
         {
             int index = 4;
-            foreach(var item in listOfProfessionalDose)
+            foreach(var month in listOfProfessionalDose.Select(m => m.Month).Union(listOfOtherDose.Select(m => m.Month)).OrderBy(m => m))
             {
-                sheet[$"A{index}"].Text = item.Month.Date.ToString("MMMM yyyy");
-                sheet[$"B{index}"].Number = (item.DoseValue);
-                sheet[$"C{index}"].Number = listOfOtherDose.FirstOrDefault(m => m.Month == item.Month).DoseValue;
+                sheet[$"A{index}"].Text = month.Date.ToString("MMMM yyyy");
+                sheet[$"B{index}"].Number = listOfProfessionalDose.FirstOrDefault(m => m.Month == month)?.DoseValue ?? 0;
+                sheet[$"C{index}"].Number = listOfOtherDose.FirstOrDefault(m => m.Month == month)?.DoseValue ?? 0;
                 index++;
             }
         }
@@ -152,7 +152,7 @@ namespace VeldeLia.Services
         {
             var assembly = typeof(App).GetTypeInfo().Assembly;
 
-            if (CultureInfo.CurrentCulture.ToString() == "fr-FR")
+            if (CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "fr")
                 return assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportDoseRateGraphFr.xlsx");
             
             else
@@ -194,7 +194,7 @@ namespace VeldeLia.Services
         {
             var assembly = typeof(App).GetTypeInfo().Assembly;
 
-            if (CultureInfo.CurrentCulture.ToString() == "fr-FR")
+            if (CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "fr")
                 return assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportCountRateGraphFr.xlsx");
             
             else

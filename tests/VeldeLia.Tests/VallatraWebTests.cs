@@ -3,9 +3,10 @@ using Syncfusion.Maui.Buttons;
 using VeldeLia.Datas;
 using VeldeLia.Datas.Measures;
 using VeldeLia.Mobile.ViewModels.InterventionsViewModels;
-using VeldeLia.Mobile.ViewModels.MeasuresViewModels.VeldeLiaMeasuresPagesViewModels;
 using VeldeLia.Mobile.Views.InterventionsViews;
 using VeldeLia.Mobile.Views.InterventionsViews.InterventionsComponents;
+using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureDetailComponents;
+using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasuresComponents;
 using VeldeLia.Mobile.Views.MeasuresViews.VeldeLiaMeasuresViews;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Stubs.Servers;
@@ -17,7 +18,7 @@ namespace VeldeLia.Tests;
 /// <summary>J13 (VallatraWeb), J15-J18: login, switches, measures sent, sensor availability, interventions; then the rules they rest on.</summary>
 public class VallatraWebTests
 {
-    const string Alice = "alice.martin";
+    const string Alice = "alice.martin", Bruno = "bruno.leroy", BrunoPassword = "Radiameter#7";
 
     #region Jobs
 
@@ -57,9 +58,9 @@ public class VallatraWebTests
     {
         await using var servers = await VallatraWebSteps.StartServers();
         await app.OpenVallatraWebPage();
-        await app.LogIn(servers, "bruno.leroy", "Radiameter#7");
-        await app.Until(() => app.Shows("bruno.leroy"));
-        Assert.Equal("bruno.leroy", servers.State.Sessions.Single().Username);
+        await app.LogIn(servers, Bruno, BrunoPassword);
+        await app.Until(() => app.Shows(Bruno));
+        Assert.Equal(Bruno, servers.State.Sessions.Single().Username);
 
         await app.Ui(() => app.Press(AppRes.PairingToVallatraWebParametersPageView_Disconnection));
         await app.Until(() => AppSettings.Select()[0].VallatraWebCookie == "");
@@ -69,7 +70,7 @@ public class VallatraWebTests
     [Fact]
     public Task InterventionSwitchSwapsTheMeasuresTabAndAutoSendIsStored() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await app.LogInAlice();
+        await using var servers = await app.LogInAs();
         var switches = await app.Ui(() => app.All<Switch>().ToList());
         Assert.Equal(new[] { AppRes.InterventionPage_Title_IndividualDosimetry }, await MeasureOrInterventionTab(app));
 
@@ -81,23 +82,37 @@ public class VallatraWebTests
     });
 
     [Fact]
-    public Task MeasureSentFromItsDetailPage() => TestApp.Run(TestApp.Android, async app =>
+    public Task MeasureSentAfterItsSaveAndFromItsDetailPage() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await app.LogInAlice();
-        var measure = await OpenMeasure(app, "1A-2B");
-        await app.Ui(() => ((VeldeLiaMeasureDetailPageViewModel)app.Screen.BindingContext).SendMeasure());
+        await using var servers = await app.LogInAs(Bruno, BrunoPassword);
+        await app.Ui(() => app.All<Switch>().Last().IsToggled = true);
+        await app.Ui(() => StoredMeasure("3C-4D").Insert());
+        var stick = SimulatedSensors.Stick("3C-4D");
+        await app.ConnectBle(stick);
+        await app.Tab(AppRes.AppShell_Menu_Measures);
+        await app.Ui(() => app.Find<SfButton>(root: app.Find<StartMeasureArea>()).SendClicked());
+        for (int i = 0; i < 3; i++)
+            stick.Send(countRate: 40, doseRate: 1800);
+        await app.Until(() => app.Screen is VeldeLiaMeasureSummaryPage);
+        await app.Ui(() => app.Find<Entry>().Text = "Cave");
+        await app.Ui(() => app.Press(AppRes.MeasureSummaryPage_Button_Save));
+        await app.Until(() => new VeldeLiaMeasure().Select().Single(row => row.Title == "Cave").IsSend);
+        var (kept, saved) = (servers.State.MeasurementSessions.Single(), await app.Ui(() => new VeldeLiaMeasure().Select().Single(row => row.Title == "Cave")));
+        Assert.Equal((Bruno, "3C-4D", "Cave", 2, (int)saved.NumberOfCount, saved.CumulativeDose), (kept.Username, kept.Sensor, kept.Title, kept.Duration, kept.Count, kept.Dose));
 
-        var kept = servers.State.MeasurementSessions.Single();
-        Assert.Equal((Alice, "1A-2B", "Hall B", "door", "LOT-7", 60, 40000, 0.25, 45.5, 4.25),
-            (kept.Username, kept.Sensor, kept.Title, kept.Comment, kept.ExternalInfo, kept.Duration, kept.Count, kept.Dose, kept.Latitude, kept.Longitude));
-        Assert.True(await app.Ui(() => new VeldeLiaMeasure().SelectById(measure.Index).IsSend));
-        Assert.Contains(Snackbar.Shown, shown => shown.Text == AppRes.MeasurePage_SnackbarInformation_MeasureSend);
+        await OpenFromTheList(app, "Hall B");
+        await app.Ui(() => app.Press(AppRes.MeasureDetailPage_Button_SendMeasure));
+        await app.Until(() => VallatraWebSteps.Visible(app.Find<MesureSendBadge>()));
+        kept = servers.State.MeasurementSessions[1];
+        Assert.Equal(("3C-4D", "Hall B", "door", "LOT-7", 60, 40000, 0.25, 45.5, 4.25),
+            (kept.Sensor, kept.Title, kept.Comment, kept.ExternalInfo, kept.Duration, kept.Count, kept.Dose, kept.Latitude, kept.Longitude));
+        Assert.True(await app.Ui(() => new VeldeLiaMeasure().Select().Single(row => row.Title == "Hall B").IsSend));
     });
 
     [Fact]
     public Task BadgeShowsTheStickIsAvailableOnVallatraWeb() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await app.LogInAlice();
+        await using var servers = await app.LogInAs();
         await app.ConnectBle(SimulatedSensors.Stick("1A-2B"));
         await app.Until(() => app.Shows(AppRes.SensorPageView_InformativeText_AvailableOnVallatraWeb));
     });
@@ -105,16 +120,17 @@ public class VallatraWebTests
     [Fact]
     public Task DesktopBadgeShowsTheUsbStickIsAvailableOnVallatraWeb() => TestApp.Run(TestApp.WinUI, async app =>
     {
-        await using var servers = await app.LogInAlice();
-        await app.Menu(AppRes.MainPageDesktop_Menu_Sensor);
-        SimulatedSensors.UsbFrame($"C1,42,0.15,21.5,87,0,RS1A2B-10001,0,0,1C");
+        await using var servers = await app.LogInAs();
+        using var usb = new UsbSensor();
+        await app.ConnectUsb(usb);
+        usb.Write("C1,42,0.15,21.5,87,0,RS1A2B-10001,0,0,1C", "C1,42,0.15,21.5,87,0,RS1A2B-10001,0,0,1C");
         await app.Until(() => app.Shows(AppRes.SensorPageView_InformativeText_AvailableOnVallatraWeb));
     });
 
     [Fact]
     public Task InterventionFromStartToEnd() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await app.LogInAlice();
+        await using var servers = await app.LogInAs();
         var stick = await StartIntervention(app, "1A-2B");
         stick.Send(countRate: 30, doseRate: 36);
         await app.Until(() => app.Shows($"{0.01:0.00} µSv"));
@@ -136,7 +152,7 @@ public class VallatraWebTests
     [Fact]
     public Task InterventionKeptAfterAFailedEndIsResent() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await app.LogInAlice();
+        await using var servers = await app.LogInAs();
         await StartIntervention(app, "1A-2B");
         await StopIntervention(app, "Zone 4");
         Environment.SetEnvironmentVariable("VELDELIA_INTERNET_CHECK_URL", servers.BaseAddress + "offline");
@@ -168,8 +184,8 @@ public class VallatraWebTests
         await app.Until(() => app.Shows(AppRes.PairingToVallatraWebParametersPageView_UserEnabled));
         Assert.Empty(servers.State.Sessions);
 
-        await app.LogIn(servers, "bruno.leroy", "Radiameter#7");
-        await app.Until(() => app.Shows("bruno.leroy"));
+        await app.LogIn(servers, Bruno, BrunoPassword);
+        await app.Until(() => app.Shows(Bruno));
         var settings = await app.Ui(() => AppSettings.Select()[0]);
         Assert.True(settings.IsAuthorizeRadiameterSendDatas && !settings.IsAuthorizePersonalDosimetryWorker);
         Assert.Equal(new[] { false, true }, await app.Ui(() => app.All<Switch>().Select(VallatraWebSteps.Visible).ToArray()));
@@ -179,7 +195,7 @@ public class VallatraWebTests
     [Fact]
     public Task StickNotOnTheAccountIsShownUnavailableAndCannotStartAnIntervention() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await app.LogInAlice();
+        await using var servers = await app.LogInAs();
         await StartIntervention(app, "3C-4D");
         await app.Until(() => Snackbar.Shown.Any(shown => shown.Text == AppRes.error_4011));
         Assert.Empty(servers.State.Shifts);
@@ -191,20 +207,23 @@ public class VallatraWebTests
     [Fact]
     public Task SessionEndedOnTheServerStopsSendingAndAsksToLogInAgain() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await app.LogInAlice();
+        await using var servers = await app.LogInAs(Bruno, BrunoPassword);
         using (var other = new HttpClient())
         {
             var logout = new HttpRequestMessage(HttpMethod.Post, new Uri(servers.BaseAddress, "api/rest/logout"));
             logout.Headers.Add("Cookie", await app.Ui(() => AppSettings.Select()[0].VallatraWebCookie));
             (await other.SendAsync(logout)).EnsureSuccessStatusCode();
         }
-        var measure = await OpenMeasure(app, "1A-2B");
-        await app.Ui(() => ((VeldeLiaMeasureDetailPageViewModel)app.Screen.BindingContext).SendMeasure());
-        Assert.Contains(Snackbar.Shown, shown => shown.Text == AppRes.InterventionPageView_InvalidSession);
+        await app.Ui(() => StoredMeasure("3C-4D").Insert());
+        await OpenFromTheList(app, "Hall B");
+        await app.Ui(() => app.Press(AppRes.MeasureDetailPage_Button_SendMeasure));
+        await app.Until(() => Snackbar.Shown.Any(shown => shown.Text == AppRes.InterventionPageView_InvalidSession));
         Assert.Empty(servers.State.MeasurementSessions);
-        Assert.False(await app.Ui(() => new VeldeLiaMeasure().SelectById(measure.Index).IsSend));
+        Assert.False(await app.Ui(() => new VeldeLiaMeasure().Select().Single().IsSend));
 
-        await app.Ui(async () => { await Shell.Current.Navigation.PopAsync(); await Shell.Current.Navigation.PopAsync(); });
+        await app.Ui(() => app.Shell.Navigation.PopAsync());
+        await app.Tab(AppRes.AppShell_Menu_Parameters);
+        await app.Ui(() => app.Shell.Navigation.PopAsync());
         await app.OpenVallatraWebPage();
         await app.Until(() => AppSettings.Select()[0].VallatraWebCookie == "" && app.Shows(AppRes.PairingToVallatraWebParametersPageView_ConsigneServer));
     });
@@ -217,18 +236,23 @@ public class VallatraWebTests
         .Where(tab => tab.IsVisible && (tab.Title == AppRes.AppShell_Menu_Measures || tab.Title == AppRes.InterventionPage_Title_IndividualDosimetry))
         .Select(tab => tab.Title).ToArray());
 
-    /// <summary>A saved measure of the Stick <paramref name="serial"/>, its detail page open.</summary>
-    static async Task<VeldeLiaMeasure> OpenMeasure(TestApp app, string serial)
+    /// <summary>A measure of the Stick <paramref name="serial"/> saved earlier and not sent.</summary>
+    static VeldeLiaMeasure StoredMeasure(string serial) => new(new DateTime(2024, 5, 6, 7, 8, 9))
     {
-        var measure = new VeldeLiaMeasure(new DateTime(2024, 5, 6, 7, 8, 9)) { Title = "Hall B", Comment = "door", ScanInfo = "LOT-7",
-            SensorName = "VallatraStick " + serial, SerialNumber = serial, Duration = 60, NumberOfCount = 40000, CumulativeDose = 0.25,
-            Latitude = 45.5, Longitude = 4.25, ColorCumulativeDose = CumulativeDoseColor.WHITE_COLOR };
+        Title = "Hall B", Comment = "door", ScanInfo = "LOT-7", SensorName = "VallatraStick " + serial, SerialNumber = serial, Duration = 60,
+        NumberOfCount = 40000, CumulativeDose = 0.25, Latitude = 45.5, Longitude = 4.25, ColorCumulativeDose = CumulativeDoseColor.WHITE_COLOR
+    };
+
+    /// <summary>Measures tab, then the measure with this title in its list: its detail page.</summary>
+    static async Task OpenFromTheList(TestApp app, string title)
+    {
+        await app.Tab(AppRes.AppShell_Menu_Measures);
         await app.Ui(() =>
         {
-            measure.Insert();
-            Shell.Current.Navigation.PushAsync(new VeldeLiaMeasureDetailPage(measure));
+            var list = app.Find<MeasureList>();
+            list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == title));
         });
-        return measure;
+        Assert.IsType<VeldeLiaMeasureDetailPage>(app.Screen);
     }
 
     /// <summary>Connects the Stick (dose rate 36 µSv/h), opens the Intervention tab, presses Start and waits for the answer.</summary>

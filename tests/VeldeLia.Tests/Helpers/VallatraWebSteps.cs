@@ -55,13 +55,16 @@ public static class VallatraWebSteps
         await app.Ui(() => app.Press(AppRes.PairingToVallatraWebParametersPageView_Connection));
     }
 
-    /// <summary>Starts the servers and logs in as alice.martin (ROLE_VELDELIA + ROLE_PERSONAL_DOSIMETRY_WORKER, Stick 1A-2B).</summary>
-    public static async Task<ReplacementServers> LogInAlice(this TestApp app)
+    /// <summary>
+    /// Starts the servers and logs in: by default as alice.martin (ROLE_VELDELIA + ROLE_PERSONAL_DOSIMETRY_WORKER, Stick 1A-2B);
+    /// bruno.leroy / Radiameter#7 has ROLE_VELDELIA and the Stick 3C-4D.
+    /// </summary>
+    public static async Task<ReplacementServers> LogInAs(this TestApp app, string user = "alice.martin", string password = "Dosimetry-2024")
     {
         var servers = await StartServers();
         await app.OpenVallatraWebPage();
-        await app.LogIn(servers);
-        await app.Until(() => app.Shows("alice.martin"));
+        await app.LogIn(servers, user, password);
+        await app.Until(() => app.Shows(user));
         return servers;
     }
 

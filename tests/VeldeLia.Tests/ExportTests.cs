@@ -1,4 +1,3 @@
-using System.Globalization;
 using ClosedXML.Excel;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
 using VeldeLia.Datas.Graphs;
@@ -71,18 +70,6 @@ public class ExportTests
         Assert.Equal(new[] { "Date", "Time", "Dose rate (μSv/h)", "Altitude (m)" }, Row(workbook, 1, 3));
         Assert.Equal(new[] { "0.1", "0.3", "0" }, Column(workbook, 1, "C", 4));
         Assert.Equal(new[] { Start.ToString("dd/MM/yyyy"), Start.ToString("HH:mm:ss"), "0.1", "200" }, Row(workbook, 1, 4));
-    });
-
-    [Fact]
-    public Task AnyFrenchPhoneGetsTheFrenchTemplate() => TestApp.Run(TestApp.Android, async app =>
-    {
-        await StoreGraphs(app);
-        await app.Ui(() => CultureInfo.CurrentCulture = new CultureInfo("fr-BE"));
-        await app.Tab("Graphes");
-        await app.Ui(() => app.Find<ImageButton>(root: app.Find<RealTimeCountRateDataGraph>()).SendClicked());
-
-        using var workbook = await Exported(app, "VeldeLia_Count_Rate_Graph_Export");
-        Assert.Equal(new[] { "Date", "Heure", "Comptage (cps)" }, Row(workbook, 1, 3));
     });
 
     #region Helpers

@@ -67,7 +67,7 @@ namespace VeldeLia.Services
         {
             var assembly = typeof(App).GetTypeInfo().Assembly;
 
-            if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "fr")
+            if (System.Globalization.CultureInfo.CurrentCulture.ToString() == "fr-FR")
                 return assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportEndMeasureOpenRadiationGraphFr.xlsx");
             else
                 return assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportEndMeasureOpenRadiationGraphEn.xlsx");
@@ -110,7 +110,7 @@ namespace VeldeLia.Services
         {
             var assembly = typeof(App).GetTypeInfo().Assembly;
 
-            if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "fr")
+            if (System.Globalization.CultureInfo.CurrentCulture.ToString() == "fr-FR")
                 return assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportOpenRadiationIntegratedDoseChart.ExportOpenRadiationIntegratedDoseChartFr.xlsx");
 
             else
@@ -152,7 +152,7 @@ namespace VeldeLia.Services
         {
             var assembly = typeof(App).GetTypeInfo().Assembly;
 
-            if (CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "fr")
+            if (CultureInfo.CurrentCulture.ToString() == "fr-FR")
                 return assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportDoseRateGraphFr.xlsx");
             
             else
@@ -194,7 +194,7 @@ namespace VeldeLia.Services
         {
             var assembly = typeof(App).GetTypeInfo().Assembly;
 
-            if (CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "fr")
+            if (CultureInfo.CurrentCulture.ToString() == "fr-FR")
                 return assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportCountRateGraphFr.xlsx");
             
             else

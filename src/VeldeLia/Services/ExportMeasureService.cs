@@ -96,7 +96,7 @@ namespace VeldeLia.Services
         {
             var _assembly = typeof(App).GetTypeInfo().Assembly;
             
-            if(System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "fr")
+            if(System.Globalization.CultureInfo.CurrentCulture.ToString() == "fr-FR")
             { return _assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportMeasureTemplateFr.xlsx"); }
             else
             { return _assembly.GetManifestResourceStream("VeldeLia.Resources.Templates.ExportMeasureTemplateEn.xlsx"); }

@@ -22,9 +22,9 @@ public class ExportTests
     {
         await StoreMeasures(app);
         await app.Tab(AppRes.AppShell_Menu_Measures);
-        await app.Ui(() => app.ClickButton(AppRes.MeasurePage_Button_Select));
+        await app.Click(AppRes.MeasurePage_Button_Select);
         await app.Ui(() => app.Check(AppRes.MeasurePage_CheckboxText_SelectAll));
-        await app.Ui(() => app.ClickButton(AppRes.MeasurePage_ActionButton_Export));
+        await app.Click(AppRes.MeasurePage_ActionButton_Export);
 
         using var workbook = await Exported(app, "VeldeLia_Measure_Export");
         AssertMeasureSheets(workbook, withFlight: true);
@@ -36,10 +36,10 @@ public class ExportTests
         await StoreMeasures(app);
         await app.Menu(AppRes.AppShell_Menu_Measures);
         var list = await app.Ui(() => app.Find<MeasureListDesktop>());
-        await app.Ui(() => app.ClickButton(AppRes.MeasurePage_Button_Select));
+        await app.Click(AppRes.MeasurePage_Button_Select);
         foreach (var title in new[] { "Cave", "Forêt" })
-            await app.Ui(() => list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == title)));
-        await app.Ui(() => app.ClickButton(AppRes.MeasurePage_ActionButton_Export));
+            await app.Ui(() => list.TapItem<Measure>(measure => measure.Title == title));
+        await app.Click(AppRes.MeasurePage_ActionButton_Export);
 
         using var workbook = await Exported(app, "VeldeLia_Measure_Export");
         AssertMeasureSheets(workbook, withFlight: false);
@@ -63,8 +63,7 @@ public class ExportTests
         // The dose rate of an OpenRadiation series, from its detail page (with the end point the page's graph adds).
         await StoreMeasures(app);
         await app.Menu(AppRes.AppShell_Menu_Measures);
-        var list = await app.Ui(() => app.Find<MeasureListDesktop>());
-        await app.Ui(() => list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == "Forêt")));
+        await app.Ui(() => app.Find<MeasureListDesktop>().TapItem<Measure>(measure => measure.Title == "Forêt"));
         await app.Ui(() => app.Find<ImageButton>(root: app.Find<EndMeasureDoseRateChartDesktop>()).SendClicked());
         using var workbook = await Exported(app, "VeldeLia_End_Measure_Graph_Export");
         Assert.Equal(new[] { "Date", "Time", "Dose rate (μSv/h)", "Altitude (m)" }, Row(workbook, 1, 3));
@@ -155,9 +154,7 @@ public class ExportTests
             ? Share.Requests.LastOrDefault()?.File.FullPath is string shared && Path.GetFileName(shared) == name + ".xlsx" ? shared : null
             : Directory.GetFiles(app.SaveDirectory, name + "_*.xlsx").SingleOrDefault()) != null);
         Assert.Empty(MainThread.UnhandledExceptions);
-        var bytes = File.ReadAllBytes(path);
-        File.Delete(path); // the shared file is in the system's temporary folder
-        return new XLWorkbook(new MemoryStream(bytes));
+        return new XLWorkbook(new MemoryStream(File.ReadAllBytes(path)));
     }
 
     static string[] Row(XLWorkbook workbook, int sheet, int row) =>

@@ -52,14 +52,8 @@ public class GraphsTests
 
         await app.Ui(() => app.Find<Syncfusion.Maui.Buttons.SfButton>().SendClicked());
         Assert.IsType<GraphsInformationPageDesktop>(app.Screen);
-    });
 
-    [Fact]
-    public Task OpenRadiationMeasureShowsItsSeriesGraphInsteadOfTheRealTimeOnes() => TestApp.Run(TestApp.WinUI, async app =>
-    {
-        using var usb = await app.ConnectUsbStick();
-        usb.SendStick(countRate: 40, doseRate: 0.12);
-        await app.Until(() => GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 1);
+        // In OpenRadiation measure mode the series graph shows instead of the real-time ones.
         await app.EnableOpenRadiationMeasureOnDesktop();
         await app.Menu("Graphes");
         Assert.Equal(new[] { false, true }, await app.Ui(() => NoDataShown(app)));

@@ -34,30 +34,15 @@ public class MeasuresTests
     #region Mobile
 
     [Fact]
-    public Task FiniteMeasureEndsAtItsTimeOnTheSummary() => TestApp.Run(TestApp.Android, async app =>
-    {
-        var stick = await MeasuresTab(app);
-        await TakeMeasure(app, stick, frames: 3);
-
-        var texts = await Texts(app);
-        Assert.Contains("00h:00m:02s", texts);
-        Assert.Contains(N(40), texts);
-        Assert.Contains(N(1.8), texts);
-        Assert.Contains("mSv/h", texts);
-        Assert.Contains(N(1), texts); // 1800 µSv/h during the 2 s of the default finite measure
-        Assert.Contains(AppRes.MeasureSummaryPageDesktop_AreasOfRegulation_YellowControlledArea, texts);
-    });
-
-    [Fact]
     public Task SummaryRefusesAnEmptyTitleThenSavesOrCancels() => TestApp.Run(TestApp.Android, async app =>
     {
         var stick = await MeasuresTab(app);
         await app.Ui(() => app.Find<ImageButton>(root: app.Find<StartMeasureArea>()).SendClicked());
         await app.Ui(() => TapCard(app, AppRes.MeasureSettingsPage_CardTitle_FreeTimeMeasure));
-        await Click(app, AppRes.MeasureSettingsPage_Button_Save);
-        await Click(app, AppRes.MeasureSettingsPage_Button_Close);
-        await TakeMeasure(app, stick, frames: 3, stop: true);
-        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Save);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Close);
+        await app.TakeMeasure(stick, frames: 3, stop: true);
+        await app.Click(AppRes.MeasureSummaryPage_Button_Save);
         Assert.Contains(Snackbar.Shown, snackbar => snackbar.Text == AppRes.VeldeLiaSummaryPage_Snackbar_MeasureNoTitle);
         Assert.IsType<VeldeLiaMeasureSummaryPage>(app.Screen);
 
@@ -66,12 +51,12 @@ public class MeasuresTests
             app.Find<Entry>().Text = "Cave";
             app.Find<Editor>().Text = "sous-sol";
         });
-        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
+        await app.Click(AppRes.MeasureSummaryPage_Button_Save);
         await app.Until(() => app.Screen is MeasurePage);
-        await TakeMeasure(app, stick, frames: 601, stop: true);
+        await app.TakeMeasure(stick, frames: 601, stop: true);
         Assert.Contains("00h:10m:01s", await Texts(app));
-        await Click(app, AppRes.MeasureSummaryPage_Button_Cancel);
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.CancelMeasureDialog_Button_Validate, CancelMeasureDialog.Instance).SendClicked());
+        await app.Click(AppRes.MeasureSummaryPage_Button_Cancel);
+        await app.Click(AppRes.CancelMeasureDialog_Button_Validate, CancelMeasureDialog.Instance);
         await app.Until(() => app.Screen is MeasurePage);
 
         var row = Assert.Single(await app.Ui(() => new VeldeLiaMeasure().Select()));
@@ -79,11 +64,20 @@ public class MeasuresTests
     });
 
     [Fact]
-    public Task ScannedCodeAndPhotoGoIntoTheMeasure() => TestApp.Run(TestApp.Android, async app =>
+    public Task FiniteMeasureEndsAtItsTimeOnTheSummaryAndTakesTheScannedCodeAndPhoto() => TestApp.Run(TestApp.Android, async app =>
     {
         var stick = await MeasuresTab(app);
-        await TakeMeasure(app, stick, frames: 3);
-        await Click(app, AppRes.MeasureSummaryPage_Button_QrCode);
+        await app.TakeMeasure(stick, frames: 3);
+
+        var texts = await Texts(app);
+        Assert.Contains("00h:00m:02s", texts);
+        Assert.Contains(N(40), texts);
+        Assert.Contains(N(1.8), texts);
+        Assert.Contains("mSv/h", texts);
+        Assert.Contains(N(1), texts); // 1800 µSv/h during the 2 s of the default finite measure
+        Assert.Contains(AppRes.MeasureSummaryPageDesktop_AreasOfRegulation_YellowControlledArea, texts);
+
+        await app.Click(AppRes.MeasureSummaryPage_Button_QrCode);
         await app.Ui(() => app.Find<CameraBarcodeReaderView>().SendBarcodesDetected("LOT-42"));
         await app.Until(() => app.Screen is VeldeLiaMeasureSummaryPage);
         Assert.Contains("LOT-42", await Texts(app));
@@ -94,7 +88,7 @@ public class MeasuresTests
         await app.Ui(() => app.Find<ImageButton>().SendClicked());
         await app.Until(() => app.All<Image>().Any(image => image.IsVisible && (image.Source as FileImageSource)?.File.EndsWith("photo.jpg") == true));
         await app.Ui(() => app.Find<Entry>().Text = "Lot");
-        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
+        await app.Click(AppRes.MeasureSummaryPage_Button_Save);
         await app.Until(() => app.Screen is MeasurePage);
         var row = Assert.Single(await app.Ui(() => new VeldeLiaMeasure().Select()));
         Assert.Equal("LOT-42", row.ScanInfo);
@@ -108,7 +102,7 @@ public class MeasuresTests
         await app.Tab(AppRes.AppShell_Menu_Measures);
         var list = await app.Ui(() => app.Find<MeasureList>());
         Assert.Equal(new[] { "Vol AF12", "Toit", "Forêt", "Cave" }, await Titles(app, list));
-        await Click(app, AppRes.MeasurePage_Button_SortList);
+        await app.Click(AppRes.MeasurePage_Button_SortList);
         Assert.Equal(new[] { "Toit", "Forêt", "Cave", "Vol AF12" }, await Titles(app, list));
 
         await app.Ui(() => app.Find<Entry>().Text = "SOUS");
@@ -129,18 +123,18 @@ public class MeasuresTests
         await Store(app);
         await app.Tab(AppRes.AppShell_Menu_Measures);
         var list = await app.Ui(() => app.Find<MeasureList>());
-        await Click(app, AppRes.MeasurePage_Button_Select);
+        await app.Click(AppRes.MeasurePage_Button_Select);
         await app.Ui(() => app.Check(AppRes.MeasurePage_CheckboxText_SelectAll));
         Assert.Equal(4, MeasurePageViewModel.Instance.SelectedMeasures.Count);
         await app.Ui(() => app.Check(AppRes.MeasurePage_CheckboxText_SelectAll, false));
         foreach (var title in new[] { "Cave", "Forêt" })
-            await app.Ui(() => list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == title)));
-        await Click(app, AppRes.MeasurePage_Button_Delete);
+            await app.Ui(() => list.TapItem<Measure>(measure => measure.Title == title));
+        await app.Click(AppRes.MeasurePage_Button_Delete);
         Assert.Equal(new[] { "Vol AF12", "Toit" }, await Titles(app, list));
 
         await app.Ui(() => list.SendItemTapped(list.DataSource.DisplayItems.First()));
-        await Click(app, AppRes.OpenRadiationMeasureDetailPage_Button_Delete);
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.MeasureDetailPage_DialogButton_Delete, DeleteDialogue.Instance).SendClicked());
+        await app.Click(AppRes.OpenRadiationMeasureDetailPage_Button_Delete);
+        await app.Click(AppRes.MeasureDetailPage_DialogButton_Delete, DeleteDialogue.Instance);
         await app.Until(() => app.Screen is MeasurePage);
         Assert.Equal(new[] { "Toit" }, await Titles(app, list));
         Assert.Equal(new[] { "Toit" }, await app.Ui(() => new VeldeLiaMeasure().Select().Select(m => m.Title)
@@ -155,17 +149,17 @@ public class MeasuresTests
         await app.Ui(() => app.Find<ImageButton>(root: app.Find<StartMeasureArea>()).SendClicked());
         Assert.IsType<MeasureSettingsPage>(app.Screen);
         await app.Ui(() => app.All<Entry>().ElementAt(1).Text = "5");
-        await Click(app, AppRes.MeasureSettingsPage_Button_ResetSettings);
+        await app.Click(AppRes.MeasureSettingsPage_Button_ResetSettings);
         Assert.Equal(30, await app.Ui(() => new MeasureSettings().SelectFirst().MeasureTime));
         await app.Ui(() => app.All<Entry>().Last().Text = "3");
-        await Click(app, AppRes.MeasureSettingsPage_Button_Save);
-        await Click(app, AppRes.MeasureSettingsPage_Button_Close);
-        await TakeMeasure(app, stick, frames: 4);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Save);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Close);
+        await app.TakeMeasure(stick, frames: 4);
         Assert.Contains("00h:00m:03s", await Texts(app));
 
         await StoreMany(app, 49);
         await app.Ui(() => app.Find<Entry>().Text = "50e");
-        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
+        await app.Click(AppRes.MeasureSummaryPage_Button_Save);
         await app.Until(() => app.Screen is MeasurePage);
         await app.Ui(() => app.Find<SfButton>(root: app.Find<StartMeasureArea>()).SendClicked());
         Assert.True(await app.Ui(() => NumberMeasureAlertDialog.Instance.IsOpen && !GlobalSession.Instance.IsMeasureStarted));
@@ -176,31 +170,12 @@ public class MeasuresTests
     #region Desktop
 
     [Fact]
-    public Task InstantMeasureChosenInTheSettingsOnDesktop() => TestApp.Run(TestApp.WinUI, async app =>
+    public Task DesktopSummaryRefusesAnEmptyTitleSavesThenClosesAnInstantMeasure() => TestApp.Run(TestApp.WinUI, async app =>
     {
         using var stick = await MeasuresMenu(app);
-        await StartOnDesktop(app, settings: true);
-        await app.Ui(() => TapCard(app, AppRes.MeasureSettingsPage_CardTitle_InstantMeasure));
-        await Click(app, AppRes.MeasureSettingsPage_Button_Save);
-        await Click(app, AppRes.MeasureSettingsPage_Button_Close);
-        await StartOnDesktop(app);
+        await app.StartOnDesktop();
         await Feed(app, stick, () => app.Screen is VeldeLiaMeasureSummaryPageDesktop);
-
-        var texts = await Texts(app);
-        Assert.Contains("00h:00m:01s", texts);
-        Assert.Contains(N(40), texts);
-        Assert.Contains(N(1.8), texts);
-        Assert.Contains(N(0.5), texts); // 1800 µSv/h during a second
-        Assert.Contains(AppRes.MeasureSummaryPageDesktop_AreasOfRegulation_YellowControlledArea, texts);
-    });
-
-    [Fact]
-    public Task DesktopSummaryRefusesAnEmptyTitleThenSavesOrCloses() => TestApp.Run(TestApp.WinUI, async app =>
-    {
-        using var stick = await MeasuresMenu(app);
-        await StartOnDesktop(app);
-        await Feed(app, stick, () => app.Screen is VeldeLiaMeasureSummaryPageDesktop);
-        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
+        await app.Click(AppRes.MeasureSummaryPage_Button_Save);
         Assert.IsType<VeldeLiaMeasureSummaryPageDesktop>(app.Screen);
         Assert.Equal(app.Application.Resources["VallatraRed"], await app.Ui(() => app.Find<SimpleEntryDesktop>().Stroke));
 
@@ -209,11 +184,22 @@ public class MeasuresTests
             app.Find<Entry>().Text = "Cave";
             app.Find<Editor>().Text = "sous-sol";
         });
-        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
+        await app.Click(AppRes.MeasureSummaryPage_Button_Save);
         Assert.IsType<MeasuresPageDesktop>(app.Screen);
-        await StartOnDesktop(app);
+
+        await app.StartOnDesktop(settings: true);
+        await app.Ui(() => TapCard(app, AppRes.MeasureSettingsPage_CardTitle_InstantMeasure));
+        await app.Click(AppRes.MeasureSettingsPage_Button_Save);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Close);
+        await app.StartOnDesktop();
         await Feed(app, stick, () => app.Screen is VeldeLiaMeasureSummaryPageDesktop);
-        await Click(app, AppRes.MeasureDetailPage_Button_Close);
+        var texts = await Texts(app);
+        Assert.Contains("00h:00m:01s", texts);
+        Assert.Contains(N(40), texts);
+        Assert.Contains(N(1.8), texts);
+        Assert.Contains(N(0.5), texts); // 1800 µSv/h during a second
+        Assert.Contains(AppRes.MeasureSummaryPageDesktop_AreasOfRegulation_YellowControlledArea, texts);
+        await app.Click(AppRes.MeasureDetailPage_Button_Close);
         Assert.IsType<MeasuresPageDesktop>(app.Screen);
 
         var row = Assert.Single(await app.Ui(() => new VeldeLiaMeasure().Select()));
@@ -244,15 +230,15 @@ public class MeasuresTests
         await Store(app);
         await app.Menu(AppRes.AppShell_Menu_Measures);
         var list = await app.Ui(() => app.Find<MeasureListDesktop>());
-        await Click(app, AppRes.MeasurePage_Button_Select);
+        await app.Click(AppRes.MeasurePage_Button_Select);
         foreach (var title in new[] { "Cave", "Forêt" })
-            await app.Ui(() => list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == title)));
-        await Click(app, AppRes.MeasuresPage_DesktopButton_Delete);
+            await app.Ui(() => list.TapItem<Measure>(measure => measure.Title == title));
+        await app.Click(AppRes.MeasuresPage_DesktopButton_Delete);
         Assert.Equal(new[] { "Vol AF12", "Toit" }, await Titles(app, list));
 
         await app.Ui(() => list.SendItemTapped(list.DataSource.DisplayItems.First()));
-        await Click(app, AppRes.OpenRadiationMeasureDetailPage_Button_Delete);
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.MeasureDetailPage_DialogButton_Delete, DeleteDialogDesktop.Instance).SendClicked());
+        await app.Click(AppRes.OpenRadiationMeasureDetailPage_Button_Delete);
+        await app.Click(AppRes.MeasureDetailPage_DialogButton_Delete, DeleteDialogDesktop.Instance);
         Assert.Equal(new[] { "Toit" }, await Titles(app, await app.Ui(() => app.Find<MeasureListDesktop>())));
         Assert.Equal(new[] { "Toit" }, await app.Ui(() => new VeldeLiaMeasure().Select().Select(m => m.Title)
             .Concat(new OpenRadiationSerialMeasure().Select().Select(m => m.Title)).ToList()));
@@ -263,27 +249,27 @@ public class MeasuresTests
     public Task DesktopSettingsAreUsedByTheNextMeasureUntilFiftyAreStored() => TestApp.Run(TestApp.WinUI, async app =>
     {
         using var stick = await MeasuresMenu(app);
-        await StartOnDesktop(app, settings: true);
+        await app.StartOnDesktop(settings: true);
         await app.Ui(() => app.All<Entry>().ElementAt(1).Text = "5");
-        await Click(app, AppRes.MeasureSettingsPage_Button_ResetSettings);
+        await app.Click(AppRes.MeasureSettingsPage_Button_ResetSettings);
         Assert.Equal(30, await app.Ui(() => new MeasureSettings().SelectFirst().MeasureTime));
         await app.Ui(() => TapCard(app, AppRes.MeasureSettingsPage_CardTitle_FreeTimeMeasure));
-        await Click(app, AppRes.MeasureSettingsPage_Button_Save);
-        await Click(app, AppRes.MeasureSettingsPage_Button_Close);
-        await StartOnDesktop(app);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Save);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Close);
+        await app.StartOnDesktop();
         await Feed(app, stick, () => MeasuresPageViewModelDesktop.Instance.TimerSecondesValue == "03");
         await app.Ui(() => app.Find<ImageButton>(root: app.Find<MeasureRunningComponentDesktop>()).SendClicked());
         Assert.Contains("00h:00m:03s", await Texts(app));
 
         await StoreMany(app, 49);
         await app.Ui(() => app.Find<Entry>().Text = "50e");
-        await Click(app, AppRes.MeasureSummaryPage_Button_Save);
-        await StartOnDesktop(app);
+        await app.Click(AppRes.MeasureSummaryPage_Button_Save);
+        await app.StartOnDesktop();
         Assert.True(await app.Ui(() => MeasureCountAlertDialogDesktop.Instance.IsOpen && !GlobalSession.Instance.IsMeasureStarted));
 
         await app.EnableOpenRadiationMeasureOnDesktop();
         await app.Menu(AppRes.AppShell_Menu_Measures);
-        await StartOnDesktop(app, settings: true);
+        await app.StartOnDesktop(settings: true);
         await app.Ui(() =>
         {
             TapCard(app, AppRes.OpenRadiationMeasureBadge_Title_MeasureOpenRadiation);
@@ -292,7 +278,7 @@ public class MeasuresTests
             app.All<SfSlider>().ElementAt(1).Value = 230;
             app.All<CheckBox>().Last().IsChecked = true;
         });
-        await Click(app, AppRes.MeasureSettingsPage_Button_Save);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Save);
         var settings = await app.Ui(() => new MeasureSettings().SelectFirst());
         Assert.Equal((MeasureType.OPENRADIATION_MEASURE, true, 10, 250, 0),
             (settings.MeasureType, settings.IsOpenRadiationMeasureInTime, settings.OpenRadiationMeasureTime, settings.OpenRadiationMeasureCounts, settings.OpenRadiationMeasureSerieMaxDuration));
@@ -348,17 +334,6 @@ public class MeasuresTests
         return stick;
     }
 
-    /// <summary>Starts a measure, sends one-second frames of 40 cps and 1800 µSv/h (and stops it) until the summary shows.</summary>
-    static async Task TakeMeasure(TestApp app, SimulatedPeripheral stick, int frames, bool stop = false)
-    {
-        await app.Ui(() => app.Find<SfButton>(root: app.Find<StartMeasureArea>()).SendClicked());
-        for (int i = 0; i < frames; i++)
-            stick.Send(countRate: 40, doseRate: 1800);
-        if (stop)
-            await app.Ui(() => app.Find<SfButton>(root: app.Find<VeldeLiaMesureRunningArea>()).SendClicked());
-        await app.Until(() => app.Screen is VeldeLiaMeasureSummaryPage);
-    }
-
     /// <summary>Measures stored in earlier sessions: two VeldeLia measures, a ground series and a flight series, each series with a sub-measure.</summary>
     static Task Store(TestApp app) => app.Ui(() =>
     {
@@ -391,19 +366,8 @@ public class MeasuresTests
         return stick;
     }
 
-    /// <summary>The settings (first) or start (last) button of the desktop's new-measure area.</summary>
-    static Task StartOnDesktop(TestApp app, bool settings = false) => app.Ui(() =>
-    {
-        var buttons = app.All<ImageButton>(app.Find<StartMeasureComponentDesktop>());
-        (settings ? buttons.First() : buttons.Last()).SendClicked();
-    });
-
     /// <summary>Taps the measure-settings card of this title.</summary>
-    static void TapCard(TestApp app, string title)
-    {
-        var card = app.Find<View>(view => view.GetType().GetProperty("Title")?.GetValue(view) as string == title);
-        card.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(card);
-    }
+    static void TapCard(TestApp app, string title) => app.Find<View>(view => view.GetType().GetProperty("Title")?.GetValue(view) as string == title).Tap();
 
     /// <summary>Sends a Stick's frames (40 cps, 1800 µSv/h), ten a second, until the condition holds.</summary>
     static async Task Feed(TestApp app, UsbSensor stick, Func<bool> until)
@@ -416,8 +380,6 @@ public class MeasuresTests
             await Task.Delay(100);
         }
     }
-
-    static Task Click(TestApp app, string text) => app.Ui(() => app.ClickButton(text));
 
     static Task<List<string>> Texts(TestApp app) => app.Ui(() => app.All<Label>().Select(label => label.Text).ToList());
 

@@ -29,20 +29,10 @@ public class OpenRadiationTests
 {
     #region Steps
 
-    /// <summary>The replacement servers, the app pointed at their OpenRadiation.</summary>
-    static async Task<ReplacementServers> OpenRadiation()
-    {
-        var servers = await ReplacementServers.StartAsync();
-        Environment.SetEnvironmentVariable("VELDELIA_OPENRADIATION_URL", servers.BaseAddress.ToString());
-        Environment.SetEnvironmentVariable("VELDELIA_OPENRADIATION_API_KEY", "veldelia-test-api-key");
-        return servers;
-    }
-
     /// <summary>Mobile: the Parameters tab, then its OpenRadiation entry.</summary>
     static async Task<OpenRadiationAccountParametersPage> AccountPage(TestApp app)
     {
-        await app.Tab("Paramètres");
-        await app.Ui(() => app.TapRow("OpenRadiation / Cosmic On Air"));
+        await app.OpenParameter("OpenRadiation / Cosmic On Air");
         return Assert.IsType<OpenRadiationAccountParametersPage>(app.Screen);
     }
 
@@ -51,7 +41,7 @@ public class OpenRadiationTests
         var entries = app.All<Entry>(page).ToList();
         entries[0].Text = "alice.martin";
         entries[1].Text = password;
-        app.ClickButton(AppRes.OpenRadiationAccountParametersPage_Button_Connect, page);
+        app.Press(AppRes.OpenRadiationAccountParametersPage_Button_Connect, page);
     });
 
     /// <summary>Mobile: on the account page, logged in with <paramref name="password"/> if given, the switches (OpenRadiation measures,
@@ -70,7 +60,7 @@ public class OpenRadiationTests
             switches[0].IsToggled = measures;
             switches[1].IsToggled = automaticSend;
         });
-        await app.Ui(() => app.ClickButton(AppRes.OpenRadiationAccountParametersPage_Button_Cancel, page));
+        await app.Click(AppRes.OpenRadiationAccountParametersPage_Button_Cancel, page);
     }
 
     static OpenRadiationAccount Account() => new OpenRadiationAccount().SelectFirst();
@@ -113,13 +103,9 @@ public class OpenRadiationTests
     [Fact]
     public Task AccountLoginIsCheckedAtOpenRadiation() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await OpenRadiation();
+        await using var servers = await app.StartServers();
         var page = await AccountPage(app);
-        await app.Ui(() =>
-        {
-            var forgot = app.Find<Label>(label => label.Text == AppRes.OpenRadiationAccountParametersPage_HelpText_ForgotPassword);
-            forgot.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(forgot);
-        });
+        await app.Ui(() => app.Find<Label>(label => label.Text == AppRes.OpenRadiationAccountParametersPage_HelpText_ForgotPassword).Tap());
         Assert.Equal(OpenRadiationConstants.OpenRadiationResetPasswordUrl, Browser.Requests.Single().Uri.ToString());
 
         await LogIn(app, page, "wrong");
@@ -143,30 +129,9 @@ public class OpenRadiationTests
     });
 
     [Fact]
-    public Task FlightWithoutFlightNumberIsRefused() => TestApp.Run(TestApp.Android, async app =>
-    {
-        var stick = SimulatedSensors.Stick("12-34");
-        await app.ConnectBle(stick);
-        await Switches(app, measures: true, automaticSend: false);
-        var summary = Assert.IsType<CosmicOnAirSummaryPage>(await Series(app, stick, plane: true, subMeasures: 1));
-
-        await Type(app, summary, "Lyon - Oslo", "", "LYS", "OSL");
-        await app.Ui(() => app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, summary));
-        Assert.Contains(AppRes.CosmicOnAirSummaryPage_Snackbar_FlightInformationNeeded, Snackbar.Shown.Select(snackbar => snackbar.Text));
-        Assert.Same(summary, app.Screen);
-        Assert.Empty(await app.Ui(() => new OpenRadiationSerialMeasure().Select()));
-
-        await Type(app, summary, "Lyon - Oslo", "AF1234");
-        await app.Ui(() => app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, summary));
-        await app.Until(() => app.Screen is MeasurePage);
-        var serial = await app.Ui(() => Assert.Single(new OpenRadiationSerialMeasure().Select()));
-        Assert.Equal((true, "AF1234", "LYS", "OSL"), (serial.IsCosmicOnAirMeasure, serial.FlightNumber, serial.DepartureAirport, serial.ArrivalAirport));
-    });
-
-    [Fact]
     public Task SeriesReachOpenRadiationAutomaticallyAndFromTheDetailPage() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await OpenRadiation();
+        await using var servers = await app.StartServers();
         Geolocation.LocationResult = new Location(45.76, 4.83, 170);
         var stick = SimulatedSensors.Stick("12-34");
         await app.ConnectBle(stick);
@@ -178,7 +143,7 @@ public class OpenRadiationTests
         {
             app.Find<SfButton>(button => button.Text == AppRes.OpenRadiationSummaryPage_Button_City, ground).SendClicked();
             app.All<CheckBox>(ground).First().IsChecked = true; // the ground dose
-            app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, ground);
+            app.Press(AppRes.MeasureSummaryPage_Button_Save, ground);
         });
         await app.Until(() => servers.State.OpenRadiationMeasurements.Count == 2);
         Assert.IsType<MeasurePage>(app.Screen);
@@ -203,23 +168,26 @@ public class OpenRadiationTests
 
         await Switches(app, measures: true, automaticSend: false);
         var flight = Assert.IsType<CosmicOnAirSummaryPage>(await Series(app, stick, plane: true, subMeasures: 2));
-        await Type(app, flight, "Lyon - Oslo", "AF1234", "LYS", "OSL");
+        // a flight without its number is refused
+        await Type(app, flight, "Lyon - Oslo", "", "LYS", "OSL");
+        await app.Click(AppRes.MeasureSummaryPage_Button_Save, flight);
+        Assert.Contains(AppRes.CosmicOnAirSummaryPage_Snackbar_FlightInformationNeeded, Snackbar.Shown.Select(snackbar => snackbar.Text));
+        Assert.Same(flight, app.Screen);
+        Assert.Single(await app.Ui(() => new OpenRadiationSerialMeasure().Select()));
+
+        await Type(app, flight, "Lyon - Oslo", "AF1234");
         await app.Ui(() =>
         {
             app.Find<SfButton>(button => button.Text == AppRes.CosmicOnAirSummaryPage_Button_ThunderstormCrossing, flight).SendClicked();
-            app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, flight);
+            app.Press(AppRes.MeasureSummaryPage_Button_Save, flight);
         });
         await app.Until(() => app.Screen is MeasurePage);
         Assert.Equal(2, servers.State.OpenRadiationMeasurements.Count);
         var flightSerial = await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single(measure => measure.IsCosmicOnAirMeasure));
-        Assert.False(flightSerial.IsSend);
+        Assert.Equal((false, "AF1234", "LYS", "OSL"), (flightSerial.IsSend, flightSerial.FlightNumber, flightSerial.DepartureAirport, flightSerial.ArrivalAirport));
 
-        await app.Ui(() =>
-        {
-            var list = app.Find<MeasureList>();
-            list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == "Lyon - Oslo"));
-        });
-        await app.Ui(() => app.ClickButton(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<CosmicOnAirMeasureDetailPage>(app.Screen)));
+        await app.Ui(() => app.Find<MeasureList>().TapItem<Measure>(measure => measure.Title == "Lyon - Oslo"));
+        await app.Click(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<CosmicOnAirMeasureDetailPage>(app.Screen));
         await app.Until(() => servers.State.OpenRadiationMeasurements.Count == 4);
         Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single(measure => measure.IsCosmicOnAirMeasure).IsSend));
         foreach (var sent in servers.State.OpenRadiationMeasurements.Skip(2))
@@ -234,19 +202,19 @@ public class OpenRadiationTests
     [Fact]
     public Task DesktopGroundSeriesByTimeAsksForThePosition() => TestApp.Run(TestApp.WinUI, async app =>
     {
-        await using var servers = await OpenRadiation();
+        await using var servers = await app.StartServers();
         using var usb = await app.ConnectUsbStick();
         await app.EnableOpenRadiationMeasureOnDesktop();
         await app.Menu("Mesures");
-        await app.Ui(() => app.All<ImageButton>(app.Find<StartMeasureComponentDesktop>()).First().SendClicked());
+        await app.StartOnDesktop(settings: true);
         await app.Ui(() =>
         {
             // sub-measures of five minutes, the shortest
             app.Find<CheckBox>().IsChecked = true;
             app.Find<SfSlider>().Value = 5;
-            app.ClickButton(AppRes.MeasureSettingsPage_Button_Save);
+            app.Press(AppRes.MeasureSettingsPage_Button_Save);
         });
-        await app.Ui(() => app.ClickButton(AppRes.MeasureSettingsPage_Button_Close));
+        await app.Click(AppRes.MeasureSettingsPage_Button_Close);
         var measures = MeasuresPageViewModelDesktop.Instance;
         var frames = 0;
         async Task Seconds(int count)
@@ -261,16 +229,16 @@ public class OpenRadiationTests
             }
             await app.Ui(() => { });
         }
-        Task Start() => app.Ui(() =>
+        async Task Start()
         {
-            app.Find<OpenRadiationMeasureTypeButtonDesktop>(button => button.Text == AppRes.MeasurePage_Button_GroundLevel).SendClicked();
-            app.Find<ImageButton>(button => ((FileImageSource)button.Source).File == "add.png", app.Find<StartMeasureComponentDesktop>()).SendClicked();
-        });
+            await app.Ui(() => app.Find<OpenRadiationMeasureTypeButtonDesktop>(button => button.Text == AppRes.MeasurePage_Button_GroundLevel).SendClicked());
+            await app.StartOnDesktop();
+        }
 
         await Start();
         await Seconds(3);
-        await app.Ui(() => app.ClickButton(AppRes.MeasurePage_Button_Cancel));
-        await app.Ui(() => app.ClickButton(AppRes.CancelDialog_Button_Valid, CancelDialogDesktop.Instance));
+        await app.Click(AppRes.MeasurePage_Button_Cancel);
+        await app.Click(AppRes.CancelDialog_Button_Valid, CancelDialogDesktop.Instance);
         Assert.False(GlobalSession.Instance.IsMeasureStarted);
         Assert.True(measures.IsVisibleNewMeasureArea);
 
@@ -283,11 +251,11 @@ public class OpenRadiationTests
         {
             app.All<Entry>(summary).First().Text = "Bureau";
             app.All<CheckBox>(summary).First().IsChecked = true;
-            app.ClickButton(AppRes.MeasureSummaryPage_Button_Save, summary);
+            app.Press(AppRes.MeasureSummaryPage_Button_Save, summary);
         });
         Assert.True(AlertLatitudeLongitudeDialogDesktop.Instance.IsOpen);
         Assert.Empty(await app.Ui(() => new OpenRadiationSerialMeasure().Select()));
-        await app.Ui(() => app.ClickButton(AppRes.CancelDialog_Button_Valid, AlertLatitudeLongitudeDialogDesktop.Instance));
+        await app.Click(AppRes.CancelDialog_Button_Valid, AlertLatitudeLongitudeDialogDesktop.Instance);
 
         await app.Until(() => app.Screen is MeasuresPageDesktop);
         await app.Ui(() =>
@@ -303,7 +271,7 @@ public class OpenRadiationTests
             var list = app.Find<MeasureListDesktop>();
             list.SendItemTapped(list.DataSource.DisplayItems.Cast<object>().Single());
         });
-        await app.Ui(() => app.ClickButton(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<OpenRadiationDetailPageDesktop>(app.Screen)));
+        await app.Click(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<OpenRadiationDetailPageDesktop>(app.Screen));
         await app.Until(() => Toast.Shown.Any(toast => toast.Text == AppRes.OpenRadiationDetailPage_SnackbarInfo_MeasuresSent));
         Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single().IsSend));
         Assert.All(servers.State.OpenRadiationMeasurements, sent => Assert.Equal(3000, (int)Body(sent)["hitsNumber"]));

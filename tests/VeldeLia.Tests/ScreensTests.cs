@@ -1,12 +1,11 @@
 using System.Collections.ObjectModel;
 using System.Reflection;
 using Microsoft.Maui.Controls.Xaml;
-using VeldeLia.Mobile.ViewModels.SensorsViewModels;
 using VeldeLia.Tests.Helpers;
 
 namespace VeldeLia.Tests;
 
-/// <summary>Every screen of the build opens: its XAML (or its UI written in C#) builds without error on each UI.</summary>
+/// <summary>Every screen of the build opens (J25's products page among them): its XAML (or its UI written in C#) builds without error on each UI.</summary>
 public class ScreensTests
 {
     [Fact]
@@ -68,11 +67,4 @@ public class ScreensTests
             subMeasure.StartDate = DateTime.Now;
         return value;
     }
-
-    [Fact]
-    public Task ABindingShowsTheViewModelsChange() => TestApp.Run(TestApp.Android, async app =>
-    {
-        await app.Ui(() => SensorsPageViewModel.Instance.BatteryText = "87 %");
-        Assert.Contains(await app.Ui(() => app.All<Label>().Select(label => label.Text).ToList()), text => text == "87 %");
-    });
 }

@@ -5,35 +5,28 @@ using VeldeLia.Datas;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop;
 using VeldeLia.Mobile.ViewModels.GraphsViewModels;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels.MeasurePageComponentsViewModels;
 using VeldeLia.Mobile.ViewModels.SensorsViewModels;
+using VeldeLia.Mobile.Views.ParametersViews;
 using VeldeLia.Mobile.Views.SensorsViews.SensorsComponents.SensorsConnectingComponents;
 using VeldeLia.Mobile.Views.SensorsViews.SensorsComponents.SensorsNotConnectedComponents;
 using VeldeLia.Resources.Strings;
 using VeldeLia.Sensors.Global;
-using VeldeLia.Services;
 using VeldeLia.Tests.Helpers;
 
 namespace VeldeLia.Tests;
 
-/// <summary>J2-J5: finding, connecting and disconnecting sensors; the frames and formulas the live values come from.</summary>
+/// <summary>J2-J5, J20: finding, connecting and disconnecting sensors; the frames and formulas the live values come from, less the background noise.</summary>
 public class SensorsTests
 {
     /// <summary>A value as the pages show it (two decimals).</summary>
     static string Two(double value) => value.ToString("0.00");
 
-    /// <summary>The GM dose rate (µSv/h) from its count rate, less the background noise (J20).</summary>
+    /// <summary>The GM dose rate (µSv/h) from its count rate, less the background noise.</summary>
     static double GmDoseRate(double cps, double noise) =>
         cps < 30 ? 0.54068 * cps - noise : -0.2 + 0.5452 * cps + 0.00015 * cps * cps - noise;
-
-    /// <summary>Stores the background noise in the app's settings row, as the parameters page saves it (ParametersTests goes through that page).</summary>
-    static Task SetBackgroundNoise(TestApp app, double noise) => app.Ui(() =>
-    {
-        var settings = AppSettings.Select()[0];
-        settings.BackgroundNoise = noise;
-        DatabaseService.Instance.Database.Update(settings);
-    });
 
     static Button DesktopDisconnect(TestApp app) => app.Find<Button>(button => button.Text == AppRes.SensorPage_DesktopButton_Disconnect);
 
@@ -70,7 +63,7 @@ public class SensorsTests
         await app.Until(() => page.BatteryText == "87 %");
         await app.Ui(() =>
         {
-            Assert.True(page.IsVisibleConnectedBlock);
+            Assert.True(page.IsVisibleConnectedBlock && app.Shows("87 %"));
             Assert.False(page.IsVisibleNotConnectedBlock);
             Assert.True(RealTimeDatasViewModel.Instance.IsVisibleRealTimeDatasArea);
             Assert.Equal(("VallatraStick", "12-34"), (page.SensorNameText, page.SerialNumberText));
@@ -82,9 +75,20 @@ public class SensorsTests
         });
     });
 
+    /// <summary>J20: the background noise saved on its page (above its limit, the limit) is taken off the GM's dose rate.</summary>
     [Fact]
-    public Task ConnectedGmShowsItsLiveValues() => TestApp.Run(TestApp.Android, async app =>
+    public Task ConnectedGmShowsItsLiveValuesLessTheBackgroundNoise() => TestApp.Run(TestApp.Android, async app =>
     {
+        await app.OpenParameter(AppRes.ParametersPage_ButtonTitle_BackgroundNoise);
+        Assert.IsType<BackgroundNoiseParameterPage>(app.Screen);
+        foreach (var (typed, saved) in new[] { ("1.5", 0.99), ("0.15", 0.15) })
+        {
+            await app.Ui(() => app.Find<Entry>().Text = typed);
+            await app.Click(AppRes.BackgroundNoiseParameterPage_Button_Save);
+            Assert.Equal(saved, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
+        }
+        Assert.Contains("0.15 µSv/h", await app.Ui(() => app.All<Label>().Select(label => label.Text)));
+
         var gm = SimulatedSensors.Gm("AB-CD");
         await app.ConnectBle(gm);
 
@@ -96,7 +100,8 @@ public class SensorsTests
         {
             Assert.Equal(("Vallatra GM", "AB-CD"), (page.SensorNameText, page.SerialNumberText));
             Assert.Equal(16.8, GraphsPageViewModel.Instance.CountRateList.Single().DataValue);
-            Assert.Equal(Two(GmDoseRate(16.8, 0)), RealTimeDatasViewModel.Instance.DatasValue);
+            Assert.Equal(GmDoseRate(16.8, 0.15), GlobalSession.Instance.Sensor.DoseRate, 6);
+            Assert.Equal(Two(GmDoseRate(16.8, 0.15)), RealTimeDatasViewModel.Instance.DatasValue);
             Assert.Equal("", new LastConnectedSensor().Select().Single().Name);
         });
     });
@@ -108,7 +113,7 @@ public class SensorsTests
         await app.ConnectBle(stick);
         var page = SensorsPageViewModel.Instance;
 
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorPage_ActionButton_Disconnect).SendClicked());
+        await app.Click(AppRes.SensorPage_ActionButton_Disconnect);
         await app.Until(() => GlobalSession.Instance.Sensor == null);
         await app.Ui(() =>
         {
@@ -120,11 +125,7 @@ public class SensorsTests
 
         await app.SearchBle();
         Assert.Equal(AppRes.SensorPage_FavoriteSensorState_SensorAvailable, page.FavoriteSensorAvailabilityText);
-        await app.Ui(() =>
-        {
-            var card = app.Find<LastSensorConnectedCard>();
-            card.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(card);
-        });
+        await app.Ui(() => app.Find<LastSensorConnectedCard>().Tap());
         await app.Until(() => page.IsVisibleConnectedBlock);
         stick.Send(countRate: 5, doseRate: 0.03, battery: 50);
         await app.Until(() => page.BatteryText == "50 %");
@@ -147,7 +148,7 @@ public class SensorsTests
         // The sensor goes out of range before Connect is pressed.
         CrossBluetoothLE.Clear();
         await app.Ui(() => list.SendItemTapped(list.DataSource.DisplayItems[0]));
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorConnexionDialog_Button_Connexion, SensorConnexionDialog.Instance).SendClicked());
+        await app.Click(AppRes.SensorConnexionDialog_Button_Connexion, SensorConnexionDialog.Instance);
         await app.Until(() => !SensorConnexionDialog.Instance.IsOpen);
         Assert.Null(GlobalSession.Instance.Sensor);
         Assert.True(SensorsPageViewModel.Instance.IsVisibleNotConnectedBlock);
@@ -158,10 +159,16 @@ public class SensorsTests
 
     #region Desktop, USB
 
+    /// <summary>J20 on the desktop: the background noise saved on its page is taken off the GM's dose rate, from either frame.</summary>
     [Fact]
-    public Task UsbSensorsShowTheirLiveValues() => TestApp.Run(TestApp.WinUI, async app =>
+    public Task UsbSensorsShowTheirLiveValuesLessTheBackgroundNoise() => TestApp.Run(TestApp.WinUI, async app =>
     {
-        await SetBackgroundNoise(app, 0.05);
+        await app.OpenParameter(AppRes.ParametersPage_ButtonTitle_BackgroundNoise);
+        Assert.IsType<BackgroundNoiseParameterPageDesktop>(app.Screen);
+        await app.Ui(() => app.Find<Entry>().Text = "0.05");
+        await app.Click(AppRes.BackgroundNoiseParameterPage_Button_Save);
+        Assert.Equal(0.05, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
+
         using var usb = new UsbSensor();
         var page = SensorsPageViewModelDesktop.Instance;
         var measures = MeasuresPageViewModelDesktop.Instance;
@@ -203,6 +210,7 @@ public class SensorsTests
         {
             Assert.Equal(("Vallatra GM", "68 %"), (page.SensorNameText, page.BatteryText));
             Assert.Equal(Two(GmDoseRate(42, 0.05)), measures.DatasValue);
+            Assert.Equal(GmDoseRate(42, 0.05), GlobalSession.Instance.Sensor.DoseRate, 6);
             Assert.Equal(21.5, GlobalSession.Instance.Sensor.Temperature);
         });
         await Disconnect();
@@ -217,6 +225,7 @@ public class SensorsTests
         await app.Ui(() =>
         {
             Assert.Equal(Two(GmDoseRate(42, 0.05)), measures.DatasValue);
+            Assert.Equal(GmDoseRate(42, 0.05), GlobalSession.Instance.Sensor.DoseRate, 6);
             Assert.Equal(42, graphs.CountRateList[0].DataValue);
             Assert.Equal(21.5, GlobalSession.Instance.Sensor.Temperature);
         });
@@ -225,7 +234,7 @@ public class SensorsTests
     [Fact]
     public Task UsbSearchWithoutSensorAndSilentSensorShowToasts() => TestApp.Run(TestApp.WinUI, async app =>
     {
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorsPage_Search_Sensors).SendClicked());
+        await app.Click(AppRes.SensorsPage_Search_Sensors);
         await app.Until(() => SensorsPageViewModelDesktop.Instance.IsVisibleSearchButton);
         Assert.Equal(AppRes.Notifications_NoSensorDetected, Toast.Shown.Single().Text);
 

@@ -2,7 +2,10 @@ using System.Diagnostics;
 using VeldeLia.Datas;
 using VeldeLia.Datas.Measures;
 using VeldeLia.Desktop;
+using VeldeLia.Desktop.GlobalComponentsDesktop;
 using VeldeLia.Desktop.Pages;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.ParametersViewsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.GraphsViewsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.SensorsViewsDesktop;
 using VeldeLia.Mobile.Pages;
@@ -13,7 +16,7 @@ using VeldeLia.Tests.Helpers;
 
 namespace VeldeLia.Tests;
 
-/// <summary>J1: the app starts on each UI, shows its tabs or menu, and creates its database.</summary>
+/// <summary>J1, J24: the app starts on each UI, shows its tabs or menu (the map among them) and creates its database; a second instance quits.</summary>
 public class StartTests
 {
     [Fact]
@@ -42,11 +45,14 @@ public class StartTests
     {
         Assert.IsType<MainPageDesktop>(app.Application.MainPage);
         Assert.IsType<SensorsPageDesktop>(app.Screen);
+        Assert.Equal(new[] { "Capteurs", "Mesures", "Carte", "Graphes", "Paramètres" }, await app.Ui(() => app.All<MenuDesktop>(app.Application.MainPage).Select(menu => menu.TextButton).ToList()));
 
-        await app.Menu("Graphes");
-        Assert.IsType<GraphsPageDesktop>(app.Screen);
-        await app.Menu("Carte");
-        Assert.IsType<MapPageDesktop>(app.Screen);
+        foreach (var (entry, page) in new[] { ("Graphes", typeof(GraphsPageDesktop)), ("Carte", typeof(MapPageDesktop)), ("Mesures", typeof(MeasuresPageDesktop)),
+            ("Paramètres", typeof(ParametersPageDesktop)), ("Capteurs", typeof(SensorsPageDesktop)) })
+        {
+            await app.Menu(entry);
+            Assert.IsType(page, app.Screen);
+        }
     });
 
     [Fact]

@@ -2,6 +2,8 @@ using CommunityToolkit.Maui.Alerts;
 using Syncfusion.Maui.Buttons;
 using VeldeLia.Datas;
 using VeldeLia.Datas.Measures;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasureDetailsComponentsDesktop;
+using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasuresComponentsDesktop;
 using VeldeLia.Mobile.ViewModels.InterventionsViewModels;
 using VeldeLia.Mobile.Views.InterventionsViews;
 using VeldeLia.Mobile.Views.InterventionsViews.InterventionsComponents;
@@ -9,7 +11,6 @@ using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureDetailCompon
 using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasuresComponents;
 using VeldeLia.Mobile.Views.MeasuresViews.VeldeLiaMeasuresViews;
 using VeldeLia.Resources.Strings;
-using VeldeLia.Stubs.Servers;
 using VeldeLia.Tests.Helpers;
 using VeldeLia.Utils.Units;
 
@@ -23,10 +24,14 @@ public class VallatraWebTests
     #region Jobs
 
     [Fact]
-    public Task MobileLogInWrongThenRightThenLogOut() => TestApp.Run(TestApp.Android, async app =>
+    public Task MobileForgotPasswordThenLogInWrongThenRightThenLogOut() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await VallatraWebSteps.StartServers();
+        await using var servers = await app.StartServers();
         await app.OpenVallatraWebPage();
+        await app.Ui(() => app.Find<Picker>().SelectedIndex = 1);
+        await app.Click(AppRes.PairingToVallatraWebParametersPageView_ForgetPassword);
+        Assert.Equal(new Uri("https://app.dosimetry.example/reset-password"), Browser.Requests.Single().Uri);
+
         await app.LogIn(servers, password: "wrong");
         await app.Until(() => app.Shows(AppRes.PairingToVallatraWebParametersPageView_IncorrectPwd));
         Assert.Empty(servers.State.Sessions);
@@ -37,7 +42,7 @@ public class VallatraWebTests
         Assert.True(settings.IsAuthorizeRadiameterSendDatas && settings.IsAuthorizePersonalDosimetryWorker);
         Assert.Equal(Alice, servers.State.Sessions.Single().Username);
 
-        await app.Ui(() => app.Press(AppRes.PairingToVallatraWebParametersPageView_Disconnection));
+        await app.Click(AppRes.PairingToVallatraWebParametersPageView_Disconnection);
         await app.Until(() => AppSettings.Select()[0].VallatraWebCookie == "");
         settings = await app.Ui(() => AppSettings.Select()[0]);
         Assert.False(settings.IsAuthorizeRadiameterSendDatas || settings.IsAuthorizePersonalDosimetryWorker || app.Shows(Alice));
@@ -45,24 +50,15 @@ public class VallatraWebTests
     });
 
     [Fact]
-    public Task MobileForgotPasswordOpensTheResetPage() => TestApp.Run(TestApp.Android, async app =>
-    {
-        await app.OpenVallatraWebPage();
-        await app.Ui(() => app.Find<Picker>().SelectedIndex = 1);
-        await app.Ui(() => app.Press(AppRes.PairingToVallatraWebParametersPageView_ForgetPassword));
-        Assert.Equal(new Uri("https://app.dosimetry.example/reset-password"), Browser.Requests.Single().Uri);
-    });
-
-    [Fact]
     public Task DesktopLogInAndLogOut() => TestApp.Run(TestApp.WinUI, async app =>
     {
-        await using var servers = await VallatraWebSteps.StartServers();
+        await using var servers = await app.StartServers();
         await app.OpenVallatraWebPage();
         await app.LogIn(servers, Bruno, BrunoPassword);
         await app.Until(() => app.Shows(Bruno));
         Assert.Equal(Bruno, servers.State.Sessions.Single().Username);
 
-        await app.Ui(() => app.Press(AppRes.PairingToVallatraWebParametersPageView_Disconnection));
+        await app.Click(AppRes.PairingToVallatraWebParametersPageView_Disconnection);
         await app.Until(() => AppSettings.Select()[0].VallatraWebCookie == "");
         Assert.Empty(servers.State.Sessions);
     });
@@ -90,23 +86,34 @@ public class VallatraWebTests
         var stick = SimulatedSensors.Stick("3C-4D");
         await app.ConnectBle(stick);
         await app.Tab(AppRes.AppShell_Menu_Measures);
-        await app.Ui(() => app.Find<SfButton>(root: app.Find<StartMeasureArea>()).SendClicked());
-        for (int i = 0; i < 3; i++)
-            stick.Send(countRate: 40, doseRate: 1800);
-        await app.Until(() => app.Screen is VeldeLiaMeasureSummaryPage);
+        await app.TakeMeasure(stick, frames: 3);
         await app.Ui(() => app.Find<Entry>().Text = "Cave");
-        await app.Ui(() => app.Press(AppRes.MeasureSummaryPage_Button_Save));
+        await app.Click(AppRes.MeasureSummaryPage_Button_Save);
         await app.Until(() => new VeldeLiaMeasure().Select().Single(row => row.Title == "Cave").IsSend);
         var (kept, saved) = (servers.State.MeasurementSessions.Single(), await app.Ui(() => new VeldeLiaMeasure().Select().Single(row => row.Title == "Cave")));
         Assert.Equal((Bruno, "3C-4D", "Cave", 2, (int)saved.NumberOfCount, saved.CumulativeDose), (kept.Username, kept.Sensor, kept.Title, kept.Duration, kept.Count, kept.Dose));
 
         await OpenFromTheList(app, "Hall B");
-        await app.Ui(() => app.Press(AppRes.MeasureDetailPage_Button_SendMeasure));
-        await app.Until(() => VallatraWebSteps.Visible(app.Find<MesureSendBadge>()));
+        await app.Click(AppRes.MeasureDetailPage_Button_SendMeasure);
+        await app.Until(() => UserActions.Visible(app.Find<MesureSendBadge>()));
         kept = servers.State.MeasurementSessions[1];
         Assert.Equal(("3C-4D", "Hall B", "door", "LOT-7", 60, 40000, 0.25, 45.5, 4.25),
             (kept.Sensor, kept.Title, kept.Comment, kept.ExternalInfo, kept.Duration, kept.Count, kept.Dose, kept.Latitude, kept.Longitude));
         Assert.True(await app.Ui(() => new VeldeLiaMeasure().Select().Single(row => row.Title == "Hall B").IsSend));
+    });
+
+    [Fact]
+    public Task DesktopMeasureSentFromItsDetailPage() => TestApp.Run(TestApp.WinUI, async app =>
+    {
+        await using var servers = await app.LogInAs(Bruno, BrunoPassword);
+        await app.Ui(() => StoredMeasure("3C-4D").Insert());
+        await app.Menu(AppRes.AppShell_Menu_Measures);
+        await app.Ui(() => app.Find<MeasureListDesktop>().TapItem<Measure>(measure => measure.Title == "Hall B"));
+        await app.Click(AppRes.MeasureDetailPage_Button_SendMeasure);
+        await app.Until(() => UserActions.Visible(app.Find<BadgeMeasureSendDesktop>()));
+        var kept = servers.State.MeasurementSessions.Single();
+        Assert.Equal((Bruno, "3C-4D", "Hall B", 40000), (kept.Username, kept.Sensor, kept.Title, kept.Count));
+        Assert.True(await app.Ui(() => new VeldeLiaMeasure().Select().Single().IsSend));
     });
 
     [Fact]
@@ -140,7 +147,7 @@ public class VallatraWebTests
 
         await StopIntervention(app, "Zone 3");
         Assert.True(await app.Ui(() => app.Shows($"{0.01:0.00} µSv")));
-        await app.Ui(() => app.Press(AppRes.SummaryInterventionPage_Button_Validate));
+        await app.Click(AppRes.SummaryInterventionPage_Button_Validate);
         await app.Until(() => servers.State.Shifts.Single().End != null);
         var shift = servers.State.Shifts.Single();
         Assert.Equal((Alice, "1A-2B", 0.01, "Zone 3"), (shift.Username, shift.Sensor, Math.Round(shift.End.Dose, 6), shift.End.Comment));
@@ -156,7 +163,7 @@ public class VallatraWebTests
         await StartIntervention(app, "1A-2B");
         await StopIntervention(app, "Zone 4");
         Environment.SetEnvironmentVariable("VELDELIA_INTERNET_CHECK_URL", servers.BaseAddress + "offline");
-        await app.Ui(() => app.Press(AppRes.SummaryInterventionPage_Button_Validate));
+        await app.Click(AppRes.SummaryInterventionPage_Button_Validate);
         await app.Until(() => app.Screen is InterventionPage && app.Find<InterventionsList>().DataSource.DisplayItems.Count == 1);
         Assert.Contains(Snackbar.Shown, shown => shown.Text == AppRes.PairingToVallatraWebParametersPageView_NotInternet);
         Assert.Null(servers.State.Shifts.Single().End);
@@ -164,7 +171,7 @@ public class VallatraWebTests
         Environment.SetEnvironmentVariable("VELDELIA_INTERNET_CHECK_URL", servers.BaseAddress.ToString());
         await app.Ui(() => app.Find<InterventionsList>().SendItemTapped(app.Find<InterventionsList>().DataSource.DisplayItems.Single()));
         Assert.Equal((true, "Zone 4"), await app.Ui(() => (app.Shows(Alice), app.Find<Editor>().Text)));
-        await app.Ui(() => app.Press(AppRes.SummaryInterventionPage_Button_Validate));
+        await app.Click(AppRes.SummaryInterventionPage_Button_Validate);
         await app.Until(() => servers.State.Shifts.Single().End != null);
         Assert.Equal("Zone 4", servers.State.Shifts.Single().End.Comment);
         Assert.Empty(await app.Ui(() => new Intervention().Select()));
@@ -178,7 +185,7 @@ public class VallatraWebTests
     [Fact]
     public Task RoleFlagsAndEnabledFollowTheAccount() => TestApp.Run(TestApp.Android, async app =>
     {
-        await using var servers = await VallatraWebSteps.StartServers();
+        await using var servers = await app.StartServers();
         await app.OpenVallatraWebPage();
         await app.LogIn(servers, "claire.dubois", "Former-Staff1");
         await app.Until(() => app.Shows(AppRes.PairingToVallatraWebParametersPageView_UserEnabled));
@@ -188,7 +195,7 @@ public class VallatraWebTests
         await app.Until(() => app.Shows(Bruno));
         var settings = await app.Ui(() => AppSettings.Select()[0]);
         Assert.True(settings.IsAuthorizeRadiameterSendDatas && !settings.IsAuthorizePersonalDosimetryWorker);
-        Assert.Equal(new[] { false, true }, await app.Ui(() => app.All<Switch>().Select(VallatraWebSteps.Visible).ToArray()));
+        Assert.Equal(new[] { false, true }, await app.Ui(() => app.All<Switch>().Select(UserActions.Visible).ToArray()));
         Assert.Equal(new[] { AppRes.AppShell_Menu_Measures }, await MeasureOrInterventionTab(app));
     });
 
@@ -216,7 +223,7 @@ public class VallatraWebTests
         }
         await app.Ui(() => StoredMeasure("3C-4D").Insert());
         await OpenFromTheList(app, "Hall B");
-        await app.Ui(() => app.Press(AppRes.MeasureDetailPage_Button_SendMeasure));
+        await app.Click(AppRes.MeasureDetailPage_Button_SendMeasure);
         await app.Until(() => Snackbar.Shown.Any(shown => shown.Text == AppRes.InterventionPageView_InvalidSession));
         Assert.Empty(servers.State.MeasurementSessions);
         Assert.False(await app.Ui(() => new VeldeLiaMeasure().Select().Single().IsSend));
@@ -247,11 +254,7 @@ public class VallatraWebTests
     static async Task OpenFromTheList(TestApp app, string title)
     {
         await app.Tab(AppRes.AppShell_Menu_Measures);
-        await app.Ui(() =>
-        {
-            var list = app.Find<MeasureList>();
-            list.SendItemTapped(list.DataSource.DisplayItems.Cast<Measure>().Single(measure => measure.Title == title));
-        });
+        await app.Ui(() => app.Find<MeasureList>().TapItem<Measure>(measure => measure.Title == title));
         Assert.IsType<VeldeLiaMeasureDetailPage>(app.Screen);
     }
 
@@ -273,7 +276,7 @@ public class VallatraWebTests
     static async Task StopIntervention(TestApp app, string comment)
     {
         await app.Ui(() => app.Find<SfButton>(root: app.Find<RunningInterventionArea>()).SendClicked());
-        await app.Ui(() => app.Press(AppRes.StopInterventionDialog_Button_Validate, StopInterventionDialog.Instance));
+        await app.Click(AppRes.StopInterventionDialog_Button_Validate, StopInterventionDialog.Instance);
         Assert.IsType<SummaryInterventionPage>(app.Screen);
         await app.Ui(() => app.Find<Editor>().Text = comment);
     }

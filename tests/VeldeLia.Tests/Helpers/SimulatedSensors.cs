@@ -117,12 +117,8 @@ public static class SimulatedSensors
     {
         CrossBluetoothLE.Register(peripheral);
         await app.SearchBle();
-        await app.Ui(() =>
-        {
-            var list = app.Find<ListOfDevices>();
-            list.SendItemTapped(list.DataSource.DisplayItems.Cast<SensorModel>().Single(sensor => sensor.SerialNumber == peripheral.Name));
-        });
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorConnexionDialog_Button_Connexion, SensorConnexionDialog.Instance).SendClicked());
+        await app.Ui(() => app.Find<ListOfDevices>().TapItem<SensorModel>(sensor => sensor.SerialNumber == peripheral.Name));
+        await app.Click(AppRes.SensorConnexionDialog_Button_Connexion, SensorConnexionDialog.Instance);
         await app.Until(() => GlobalSession.Instance.Sensor != null && !SensorConnexionDialog.Instance.IsOpen);
     }
 
@@ -135,12 +131,8 @@ public static class SimulatedSensors
         await app.Menu(AppRes.MainPageDesktop_Menu_Sensor);
         await app.Ui(() => app.Find<VallatraBlueBorderButtonDesktop>().SendClicked());
         await app.Until(() => !SensorsPageViewModelDesktop.Instance.IsVisibleSearchLoader);
-        await app.Ui(() =>
-        {
-            var list = app.Find<ListOfSensorsDesktop>();
-            list.SendItemTapped(list.DataSource.DisplayItems.Cast<SensorModel>().Single(port => port.SerialNumber == sensor.AppPort));
-        });
-        await app.Ui(() => app.Find<Button>(button => button.Text == AppRes.SensorConnexionDialog_Button_Connexion, ConnexionDialogDesktop.Instance).SendClicked());
+        await app.Ui(() => app.Find<ListOfSensorsDesktop>().TapItem<SensorModel>(port => port.SerialNumber == sensor.AppPort));
+        await app.Click(AppRes.SensorConnexionDialog_Button_Connexion, ConnexionDialogDesktop.Instance);
     }
 }
 
@@ -150,6 +142,7 @@ public static class SimulatedSensors
 /// </summary>
 public sealed class UsbSensor : IDisposable
 {
+    static readonly List<UsbSensor> Plugged = new();
     readonly Process _socat;
     readonly FileStream _sensorEnd;
 
@@ -166,6 +159,7 @@ public sealed class UsbSensor : IDisposable
         AppPort = ports[0];
         _sensorEnd = new FileStream(ports[1], FileMode.Open, FileAccess.Write);
         Environment.SetEnvironmentVariable("VELDELIA_SERIAL_PORTS", AppPort);
+        Plugged.Add(this);
     }
 
     public string AppPort { get; }
@@ -180,8 +174,13 @@ public sealed class UsbSensor : IDisposable
     /// <summary>Sends ASCII frames, each ended by '\n'.</summary>
     public void Write(params string[] frames) => Write(Encoding.ASCII.GetBytes(string.Concat(frames.Select(frame => frame + "\n"))));
 
+    /// <summary>Unplugs what a test left plugged (it failed before the end of its <c>using</c>): no socat outlives its test.</summary>
+    public static void UnplugAll() => Plugged.ToList().ForEach(sensor => sensor.Dispose());
+
     public void Dispose()
     {
+        if (!Plugged.Remove(this))
+            return;
         Environment.SetEnvironmentVariable("VELDELIA_SERIAL_PORTS", null);
         _sensorEnd.Dispose();
         _socat.Kill();

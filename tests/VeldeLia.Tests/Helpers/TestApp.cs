@@ -4,6 +4,7 @@ using System.Runtime.Loader;
 using VeldeLia.Desktop.GlobalComponentsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop;
 using VeldeLia.Services;
+using VeldeLia.Stubs.Servers;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -23,7 +24,9 @@ public sealed class TestApp
 
     TestApp(string folder) => Folder = folder;
 
-    /// <summary>The test's temporary folder (app data in "appdata", files saved by the app in "saved").</summary>
+    readonly string _systemTemp = Environment.GetEnvironmentVariable("TMPDIR");
+
+    /// <summary>The test's temporary folder (app data in "appdata", files saved by the app in "saved", its temporary files in "tmp").</summary>
     public string Folder { get; }
 
     public string SaveDirectory => Path.Combine(Folder, "saved");
@@ -60,8 +63,10 @@ public sealed class TestApp
         Environment.SetEnvironmentVariable("MAUI_APPDATA", Path.Combine(app.Folder, "appdata"));
         Environment.SetEnvironmentVariable("MAUI_SAVE_DIR", app.SaveDirectory);
         Directory.CreateDirectory(app.SaveDirectory);
-        // The simulated Bluetooth radio scans for a second, not the ten the real adapter defaults to.
-        Plugin.BLE.CrossBluetoothLE.Current.Adapter.ScanTimeout = 1000;
+        // What the app writes into the system's temporary folder (the files it shares) stays in the test's folder.
+        Environment.SetEnvironmentVariable("TMPDIR", Directory.CreateDirectory(Path.Combine(app.Folder, "tmp")).FullName);
+        // The simulated Bluetooth radio reports what is in range as a scan starts: a tenth of a second, not the real adapter's ten.
+        Plugin.BLE.CrossBluetoothLE.Current.Adapter.ScanTimeout = 100;
         try
         {
             await app.Ui(() =>
@@ -78,9 +83,25 @@ public sealed class TestApp
         }
     }
 
-    /// <summary>Closes what the app keeps open and lets the next test's app take the single-instance mutex.</summary>
+    /// <summary>The addresses and ports a test points the app at (process-wide: cleared when the test ends).</summary>
+    static readonly string[] Pointers = ["VELDELIA_INTERNET_CHECK_URL", "VELDELIA_OPENRADIATION_URL", "VELDELIA_OPENRADIATION_API_KEY", "VELDELIA_SERIAL_PORTS"];
+
+    /// <summary>Starts the replacement servers in-process and points the app's internet check and OpenRadiation at them.</summary>
+    public async Task<ReplacementServers> StartServers()
+    {
+        var servers = await ReplacementServers.StartAsync();
+        Environment.SetEnvironmentVariable(Pointers[0], servers.BaseAddress.ToString());
+        Environment.SetEnvironmentVariable(Pointers[1], servers.BaseAddress.ToString());
+        Environment.SetEnvironmentVariable(Pointers[2], "veldelia-test-api-key");
+        return servers;
+    }
+
+    /// <summary>Closes what the app keeps open, forgets where the test pointed it and lets the next test's app take the single-instance mutex.</summary>
     async Task Stop()
     {
+        foreach (var name in Pointers)
+            Environment.SetEnvironmentVariable(name, null);
+        Environment.SetEnvironmentVariable("TMPDIR", _systemTemp);
         await MainThread.InvokeOnMainThreadAsync(async () =>
         {
             if (GlobalSession.Instance.Sensor != null)
@@ -105,6 +126,7 @@ public sealed class TestApp
         {
             // a file the app still holds: the temporary folder is left behind
         }
+        UsbSensor.UnplugAll();
     }
 
     #endregion
@@ -171,8 +193,7 @@ public sealed class TestApp
     /// <summary>Taps an entry of the desktop menu by its text.</summary>
     public Task Menu(string text) => Ui(() =>
     {
-        var entry = All<MenuDesktop>(Application.MainPage).First(menu => menu.TextButton == text);
-        entry.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(entry);
+        All<MenuDesktop>(Application.MainPage).First(menu => menu.TextButton == text).Tap();
     });
 
     #endregion

@@ -34,13 +34,10 @@ public class MeasuresTests
     #region Mobile
 
     [Fact]
-    public Task SummaryRefusesAnEmptyTitleThenSavesOrCancels() => TestApp.Run(TestApp.Android, async app =>
+    public Task SummaryRefusesAnEmptyTitleThenSavesOrCancelsThenAnInstantMeasureEnds() => TestApp.Run(TestApp.Android, async app =>
     {
         var stick = await MeasuresTab(app);
-        await app.Ui(() => app.Find<ImageButton>(root: app.Find<StartMeasureArea>()).SendClicked());
-        await app.Ui(() => TapCard(app, AppRes.MeasureSettingsPage_CardTitle_FreeTimeMeasure));
-        await app.Click(AppRes.MeasureSettingsPage_Button_Save);
-        await app.Click(AppRes.MeasureSettingsPage_Button_Close);
+        await Choose(app, AppRes.MeasureSettingsPage_CardTitle_FreeTimeMeasure);
         await app.TakeMeasure(stick, frames: 3, stop: true);
         await app.Click(AppRes.MeasureSummaryPage_Button_Save);
         Assert.Contains(Snackbar.Shown, snackbar => snackbar.Text == AppRes.VeldeLiaSummaryPage_Snackbar_MeasureNoTitle);
@@ -61,6 +58,10 @@ public class MeasuresTests
 
         var row = Assert.Single(await app.Ui(() => new VeldeLiaMeasure().Select()));
         Assert.Equal(("Cave", "sous-sol", 3, 1.5), (row.Title, row.Comment, row.Duration, row.CumulativeDose));
+
+        await Choose(app, AppRes.MeasureSettingsPage_CardTitle_InstantMeasure);
+        await app.TakeMeasure(stick, frames: 1);
+        Assert.Contains("00h:00m:01s", await Texts(app));
     });
 
     [Fact]
@@ -137,9 +138,7 @@ public class MeasuresTests
         await app.Click(AppRes.MeasureDetailPage_DialogButton_Delete, DeleteDialogue.Instance);
         await app.Until(() => app.Screen is MeasurePage);
         Assert.Equal(new[] { "Toit" }, await Titles(app, list));
-        Assert.Equal(new[] { "Toit" }, await app.Ui(() => new VeldeLiaMeasure().Select().Select(m => m.Title)
-            .Concat(new OpenRadiationSerialMeasure().Select().Select(m => m.Title)).ToList()));
-        Assert.Empty(await app.Ui(() => Enumerable.Range(1, 2).SelectMany(serial => new OpenRadiationMeasure().SelectBySerialMeasureId(serial)).ToList()));
+        await OnlyToitIsStored(app);
     });
 
     [Fact]
@@ -187,10 +186,7 @@ public class MeasuresTests
         await app.Click(AppRes.MeasureSummaryPage_Button_Save);
         Assert.IsType<MeasuresPageDesktop>(app.Screen);
 
-        await app.StartOnDesktop(settings: true);
-        await app.Ui(() => TapCard(app, AppRes.MeasureSettingsPage_CardTitle_InstantMeasure));
-        await app.Click(AppRes.MeasureSettingsPage_Button_Save);
-        await app.Click(AppRes.MeasureSettingsPage_Button_Close);
+        await Choose(app, AppRes.MeasureSettingsPage_CardTitle_InstantMeasure);
         await app.StartOnDesktop();
         await Feed(app, stick, () => app.Screen is VeldeLiaMeasureSummaryPageDesktop);
         var texts = await Texts(app);
@@ -240,9 +236,7 @@ public class MeasuresTests
         await app.Click(AppRes.OpenRadiationMeasureDetailPage_Button_Delete);
         await app.Click(AppRes.MeasureDetailPage_DialogButton_Delete, DeleteDialogDesktop.Instance);
         Assert.Equal(new[] { "Toit" }, await Titles(app, await app.Ui(() => app.Find<MeasureListDesktop>())));
-        Assert.Equal(new[] { "Toit" }, await app.Ui(() => new VeldeLiaMeasure().Select().Select(m => m.Title)
-            .Concat(new OpenRadiationSerialMeasure().Select().Select(m => m.Title)).ToList()));
-        Assert.Empty(await app.Ui(() => Enumerable.Range(1, 2).SelectMany(serial => new OpenRadiationMeasure().SelectBySerialMeasureId(serial)).ToList()));
+        await OnlyToitIsStored(app);
     });
 
     [Fact]
@@ -347,6 +341,14 @@ public class MeasuresTests
         }
     });
 
+    /// <summary>Of the stored measures only "Toit" is left; the series' sub-measures are gone with them.</summary>
+    static async Task OnlyToitIsStored(TestApp app)
+    {
+        Assert.Equal(new[] { "Toit" }, await app.Ui(() => new VeldeLiaMeasure().Select().Select(m => m.Title)
+            .Concat(new OpenRadiationSerialMeasure().Select().Select(m => m.Title)).ToList()));
+        Assert.Empty(await app.Ui(() => Enumerable.Range(1, 2).SelectMany(serial => new OpenRadiationMeasure().SelectBySerialMeasureId(serial)).ToList()));
+    }
+
     static Task StoreMany(TestApp app, int count) => app.Ui(() =>
     {
         for (int i = 0; i < count; i++)
@@ -364,6 +366,15 @@ public class MeasuresTests
         await Feed(app, stick, () => MeasuresPageViewModelDesktop.Instance.IsVisibleNewMeasureArea);
         await app.Menu(AppRes.AppShell_Menu_Measures);
         return stick;
+    }
+
+    /// <summary>Opens the measure settings, picks the measure of this card, saves them and closes.</summary>
+    static async Task Choose(TestApp app, string card)
+    {
+        await (app.Application.MainPage is Shell ? app.Ui(() => app.Find<ImageButton>(root: app.Find<StartMeasureArea>()).SendClicked()) : app.StartOnDesktop(settings: true));
+        await app.Ui(() => TapCard(app, card));
+        await app.Click(AppRes.MeasureSettingsPage_Button_Save);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Close);
     }
 
     /// <summary>Taps the measure-settings card of this title.</summary>

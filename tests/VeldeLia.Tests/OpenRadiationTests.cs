@@ -36,7 +36,7 @@ public class OpenRadiationTests
         return Assert.IsType<OpenRadiationAccountParametersPage>(app.Screen);
     }
 
-    static Task LogIn(TestApp app, Page page, string password) => app.Ui(() =>
+    static Task LogIn(TestApp app, Element page, string password) => app.Ui(() =>
     {
         var entries = app.All<Entry>(page).ToList();
         entries[0].Text = "alice.martin";
@@ -200,11 +200,13 @@ public class OpenRadiationTests
     });
 
     [Fact]
-    public Task DesktopGroundSeriesByTimeAsksForThePosition() => TestApp.Run(TestApp.WinUI, async app =>
+    public Task DesktopAccountThenGroundSeriesByTimeAsksForThePosition() => TestApp.Run(TestApp.WinUI, async app =>
     {
         await using var servers = await app.StartServers();
         using var usb = await app.ConnectUsbStick();
         await app.EnableOpenRadiationMeasureOnDesktop();
+        await LogIn(app, app.Screen, "OpenRad-2024");
+        await app.Until(() => Account().IsConnected);
         await app.Menu("Mesures");
         await app.StartOnDesktop(settings: true);
         await app.Ui(() =>
@@ -274,7 +276,7 @@ public class OpenRadiationTests
         await app.Click(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<OpenRadiationDetailPageDesktop>(app.Screen));
         await app.Until(() => Toast.Shown.Any(toast => toast.Text == AppRes.OpenRadiationDetailPage_SnackbarInfo_MeasuresSent));
         Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single().IsSend));
-        Assert.All(servers.State.OpenRadiationMeasurements, sent => Assert.Equal(3000, (int)Body(sent)["hitsNumber"]));
+        Assert.All(servers.State.OpenRadiationMeasurements, sent => Assert.Equal((3000, "alice.martin"), ((int)Body(sent)["hitsNumber"], (string)Body(sent)["userId"])));
         Assert.DoesNotContain(Toast.Shown, toast => toast.Text.StartsWith(AppRes.OpenRadiationService_SnackbarError_ImpossibleToSend));
     });
 }

@@ -8,7 +8,7 @@ using Microsoft.Maui.Dispatching;
 
 namespace Microsoft.Maui.Controls
 {
-    public enum BindingMode { Default, TwoWay, OneWay, OneWayToSource, OneTime }
+    public enum BindingMode { Default, TwoWay, OneWay }
 
     public sealed class BindableProperty
     {
@@ -18,11 +18,9 @@ namespace Microsoft.Maui.Controls
 
         public string PropertyName { get; private set; }
         public Type ReturnType { get; private set; }
-        public Type DeclaringType { get; private set; }
         public object DefaultValue { get; private set; }
         public BindingMode DefaultBindingMode { get; private set; }
         internal BindingPropertyChangedDelegate PropertyChanged { get; private set; }
-        internal bool IsAttached { get; private set; }
 
         public static BindableProperty Create(string propertyName, Type returnType, Type declaringType, object defaultValue = null,
             BindingMode defaultBindingMode = BindingMode.OneWay, BindingPropertyChangedDelegate propertyChanged = null)
@@ -33,7 +31,6 @@ namespace Microsoft.Maui.Controls
             {
                 PropertyName = propertyName,
                 ReturnType = returnType,
-                DeclaringType = declaringType,
                 DefaultValue = defaultValue,
                 DefaultBindingMode = defaultBindingMode == BindingMode.Default ? BindingMode.OneWay : defaultBindingMode,
                 PropertyChanged = propertyChanged,
@@ -41,14 +38,8 @@ namespace Microsoft.Maui.Controls
         }
 
         public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null,
-            BindingMode defaultBindingMode = BindingMode.OneWay, BindingPropertyChangedDelegate propertyChanged = null)
-        {
-            var property = Create(propertyName, returnType, declaringType, defaultValue, defaultBindingMode, propertyChanged);
-            property.IsAttached = true;
-            return property;
-        }
-
-        public override string ToString() => $"{DeclaringType?.Name}.{PropertyName}";
+            BindingMode defaultBindingMode = BindingMode.OneWay, BindingPropertyChangedDelegate propertyChanged = null) =>
+            Create(propertyName, returnType, declaringType, defaultValue, defaultBindingMode, propertyChanged);
     }
 
     public abstract class BindableObject : INotifyPropertyChanged
@@ -62,8 +53,6 @@ namespace Microsoft.Maui.Controls
         bool _bindingContextSetExplicitly;
 
         public event PropertyChangedEventHandler PropertyChanged;
-        public event PropertyChangingEventHandler PropertyChanging;
-        public event EventHandler BindingContextChanged;
 
         /// <summary>The dispatcher of the main (UI) thread.</summary>
         public IDispatcher Dispatcher => MainDispatcher.Instance;
@@ -81,14 +70,11 @@ namespace Microsoft.Maui.Controls
         public object GetValue(BindableProperty property) =>
             _values.TryGetValue(property, out var value) ? value : property.DefaultValue;
 
-        /// <summary>Whether the property holds a value of its own (set, bound or inherited), as opposed to its default.</summary>
-        public bool IsSet(BindableProperty property) => _values.ContainsKey(property);
-
         /// <summary>Sets a value as code or XAML does: a OneWay binding on the property is dropped, a TwoWay one pushes the value back
         /// (before the change callbacks run, so that a handler of e.g. TextChanged already finds the new value in its view model).</summary>
         public void SetValue(BindableProperty property, object value)
         {
-            if (_bindings.TryGetValue(property, out var expression) && expression.Mode is BindingMode.OneWay or BindingMode.OneTime)
+            if (_bindings.TryGetValue(property, out var expression) && expression.Mode == BindingMode.OneWay)
             {
                 RemoveBinding(property);
                 expression = null;
@@ -96,34 +82,16 @@ namespace Microsoft.Maui.Controls
             SetValueCore(property, value, expression);
         }
 
-        public void ClearValue(BindableProperty property)
-        {
-            var old = GetValue(property);
-            _values.Remove(property);
-            Changed(property, old, property.DefaultValue);
-        }
-
-        internal bool SetValueCore(BindableProperty property, object value, BindingExpression fromTarget = null)
+        internal void SetValueCore(BindableProperty property, object value, BindingExpression fromTarget = null)
         {
             value = BindingExpression.ConvertTo(value, property.ReturnType);
             var old = GetValue(property);
-            bool had = _values.ContainsKey(property);
-            if (had && Equals(old, value))
-                return false;
-            OnPropertyChanging(property.PropertyName);
+            if (Equals(old, value))
+                return;
             _values[property] = value;
-            if (!Equals(old, value))
-            {
-                fromTarget?.UpdateSource();
-                Changed(property, old, value);
-            }
-            return true;
-        }
-
-        void Changed(BindableProperty property, object oldValue, object newValue)
-        {
+            fromTarget?.UpdateSource();
             OnPropertyChanged(property.PropertyName);
-            property.PropertyChanged?.Invoke(this, oldValue, newValue);
+            property.PropertyChanged?.Invoke(this, old, value);
         }
 
         public void SetBinding(BindableProperty targetProperty, BindingBase binding)
@@ -134,15 +102,11 @@ namespace Microsoft.Maui.Controls
             expression.Apply();
         }
 
-        public void RemoveBinding(BindableProperty property)
+        void RemoveBinding(BindableProperty property)
         {
             if (_bindings.Remove(property, out var expression))
                 expression.Remove();
         }
-
-        /// <summary>The binding set on a property, if any.</summary>
-        public BindingBase GetBinding(BindableProperty property) =>
-            _bindings.TryGetValue(property, out var expression) ? expression.Binding : null;
 
         /// <summary>Gives a child the BindingContext of its parent, unless the child has one of its own.</summary>
         public static void SetInheritedBindingContext(BindableObject bindable, object value)
@@ -161,13 +125,10 @@ namespace Microsoft.Maui.Controls
             OnBindingContextChanged();
         }
 
-        protected virtual void OnBindingContextChanged() => BindingContextChanged?.Invoke(this, EventArgs.Empty);
+        protected virtual void OnBindingContextChanged() { }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null) =>
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-
-        protected virtual void OnPropertyChanging([CallerMemberName] string propertyName = null) =>
-            PropertyChanging?.Invoke(this, new PropertyChangingEventArgs(propertyName));
     }
 
     public static class BindableObjectExtensions

@@ -80,8 +80,6 @@ namespace Microsoft.Maui.Controls
                 Listen(current, parts[i]);
                 resolved = TryReadMember(current, parts[i], out current, out _) && (current != null || i == parts.Length - 1);
             }
-            if (Mode == BindingMode.OneWayToSource)
-                return;
             _target.SetValueCore(Property, resolved ? ToTarget(current) : Property.DefaultValue);
         }
 
@@ -101,7 +99,7 @@ namespace Microsoft.Maui.Controls
 
         void Listen(object source, string member)
         {
-            if (source is not INotifyPropertyChanged notifier || Mode == BindingMode.OneTime)
+            if (source is not INotifyPropertyChanged notifier)
                 return;
             PropertyChangedEventHandler handler = (_, e) =>
             {
@@ -126,10 +124,10 @@ namespace Microsoft.Maui.Controls
             return value;
         }
 
-        /// <summary>Writes the target's value back to the last member of the path (TwoWay / OneWayToSource).</summary>
+        /// <summary>Writes the target's value back to the last member of the path (TwoWay).</summary>
         public void UpdateSource()
         {
-            if (Mode is not (BindingMode.TwoWay or BindingMode.OneWayToSource))
+            if (Mode != BindingMode.TwoWay)
                 return;
             var parts = Parts;
             if (parts.Length == 0)

@@ -12,12 +12,6 @@ using System.Linq;
 [assembly: Microsoft.Maui.Controls.XmlnsDefinition("http://schemas.microsoft.com/dotnet/2021/maui", "Microsoft.Maui.Graphics")]
 [assembly: Microsoft.Maui.Controls.XmlnsDefinition("http://schemas.microsoft.com/dotnet/2021/maui", "Microsoft.Maui")]
 
-namespace Microsoft.Maui
-{
-    /// <summary>What a layout holds.</summary>
-    public interface IView { }
-}
-
 namespace Microsoft.Maui.Platform
 {
     /// <summary>MAUI has this namespace; the app imports it (for nothing it uses), so it must exist.</summary>
@@ -37,7 +31,6 @@ namespace Microsoft.Maui.Controls
 
         public string XmlNamespace { get; }
         public string ClrNamespace { get; }
-        public string AssemblyName { get; set; }
     }
 
     /// <summary>Names the property that a XAML element's content goes into.</summary>
@@ -62,7 +55,6 @@ namespace Microsoft.Maui.Controls
                     return;
                 _parent = value;
                 SetInheritedBindingContext(this, value?.BindingContext);
-                OnParentSet();
             }
         }
 
@@ -95,8 +87,6 @@ namespace Microsoft.Maui.Controls
                     return found;
             return null;
         }
-
-        protected virtual void OnParentSet() { }
 
         protected override void OnBindingContextChanged()
         {
@@ -154,7 +144,7 @@ namespace Microsoft.Maui.Controls
                 return true;
             s_focused?.Unfocus();
             s_focused = this;
-            Focused?.Invoke(this, new FocusEventArgs(this, true));
+            Focused?.Invoke(this, new FocusEventArgs());
             return true;
         }
 
@@ -164,7 +154,7 @@ namespace Microsoft.Maui.Controls
             if (s_focused != this)
                 return;
             s_focused = null;
-            Unfocused?.Invoke(this, new FocusEventArgs(this, false));
+            Unfocused?.Invoke(this, new FocusEventArgs());
         }
 
         public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
@@ -183,7 +173,7 @@ namespace Microsoft.Maui.Controls
         internal bool HasResources => _resources != null;
     }
 
-    public class View : VisualElement, IView
+    public class View : VisualElement
     {
         public static readonly BindableProperty MarginProperty = BindableProperty.Create(nameof(Margin), typeof(Thickness), typeof(View));
         public static readonly BindableProperty HorizontalOptionsProperty = BindableProperty.Create(nameof(HorizontalOptions), typeof(LayoutOptions), typeof(View), LayoutOptions.Fill);
@@ -201,7 +191,7 @@ namespace Microsoft.Maui.Controls
     {
         protected Layout()
         {
-            var children = new ObservableCollection<IView>();
+            var children = new ObservableCollection<View>();
             children.CollectionChanged += (_, e) =>
             {
                 if (e.Action == NotifyCollectionChangedAction.Reset)
@@ -218,7 +208,7 @@ namespace Microsoft.Maui.Controls
             Children = children;
         }
 
-        public IList<IView> Children { get; }
+        public IList<View> Children { get; }
     }
 
     [ContentProperty(nameof(Content))]
@@ -244,18 +234,11 @@ namespace Microsoft.Maui.Controls
 
         public ICollection<ResourceDictionary> MergedDictionaries { get; } = new List<ResourceDictionary>();
 
-        /// <summary>The XAML this dictionary was loaded from (Source="..."), as its resource path.</summary>
-        public Uri Source { get; set; }
-
         public object this[string key]
         {
             get => TryGetValue(key, out var value) ? value : throw new KeyNotFoundException($"The resource '{key}' is not present in the dictionary.");
             set => _values[key] = value;
         }
-
-        public IEnumerable<string> Keys => _values.Keys;
-
-        public int Count => _values.Count;
 
         public void Add(string key, object value) => _values.Add(key, value);
 

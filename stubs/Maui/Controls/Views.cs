@@ -55,14 +55,6 @@ namespace Microsoft.Maui.Controls
 
     public class FocusEventArgs : EventArgs
     {
-        public FocusEventArgs(VisualElement visualElement, bool isFocused)
-        {
-            VisualElement = visualElement;
-            IsFocused = isFocused;
-        }
-
-        public VisualElement VisualElement { get; }
-        public bool IsFocused { get; }
     }
 
     public class TappedEventArgs : EventArgs

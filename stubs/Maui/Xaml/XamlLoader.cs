@@ -317,7 +317,7 @@ namespace Microsoft.Maui.Controls.Xaml
                     SetAttached(owner, name[(dot + 1)..], target, value, attribute);
                 return;
             }
-            if (target is ResourceDictionary dictionary && name == nameof(ResourceDictionary.Source))
+            if (target is ResourceDictionary dictionary && name == "Source")
             {
                 LoadSource(dictionary, attribute.Value, parents, attribute);
                 return;
@@ -421,7 +421,6 @@ namespace Microsoft.Maui.Controls.Xaml
                 if (loader.Read(id) is not { } document)
                     continue;
                 loader.Fill(dictionary, document.Root, parents, new Dictionary<string, object>(), false);
-                dictionary.Source = new Uri(id, UriKind.Relative);
                 return;
             }
             throw Error(position, $"ResourceDictionary Source '{source}': no embedded resource {string.Join(" or ", candidates.Distinct())}.");

@@ -14,26 +14,16 @@ namespace Microsoft.Maui.Dispatching
 {
     public interface IDispatcher
     {
-        bool IsDispatchRequired { get; }
-        bool Dispatch(Action action);
         IDispatcherTimer CreateTimer();
     }
 
     public interface IDispatcherTimer
     {
         TimeSpan Interval { get; set; }
-        bool IsRepeating { get; set; }
         bool IsRunning { get; }
         event EventHandler Tick;
         void Start();
         void Stop();
-    }
-
-    public static class DispatcherExtensions
-    {
-        public static Task DispatchAsync(this IDispatcher dispatcher, Action action) => MainThread.InvokeOnMainThreadAsync(action);
-        public static Task<T> DispatchAsync<T>(this IDispatcher dispatcher, Func<T> func) => MainThread.InvokeOnMainThreadAsync(func);
-        public static Task DispatchAsync(this IDispatcher dispatcher, Func<Task> func) => MainThread.InvokeOnMainThreadAsync(func);
     }
 
     /// <summary>The dispatcher of the one main thread (every BindableObject and the Application share it).</summary>
@@ -41,19 +31,11 @@ namespace Microsoft.Maui.Dispatching
     {
         public static readonly MainDispatcher Instance = new();
 
-        public bool IsDispatchRequired => !MainThread.IsMainThread;
-
-        public bool Dispatch(Action action)
-        {
-            MainLoop.Instance.Post(_ => action(), null);
-            return true;
-        }
-
         public IDispatcherTimer CreateTimer() => new DispatcherTimer();
     }
 
-    /// <summary>A real timer (System.Threading.Timer) whose Tick is raised on the main thread; ticks that the main thread has not
-    /// yet run are not queued twice.</summary>
+    /// <summary>A real repeating timer (System.Threading.Timer) whose Tick is raised on the main thread; ticks that the main thread
+    /// has not yet run are not queued twice.</summary>
     sealed class DispatcherTimer : IDispatcherTimer
     {
         readonly object _lock = new();
@@ -76,7 +58,6 @@ namespace Microsoft.Maui.Dispatching
             }
         }
 
-        public bool IsRepeating { get; set; } = true;
         public bool IsRunning { get; private set; }
         public event EventHandler Tick;
 
@@ -107,7 +88,7 @@ namespace Microsoft.Maui.Dispatching
             _timer?.Dispose();
             int generation = ++_generation;
             var period = _interval > TimeSpan.FromMilliseconds(1) ? _interval : TimeSpan.FromMilliseconds(1);
-            _timer = new Timer(_ => Elapsed(generation), null, period, IsRepeating ? period : Timeout.InfiniteTimeSpan);
+            _timer = new Timer(_ => Elapsed(generation), null, period, period);
         }
 
         void Elapsed(int generation)
@@ -118,12 +99,8 @@ namespace Microsoft.Maui.Dispatching
             {
                 Volatile.Write(ref _tickQueued, 0);
                 lock (_lock)
-                {
                     if (!IsRunning || generation != _generation)
                         return;
-                    if (!IsRepeating)
-                        Stop();
-                }
                 Tick?.Invoke(this, EventArgs.Empty);
             }, null);
         }
@@ -237,7 +214,6 @@ namespace Microsoft.Maui.ApplicationModel
 
         public static Task InvokeOnMainThreadAsync(Func<Task> funcTask) => InvokeOnMainThreadAsync<Task>(funcTask).Unwrap();
 
-        public static Task<T> InvokeOnMainThreadAsync<T>(Func<Task<T>> funcTask) => InvokeOnMainThreadAsync<Task<T>>(funcTask).Unwrap();
 
         /// <summary>Completes once the main thread has run everything queued before the call, and what that queued in turn
         /// (continuations, posted actions), until its queue is empty. It does not wait for timers or for work on other threads.</summary>

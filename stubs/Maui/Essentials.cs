@@ -15,7 +15,7 @@ using Microsoft.Maui.Devices;
 
 namespace Microsoft.Maui.ApplicationModel
 {
-    public enum AppTheme { Unspecified, Light, Dark }
+    public enum AppTheme { Unspecified, Light }
 
     public interface IAppInfo
     {
@@ -51,7 +51,7 @@ namespace Microsoft.Maui.ApplicationModel
         public static string CurrentBuild => AppInfo.Current.BuildString;
     }
 
-    public enum BrowserLaunchMode { SystemPreferred, External }
+    public enum BrowserLaunchMode { SystemPreferred }
 
     public interface IBrowser
     {
@@ -80,32 +80,25 @@ namespace Microsoft.Maui.ApplicationModel
         public static Task<bool> OpenAsync(Uri uri, BrowserLaunchMode launchMode) => Default.OpenAsync(uri, launchMode);
     }
 
-    public enum PermissionStatus { Unknown, Denied, Disabled, Granted, Restricted, Limited }
+    public enum PermissionStatus { Granted }
 
     public class PermissionException : UnauthorizedAccessException
     {
-        public PermissionException(string message) : base(message) { }
     }
 
     /// <summary>Every permission is granted.</summary>
     public static class Permissions
     {
-        public static Task<PermissionStatus> CheckStatusAsync<TPermission>() where TPermission : BasePermission, new() =>
+        public static Task<PermissionStatus> CheckStatusAsync<TPermission>() where TPermission : BasePlatformPermission, new() =>
             new TPermission().CheckStatusAsync();
 
-        public static Task<PermissionStatus> RequestAsync<TPermission>() where TPermission : BasePermission, new() =>
+        public static Task<PermissionStatus> RequestAsync<TPermission>() where TPermission : BasePlatformPermission, new() =>
             new TPermission().RequestAsync();
 
-        public abstract class BasePermission
+        public class BasePlatformPermission
         {
-            public abstract Task<PermissionStatus> CheckStatusAsync();
-            public abstract Task<PermissionStatus> RequestAsync();
-        }
-
-        public class BasePlatformPermission : BasePermission
-        {
-            public override Task<PermissionStatus> CheckStatusAsync() => Task.FromResult(PermissionStatus.Granted);
-            public override Task<PermissionStatus> RequestAsync() => Task.FromResult(PermissionStatus.Granted);
+            public Task<PermissionStatus> CheckStatusAsync() => Task.FromResult(PermissionStatus.Granted);
+            public Task<PermissionStatus> RequestAsync() => Task.FromResult(PermissionStatus.Granted);
         }
 
         public class LocationAlways : BasePlatformPermission { }
@@ -241,15 +234,13 @@ namespace Microsoft.Maui.Devices
 
     public readonly struct DisplayInfo
     {
-        public DisplayInfo(double width, double height, double density)
+        internal DisplayInfo(double height, double density)
         {
-            Width = width;
             Height = height;
             Density = density;
         }
 
         /// <summary>Pixels.</summary>
-        public double Width { get; }
         public double Height { get; }
         public double Density { get; }
     }
@@ -258,32 +249,24 @@ namespace Microsoft.Maui.Devices
     public static class DeviceDisplay
     {
         public static DisplayInfo MainDisplayInfo =>
-            DeviceInfo.Idiom == DeviceIdiom.Phone ? new DisplayInfo(1080, 2400, 2.75)
-            : DeviceInfo.Idiom == DeviceIdiom.Tablet ? new DisplayInfo(1600, 2560, 2)
-            : new DisplayInfo(1920, 1080, 1);
+            DeviceInfo.Idiom == DeviceIdiom.Phone ? new DisplayInfo(2400, 2.75)
+            : DeviceInfo.Idiom == DeviceIdiom.Tablet ? new DisplayInfo(2560, 2)
+            : new DisplayInfo(1080, 1);
     }
 }
 
 namespace Microsoft.Maui.Devices.Sensors
 {
-    public enum GeolocationAccuracy { Default, Lowest, Low, Medium, High, Best }
+    public enum GeolocationAccuracy { Lowest, Best }
 
+    /// <summary>The accuracy and timeout are the device's to apply.</summary>
     public class GeolocationRequest
     {
-        public GeolocationRequest(GeolocationAccuracy accuracy, TimeSpan timeout)
-        {
-            DesiredAccuracy = accuracy;
-            Timeout = timeout;
-        }
-
-        public GeolocationAccuracy DesiredAccuracy { get; set; }
-        public TimeSpan Timeout { get; set; }
+        public GeolocationRequest(GeolocationAccuracy accuracy, TimeSpan timeout) { }
     }
 
     public class Location
     {
-        public Location() { }
-
         public Location(double latitude, double longitude, double? altitude = null)
         {
             Latitude = latitude;
@@ -291,9 +274,9 @@ namespace Microsoft.Maui.Devices.Sensors
             Altitude = altitude;
         }
 
-        public double Latitude { get; set; }
-        public double Longitude { get; set; }
-        public double? Altitude { get; set; }
+        public double Latitude { get; }
+        public double Longitude { get; }
+        public double? Altitude { get; }
     }
 
     public interface IGeolocation
@@ -301,19 +284,14 @@ namespace Microsoft.Maui.Devices.Sensors
         Task<Location> GetLocationAsync(GeolocationRequest request, CancellationToken cancelToken = default);
     }
 
-    /// <summary>The position comes from the device: each request is recorded in Requests and answered with LocationResult.</summary>
+    /// <summary>The position comes from the device: each request is answered with LocationResult.</summary>
     public static class Geolocation
     {
         sealed class Handoff : IGeolocation
         {
-            public Task<Location> GetLocationAsync(GeolocationRequest request, CancellationToken cancelToken = default)
-            {
-                Requests.Enqueue(request);
-                return Task.FromResult(LocationResult);
-            }
+            public Task<Location> GetLocationAsync(GeolocationRequest request, CancellationToken cancelToken = default) =>
+                Task.FromResult(LocationResult);
         }
-
-        public static ConcurrentQueue<GeolocationRequest> Requests { get; } = new();
 
         /// <summary>Where the device is; null (no position) unless set.</summary>
         public static Location LocationResult { get; set; }
@@ -333,28 +311,16 @@ namespace Microsoft.Maui.Media
         Task<FileResult> CapturePhotoAsync();
     }
 
-    /// <summary>Photos come from the device: each request ("PickPhoto" / "CapturePhoto") is recorded in Requests and answered with
-    /// PickPhotoResult / CapturePhotoResult (null: the user cancelled) when set.</summary>
+    /// <summary>Photos come from the device: a pick or a capture is answered with PickPhotoResult / CapturePhotoResult
+    /// (null: the user cancelled).</summary>
     public static class MediaPicker
     {
         sealed class Handoff : IMediaPicker
         {
             public bool IsCaptureSupported => CaptureSupported;
-
-            public Task<FileResult> PickPhotoAsync()
-            {
-                Requests.Enqueue("PickPhoto");
-                return Task.FromResult(PickPhotoResult);
-            }
-
-            public Task<FileResult> CapturePhotoAsync()
-            {
-                Requests.Enqueue("CapturePhoto");
-                return Task.FromResult(CapturePhotoResult);
-            }
+            public Task<FileResult> PickPhotoAsync() => Task.FromResult(PickPhotoResult);
+            public Task<FileResult> CapturePhotoAsync() => Task.FromResult(CapturePhotoResult);
         }
-
-        public static ConcurrentQueue<string> Requests { get; } = new();
 
         /// <summary>Whether the device has a camera; false unless set.</summary>
         public static bool CaptureSupported { get; set; }

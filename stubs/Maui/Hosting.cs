@@ -2,7 +2,6 @@
 // not served here. UseMauiApp<TApp>() registers the app type; Build() gives a MauiApp whose CreateApplication() makes that
 // Application (call it on the main thread); the host then calls Application.ActivateWindow(), as the platform would.
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using Microsoft.Maui.Controls;
@@ -18,14 +17,8 @@ namespace Microsoft.Maui.Hosting
     {
         internal Type ApplicationType { get; set; }
 
-        /// <summary>The fonts the app registered (file, alias); nothing draws text, so they are only kept.</summary>
-        internal List<(string File, string Alias)> Fonts { get; } = new();
-
-        IFontCollection IFontCollection.AddFont(string filename, string alias)
-        {
-            Fonts.Add((filename, alias));
-            return this;
-        }
+        /// <summary>Nothing draws text, so a font the app registers is not kept.</summary>
+        IFontCollection IFontCollection.AddFont(string filename, string alias) => this;
 
         public MauiApp Build() =>
             new(ApplicationType ?? throw new InvalidOperationException("UseMauiApp<TApp>() was not called."));

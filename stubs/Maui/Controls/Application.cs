@@ -41,8 +41,6 @@ namespace Microsoft.Maui.Controls
 
         public AppTheme UserAppTheme { get; set; }
 
-        public IReadOnlyList<Window> Windows => _windows;
-
         /// <summary>Closes the app's windows.</summary>
         public void Quit()
         {
@@ -85,34 +83,33 @@ namespace Microsoft.Maui.Controls
                     return;
                 if (_page is Shell oldShell)
                     oldShell.IsShown = false;
-                var previous = _page;
-                RemoveLogicalChild(previous);
+                RemoveLogicalChild(_page);
                 _page = value;
                 AddLogicalChild(value);
                 if (_activated)
-                    Show(previous);
+                    Show();
             }
         }
 
         internal void Activate()
         {
             _activated = true;
-            Show(null);
+            Show();
         }
 
-        void Show(Page previous)
+        void Show()
         {
             var page = _page;
             if (page == null)
                 return;
             if (page is Shell)
             {
-                page.SendShown(previous);
+                page.SendShown();
                 return;
             }
             var stack = (PageStack)page.Navigation;
             stack.IsShown = () => _activated && _page == page;
-            stack.Top.SendShown(previous);
+            stack.Top.SendShown();
         }
     }
 }

@@ -90,7 +90,7 @@ namespace Microsoft.Maui.Controls
             Detach();
         }
 
-        public void Detach()
+        void Detach()
         {
             foreach (var (source, handler) in _listeners)
                 source.PropertyChanged -= handler;

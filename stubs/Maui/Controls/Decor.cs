@@ -7,15 +7,11 @@ using Microsoft.Maui.Devices;
 
 namespace Microsoft.Maui.Controls.Shapes
 {
-    public abstract class Shape : View { }
+    public class Line : View { }
 
-    public class Line : Shape { }
+    public class RoundRectangle { }
 
-    public class RoundRectangle : Shape { }
-
-    public abstract class Geometry : BindableObject { }
-
-    public class RoundRectangleGeometry : Geometry { }
+    public class RoundRectangleGeometry { }
 }
 
 namespace Microsoft.Maui.Controls
@@ -30,10 +26,9 @@ namespace Microsoft.Maui.Controls
 
     public class Shadow : Element { }
 
+    /// <summary>Owner of the attached VisualStateGroups, which the XAML sets and nothing reads (visual states have no effect).</summary>
     public static class VisualStateManager
     {
-        public static readonly BindableProperty VisualStateGroupsProperty =
-            BindableProperty.CreateAttached("VisualStateGroups", typeof(VisualStateGroupList), typeof(VisualStateManager));
     }
 
     public class VisualStateGroupList : List<VisualStateGroup> { }
@@ -65,34 +60,30 @@ namespace Microsoft.Maui.Controls
         public object Value { get; set; }
     }
 
+    /// <summary>The On entry of the current platform gives the value; with none, the property is left as it is.</summary>
     [ContentProperty(nameof(Platforms))]
     public class OnPlatform<T> : IChosenValue
     {
-        T _default;
-        bool _hasDefault;
-
-        public T Default { get => _default; set { _default = value; _hasDefault = true; } }
         public IList<On> Platforms { get; } = new List<On>();
 
         bool IChosenValue.TryChoose(out object value)
         {
             string platform = DeviceInfo.Platform.ToString();
             var on = Platforms.FirstOrDefault(p => p.Platform?.Split(',').Any(name => name.Trim() == platform) == true);
-            value = on != null ? on.Value : _default;
-            return on != null || _hasDefault;
+            value = on?.Value;
+            return on != null;
         }
     }
 
+    /// <summary>The value given for the current idiom, else Default; with neither, the property is left as it is (XAML) or gets
+    /// the type's default (C#).</summary>
     public class OnIdiom<T> : IChosenValue
     {
         readonly Dictionary<string, T> _values = new();
 
-        public T Phone { get => Get(nameof(Phone)); set => _values[nameof(Phone)] = value; }
-        public T Tablet { get => Get(nameof(Tablet)); set => _values[nameof(Tablet)] = value; }
-        public T Desktop { get => Get(nameof(Desktop)); set => _values[nameof(Desktop)] = value; }
-        public T Default { get => Get(nameof(Default)); set => _values[nameof(Default)] = value; }
-
-        T Get(string idiom) => _values.TryGetValue(idiom, out var value) ? value : default;
+        public T Phone { set => _values[nameof(Phone)] = value; }
+        public T Tablet { set => _values[nameof(Tablet)] = value; }
+        public T Default { set => _values[nameof(Default)] = value; }
 
         bool Choose(out T value) =>
             _values.TryGetValue(DeviceInfo.Idiom.ToString(), out value) || _values.TryGetValue(nameof(Default), out value);

@@ -1,7 +1,6 @@
 // Stand-in for the element tree of Microsoft.Maui.Controls (Element, VisualElement, View, Layout, ContentView,
 // ResourceDictionary) - MAUI is not served here. Nothing is drawn: the tree holds parents, children, names, resources and values.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -183,7 +182,7 @@ namespace Microsoft.Maui.Controls
         public LayoutOptions HorizontalOptions { get => (LayoutOptions)GetValue(HorizontalOptionsProperty); set => SetValue(HorizontalOptionsProperty, value); }
         public LayoutOptions VerticalOptions { get => (LayoutOptions)GetValue(VerticalOptionsProperty); set => SetValue(VerticalOptionsProperty, value); }
 
-        public IList<IGestureRecognizer> GestureRecognizers { get; } = new List<IGestureRecognizer>();
+        public IList<TapGestureRecognizer> GestureRecognizers { get; } = new List<TapGestureRecognizer>();
     }
 
     [ContentProperty(nameof(Children))]
@@ -228,7 +227,7 @@ namespace Microsoft.Maui.Controls
     }
 
     /// <summary>Keyed resources with merged dictionaries; a key is looked up in the dictionary, then in its merged ones (last first).</summary>
-    public class ResourceDictionary : IEnumerable<KeyValuePair<string, object>>
+    public class ResourceDictionary
     {
         readonly Dictionary<string, object> _values = new();
 
@@ -253,8 +252,5 @@ namespace Microsoft.Maui.Controls
                     return true;
             return false;
         }
-
-        public IEnumerator<KeyValuePair<string, object>> GetEnumerator() => _values.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for the MAUI layouts and containers (StackLayout, VerticalStackLayout, HorizontalStackLayout, FlexLayout, Grid,
 // ScrollView, Border, Frame) and Microsoft.Maui.Layouts' flex values - MAUI is not served here. They hold their children and
 // values; nothing is measured or drawn.
-using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Threading.Tasks;
 using Microsoft.Maui.Graphics;
@@ -9,44 +8,16 @@ using Microsoft.Maui.Layouts;
 
 namespace Microsoft.Maui
 {
-    public enum ScrollBarVisibility { Default, Always, Never }
-
-    public enum GridUnitType { Absolute, Star, Auto }
-
-    public readonly struct GridLength
-    {
-        public GridLength(double value, GridUnitType type = GridUnitType.Absolute)
-        {
-            Value = value;
-            GridUnitType = type;
-        }
-
-        public static readonly GridLength Auto = new(1, GridUnitType.Auto);
-        public static readonly GridLength Star = new(1, GridUnitType.Star);
-
-        public double Value { get; }
-        public GridUnitType GridUnitType { get; }
-
-        /// <summary>"Auto", "*", "2*" or a number.</summary>
-        public static GridLength Parse(string text)
-        {
-            text = text.Trim();
-            if (text.Equals("Auto", System.StringComparison.OrdinalIgnoreCase))
-                return Auto;
-            if (text.EndsWith('*'))
-                return new GridLength(text.Length == 1 ? 1 : double.Parse(text[..^1], CultureInfo.InvariantCulture), GridUnitType.Star);
-            return new GridLength(double.Parse(text, CultureInfo.InvariantCulture));
-        }
-    }
+    public enum ScrollBarVisibility { Default }
 }
 
 namespace Microsoft.Maui.Layouts
 {
-    public enum FlexDirection { Column, ColumnReverse, Row, RowReverse }
+    public enum FlexDirection { Column, Row }
     public enum FlexJustify { Start, Center, End, SpaceBetween, SpaceAround, SpaceEvenly }
-    public enum FlexWrap { NoWrap, Wrap, Reverse }
-    public enum FlexAlignItems { Stretch, Center, Start, End }
-    public enum FlexAlignSelf { Auto, Stretch, Center, Start, End }
+    public enum FlexWrap { NoWrap, Wrap }
+    public enum FlexAlignItems { Center, Start, End }
+    public enum FlexAlignSelf { Center, Start, End }
 
     public readonly struct FlexBasis
     {
@@ -87,7 +58,7 @@ namespace Microsoft.Maui.Layouts
 
 namespace Microsoft.Maui.Controls
 {
-    public enum ScrollToPosition { MakeVisible, Start, Center, End }
+    public enum ScrollToPosition { Start }
 
     public class StackLayout : Layout
     {
@@ -119,16 +90,11 @@ namespace Microsoft.Maui.Controls
         public static void SetAlignSelf(BindableObject bindable, FlexAlignSelf value) => bindable.SetValue(AlignSelfProperty, value);
     }
 
-    public sealed class RowDefinition
-    {
-        public GridLength Height { get; set; } = GridLength.Star;
-    }
-
-    public sealed class RowDefinitionCollection : Collection<RowDefinition> { }
+    /// <summary>A row of a Grid, as the XAML declares it (nothing is laid out, so the Grid keeps no rows).</summary>
+    public sealed class RowDefinition { }
 
     public class Grid : Layout
     {
-        public RowDefinitionCollection RowDefinitions { get; set; } = new();
     }
 
     [ContentProperty(nameof(Content))]

@@ -12,9 +12,7 @@ namespace Microsoft.Maui.Controls
 
     public sealed class NavigatedToEventArgs : EventArgs
     {
-        internal NavigatedToEventArgs(Page previousPage) => PreviousPage = previousPage;
-
-        public Page PreviousPage { get; }
+        internal NavigatedToEventArgs() { }
     }
 
     public class Page : VisualElement
@@ -41,8 +39,6 @@ namespace Microsoft.Maui.Controls
             return Task.FromResult(answer);
         }
 
-        public Task DisplayAlert(string title, string message, string cancel) => DisplayAlert(title, message, null, cancel);
-
         /// <summary>The system back button, as a user presses it: the page may handle it, else it is popped from its stack.</summary>
         public bool SendBackButtonPressed() => OnBackButtonPressed();
 
@@ -60,10 +56,10 @@ namespace Microsoft.Maui.Controls
         protected virtual void OnNavigatedTo(NavigatedToEventArgs args) { }
 
         /// <summary>The page becomes the one the user sees.</summary>
-        internal virtual void SendShown(Page previousPage)
+        internal virtual void SendShown()
         {
             OnAppearing();
-            OnNavigatedTo(new NavigatedToEventArgs(previousPage));
+            OnNavigatedTo(new NavigatedToEventArgs());
         }
     }
 

@@ -46,13 +46,12 @@ namespace Microsoft.Maui.Controls
         {
             if (page == null || _pages.Contains(page))
                 throw new InvalidOperationException("The page is null or already in the navigation stack.");
-            var previous = Top;
             _pages.Add(page);
             page.OwnStack = this;
             if (page.Parent == null && _pages[0].Parent != null)
                 page.Parent = _pages[0].Parent;
             if (IsShown())
-                page.SendShown(previous);
+                page.SendShown();
             return Task.CompletedTask;
         }
 
@@ -66,7 +65,7 @@ namespace Microsoft.Maui.Controls
             if (popped.Parent == _pages[0].Parent)
                 popped.Parent = null;
             if (IsShown())
-                Top.SendShown(popped);
+                Top.SendShown();
             return Task.FromResult(popped);
         }
     }
@@ -108,42 +107,27 @@ namespace Microsoft.Maui.Controls
     public class BaseShellItem : Element
     {
         public static readonly BindableProperty TitleProperty = BindableProperty.Create(nameof(Title), typeof(string), typeof(BaseShellItem));
-        public static readonly BindableProperty IconProperty = BindableProperty.Create(nameof(Icon), typeof(ImageSource), typeof(BaseShellItem));
-        public static readonly BindableProperty RouteProperty = BindableProperty.Create(nameof(Route), typeof(string), typeof(BaseShellItem));
         public static readonly BindableProperty IsVisibleProperty = BindableProperty.Create(nameof(IsVisible), typeof(bool), typeof(BaseShellItem), true);
 
         public string Title { get => (string)GetValue(TitleProperty); set => SetValue(TitleProperty, value); }
-        public ImageSource Icon { get => (ImageSource)GetValue(IconProperty); set => SetValue(IconProperty, value); }
-        public string Route { get => (string)GetValue(RouteProperty); set => SetValue(RouteProperty, value); }
         public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
-
-        /// <summary>A wrapper item shows what it wraps: same title, icon, route and visibility.</summary>
-        internal void Mirror(BaseShellItem wrapped)
-        {
-            foreach (var property in new[] { TitleProperty, IconProperty, RouteProperty, IsVisibleProperty })
-                SetBinding(property, new Binding(property.PropertyName, source: wrapped));
-        }
     }
 
-    [ContentProperty(nameof(Content))]
     public class ShellContent : BaseShellItem
     {
-        public static readonly BindableProperty ContentTemplateProperty = BindableProperty.Create(nameof(ContentTemplate), typeof(DataTemplate), typeof(ShellContent));
-        public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(object), typeof(ShellContent));
+        Page _page;
 
-        public DataTemplate ContentTemplate { get => (DataTemplate)GetValue(ContentTemplateProperty); set => SetValue(ContentTemplateProperty, value); }
-        public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
+        public DataTemplate ContentTemplate { get; set; }
 
         /// <summary>The page of this content, made from the template the first time it is needed.</summary>
         internal Page GetOrCreatePage()
         {
-            if (Content is not Page page)
+            if (_page == null)
             {
-                page = (Page)ContentTemplate?.CreateContent() ?? throw new InvalidOperationException($"ShellContent '{Title}' has no page.");
-                Content = page;
+                _page = (Page)ContentTemplate?.CreateContent() ?? throw new InvalidOperationException($"ShellContent '{Title}' has no page.");
+                AddLogicalChild(_page);
             }
-            AddLogicalChild(page);
-            return page;
+            return _page;
         }
     }
 
@@ -164,12 +148,11 @@ namespace Microsoft.Maui.Controls
             {
                 if (value == CurrentItem)
                     return;
-                var previous = _stack?.Top;
                 _currentItem = value;
                 if (_stack != null)
                     _stack.SetRoot(value.GetOrCreatePage());
                 if (IsShown())
-                    Stack.Top.SendShown(previous);
+                    Stack.Top.SendShown();
             }
         }
 
@@ -178,17 +161,15 @@ namespace Microsoft.Maui.Controls
 
         bool IsShown() => Parent is ShellItem item && item.CurrentItem == this && item.IsShown();
 
+        /// <summary>A content standing alone in a TabBar is a tab of its own, showing the content's title and visibility.</summary>
         public static implicit operator ShellSection(ShellContent content)
         {
             var section = new ShellSection();
-            section.Mirror(content);
+            foreach (var property in new[] { TitleProperty, IsVisibleProperty })
+                section.SetBinding(property, new Binding(property.PropertyName, source: content));
             section.Items.Add(content);
             return section;
         }
-    }
-
-    public class Tab : ShellSection
-    {
     }
 
     [ContentProperty(nameof(Items))]
@@ -208,24 +189,13 @@ namespace Microsoft.Maui.Controls
             {
                 if (value == CurrentItem)
                     return;
-                var previous = IsShown() ? CurrentItem?.Stack.Top : null;
                 _currentItem = value;
                 if (IsShown())
-                    value.Stack.Top?.SendShown(previous);
+                    value.Stack.Top?.SendShown();
             }
         }
 
         internal bool IsShown() => Parent is Shell shell && shell.CurrentItem == this && shell.IsShown;
-
-        public static implicit operator ShellItem(ShellSection section)
-        {
-            var item = new ShellItem();
-            item.Mirror(section);
-            item.Items.Add(section);
-            return item;
-        }
-
-        public static implicit operator ShellItem(ShellContent content) => (ShellSection)content;
     }
 
     public class TabBar : ShellItem
@@ -263,10 +233,9 @@ namespace Microsoft.Maui.Controls
             {
                 if (value == CurrentItem)
                     return;
-                var previous = IsShown ? CurrentPage : null;
                 _currentItem = value;
                 if (IsShown)
-                    CurrentPage?.SendShown(previous);
+                    CurrentPage?.SendShown();
             }
         }
 
@@ -285,10 +254,10 @@ namespace Microsoft.Maui.Controls
 
         protected override bool OnBackButtonPressed() => CurrentPage?.SendBackButtonPressed() ?? false;
 
-        internal override void SendShown(Page previousPage)
+        internal override void SendShown()
         {
             IsShown = true;
-            CurrentPage?.SendShown(previousPage);
+            CurrentPage?.SendShown();
         }
     }
 }

@@ -10,9 +10,9 @@ using Microsoft.Maui.Graphics;
 
 namespace Microsoft.Maui
 {
-    public enum TextAlignment { Start, Center, End, Justify }
+    public enum TextAlignment { Start, Center, End }
 
-    public enum LineBreakMode { NoWrap, WordWrap, CharacterWrap, HeadTruncation, TailTruncation, MiddleTruncation }
+    public enum LineBreakMode { WordWrap, CharacterWrap }
 
     /// <summary>A font as the app asks for it (only the size is used).</summary>
     public readonly struct Font
@@ -27,29 +27,19 @@ namespace Microsoft.Maui
 
 namespace Microsoft.Maui.Controls
 {
-    public enum EditorAutoSizeOption { Disabled, TextChanges }
+    public enum EditorAutoSizeOption { TextChanges }
 
     public class CheckedChangedEventArgs : EventArgs
     {
-        public CheckedChangedEventArgs(bool value) => Value = value;
-        public bool Value { get; }
     }
 
     public class ToggledEventArgs : EventArgs
     {
-        public ToggledEventArgs(bool value) => Value = value;
-        public bool Value { get; }
     }
 
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(string oldTextValue, string newTextValue)
-        {
-            OldTextValue = oldTextValue;
-            NewTextValue = newTextValue;
-        }
-
-        public string OldTextValue { get; }
+        public TextChangedEventArgs(string newTextValue) => NewTextValue = newTextValue;
         public string NewTextValue { get; }
     }
 
@@ -59,22 +49,14 @@ namespace Microsoft.Maui.Controls
 
     public class TappedEventArgs : EventArgs
     {
-        public TappedEventArgs(object parameter) => Parameter = parameter;
-        public object Parameter { get; }
     }
 
-    public interface IGestureRecognizer { }
-
-    public class GestureRecognizer : Element, IGestureRecognizer
-    {
-    }
-
-    public class TapGestureRecognizer : GestureRecognizer
+    public class TapGestureRecognizer : Element
     {
         public event EventHandler<TappedEventArgs> Tapped;
 
         /// <summary>A user's tap on the view this recognizer is attached to.</summary>
-        public void SendTapped(View sender) => Tapped?.Invoke(sender, new TappedEventArgs(null));
+        public void SendTapped(View sender) => Tapped?.Invoke(sender, new TappedEventArgs());
     }
 
     [ContentProperty(nameof(Spans))]
@@ -173,7 +155,7 @@ namespace Microsoft.Maui.Controls
     public class InputView : View
     {
         public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(InputView), null, BindingMode.TwoWay,
-            (bindable, oldValue, newValue) => ((InputView)bindable).TextChanged?.Invoke(bindable, new TextChangedEventArgs((string)oldValue, (string)newValue)));
+            (bindable, oldValue, newValue) => ((InputView)bindable).TextChanged?.Invoke(bindable, new TextChangedEventArgs((string)newValue)));
         public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(InputView));
         public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(InputView));
         public static readonly BindableProperty MaxLengthProperty = BindableProperty.Create(nameof(MaxLength), typeof(int), typeof(InputView), int.MaxValue);
@@ -201,7 +183,7 @@ namespace Microsoft.Maui.Controls
     public class CheckBox : View
     {
         public static readonly BindableProperty IsCheckedProperty = BindableProperty.Create(nameof(IsChecked), typeof(bool), typeof(CheckBox), false, BindingMode.TwoWay,
-            (bindable, oldValue, newValue) => ((CheckBox)bindable).CheckedChanged?.Invoke(bindable, new CheckedChangedEventArgs((bool)newValue)));
+            (bindable, oldValue, newValue) => ((CheckBox)bindable).CheckedChanged?.Invoke(bindable, new CheckedChangedEventArgs()));
         public static readonly BindableProperty ColorProperty = BindableProperty.Create(nameof(Color), typeof(Color), typeof(CheckBox));
 
         /// <summary>Raised when IsChecked changes, e.g. when a user taps the box (set IsChecked to tap).</summary>
@@ -214,7 +196,7 @@ namespace Microsoft.Maui.Controls
     public class Switch : View
     {
         public static readonly BindableProperty IsToggledProperty = BindableProperty.Create(nameof(IsToggled), typeof(bool), typeof(Switch), false, BindingMode.TwoWay,
-            (bindable, oldValue, newValue) => ((Switch)bindable).Toggled?.Invoke(bindable, new ToggledEventArgs((bool)newValue)));
+            (bindable, oldValue, newValue) => ((Switch)bindable).Toggled?.Invoke(bindable, new ToggledEventArgs()));
 
         /// <summary>Raised when IsToggled changes, e.g. when a user flips the switch (set IsToggled to flip).</summary>
         public event EventHandler<ToggledEventArgs> Toggled;

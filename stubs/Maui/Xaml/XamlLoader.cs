@@ -29,19 +29,8 @@ namespace Microsoft.Maui.Controls.Xaml
         static readonly ConcurrentDictionary<(Type Type, string Name), PropertyInfo> s_properties = new();
         static readonly ConcurrentDictionary<(Type Type, string Name), BindableProperty> s_bindables = new();
 
-        static readonly Dictionary<string, Type> s_xTypes = new()
-        {
-            ["String"] = typeof(string), ["Object"] = typeof(object), ["Boolean"] = typeof(bool), ["Char"] = typeof(char),
-            ["Byte"] = typeof(byte), ["Int16"] = typeof(short), ["Int32"] = typeof(int), ["Int64"] = typeof(long),
-            ["Single"] = typeof(float), ["Double"] = typeof(double), ["Decimal"] = typeof(decimal),
-            ["TimeSpan"] = typeof(TimeSpan), ["DateTime"] = typeof(DateTime), ["Uri"] = typeof(Uri),
-        };
-
-        static readonly Dictionary<string, double> s_namedFontSizes = new(StringComparer.OrdinalIgnoreCase)
-        {
-            ["Default"] = 14, ["Micro"] = 10, ["Small"] = 12, ["Medium"] = 17, ["Large"] = 22, ["Body"] = 16,
-            ["Header"] = 14, ["Title"] = 24, ["Subtitle"] = 16, ["Caption"] = 12,
-        };
+        /// <summary>The x: types the XAML names (x:TypeArguments="x:Double").</summary>
+        static readonly Dictionary<string, Type> s_xTypes = new() { ["Single"] = typeof(float), ["Double"] = typeof(double) };
 
         /// <summary>The XAML parents of the object being built (innermost first), for StaticResource.</summary>
         sealed record Parents(object Value, Parents Next);
@@ -112,8 +101,6 @@ namespace Microsoft.Maui.Controls.Xaml
 
         object Create(Type type, IXmlLineInfo position)
         {
-            if (type == typeof(string))
-                return string.Empty;
             try
             {
                 return Activator.CreateInstance(type);
@@ -685,8 +672,6 @@ namespace Microsoft.Maui.Controls.Xaml
                     : throw Error(position, $"Cannot convert \"{text}\" into {type.Name}.");
             if (value == null || type.IsInstanceOfType(value))
                 return value;
-            if (value is SolidColorBrush brush && target == typeof(Color))
-                return brush.Color;
             if (ImplicitConversion(value.GetType(), target) is { } conversion)
                 return conversion.Invoke(null, new[] { value });
             if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(target) && !target.IsEnum)
@@ -709,7 +694,6 @@ namespace Microsoft.Maui.Controls.Xaml
                 {
                     _ when type == typeof(string) || type == typeof(object) => text,
                     { IsEnum: true } => Enum.Parse(type, value.Replace('|', ','), true),
-                    _ when type == typeof(double) && s_namedFontSizes.TryGetValue(value, out var size) => size,
                     _ when type.IsPrimitive || type == typeof(decimal) => Convert.ChangeType(value, type, CultureInfo.InvariantCulture),
                     _ when type == typeof(Color) => Color.Parse(value),
                     _ when type == typeof(Brush) || type == typeof(SolidColorBrush) => new SolidColorBrush(Color.Parse(value)),
@@ -728,14 +712,8 @@ namespace Microsoft.Maui.Controls.Xaml
                     },
                     _ when type == typeof(LayoutOptions) => typeof(LayoutOptions).GetField(value, BindingFlags.Public | BindingFlags.Static)?.GetValue(null)
                         ?? throw new FormatException("not a LayoutOptions name"),
-                    _ when type == typeof(GridLength) => GridLength.Parse(value),
-                    _ when type == typeof(RowDefinitionCollection) => RowDefinitions(value),
                     _ when type == typeof(FlexBasis) => FlexBasis.Parse(value),
-                    _ when type == typeof(Point) => Numbers() is [var x, var y] ? new Point(x, y) : throw new FormatException("expected x,y"),
-                    _ when type == typeof(TimeSpan) => TimeSpan.Parse(value, CultureInfo.InvariantCulture),
-                    _ when type == typeof(Uri) => new Uri(value, UriKind.RelativeOrAbsolute),
                     _ when ImplicitConversion(typeof(string), type) is { } fromString => fromString.Invoke(null, new object[] { text }),
-                    _ when ImplicitConversion(typeof(double), type) is { } fromDouble => fromDouble.Invoke(null, new object[] { double.Parse(value, CultureInfo.InvariantCulture) }),
                     _ => NoValue,
                 };
             }
@@ -749,14 +727,6 @@ namespace Microsoft.Maui.Controls.Xaml
                 return false;
             }
             return true;
-        }
-
-        static RowDefinitionCollection RowDefinitions(string value)
-        {
-            var rows = new RowDefinitionCollection();
-            foreach (var height in value.Split(','))
-                rows.Add(new RowDefinition { Height = GridLength.Parse(height) });
-            return rows;
         }
 
         #endregion

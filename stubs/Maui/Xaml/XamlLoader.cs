@@ -430,8 +430,6 @@ namespace Microsoft.Maui.Controls.Xaml
 
         object Evaluate(string text, XElement context, IXmlLineInfo position, Parents parents)
         {
-            if (text.StartsWith("{}"))
-                return text[2..];
             if (!text.StartsWith('{'))
                 return text;
             int index = 0;
@@ -477,35 +475,24 @@ namespace Microsoft.Maui.Controls.Xaml
             }
         }
 
+        /// <summary>A nested markup extension, a 'quoted' text (e.g. a StringFormat) or a text up to the next ',' or '}'.</summary>
         object ParseValue(string text, ref int i, IXmlLineInfo position)
         {
-            if (i < text.Length && text[i] == '{' && !(i + 1 < text.Length && text[i + 1] == '}'))
+            if (i < text.Length && text[i] == '{')
                 return ParseMarkup(text, ref i, position);
-            string value;
-            if (i < text.Length && text[i] is '\'' or '"')
+            if (i < text.Length && text[i] == '\'')
             {
-                char quote = text[i++];
-                var builder = new System.Text.StringBuilder();
-                while (i < text.Length && text[i] != quote)
-                {
-                    if (text[i] == '\\' && i + 1 < text.Length)
-                        i++;
-                    builder.Append(text[i++]);
-                }
+                int end = text.IndexOf('\'', i + 1);
+                if (end < 0)
+                    throw Error(position, $"Unclosed quote: {text}");
+                var quoted = text[(i + 1)..end];
+                i = end + 1;
+                return quoted;
+            }
+            int start = i;
+            while (i < text.Length && text[i] is not (',' or '}'))
                 i++;
-                value = builder.ToString();
-            }
-            else
-            {
-                int start = i, depth = 0;
-                while (i < text.Length && (depth > 0 || text[i] is not (',' or '}')))
-                {
-                    depth += text[i] == '{' ? 1 : text[i] == '}' ? -1 : 0;
-                    i++;
-                }
-                value = text[start..i].Trim();
-            }
-            return value.StartsWith("{}") ? value[2..] : value;
+            return text[start..i].Trim();
         }
 
         static void SkipSpaces(string text, ref int i)
@@ -518,7 +505,7 @@ namespace Microsoft.Maui.Controls.Xaml
         {
             object Arg(string key) => markup.Args.FirstOrDefault(a => a.Key == key).Value;
             object Value(object arg) => arg is Markup nested ? Provide(nested, context, position, parents) : arg;
-            string Positional(string key) => (string)(Arg(null) ?? Arg(key));
+            string Positional() => (string)Arg(null);
 
             string name = markup.Name;
             if (name.Contains(':'))
@@ -536,29 +523,27 @@ namespace Microsoft.Maui.Controls.Xaml
                         var value = Value(arg);
                         switch (key)
                         {
-                            case null or "Path": binding.Path = (string)value; break;
+                            case null: binding.Path = (string)value; break;
                             case "Mode": binding.Mode = Enum.Parse<BindingMode>((string)value, true); break;
                             case "Converter": binding.Converter = value as IValueConverter ?? throw Error(position, $"{value} is not an IValueConverter."); break;
-                            case "ConverterParameter": binding.ConverterParameter = value; break;
                             case "StringFormat": binding.StringFormat = (string)value; break;
-                            case "Source": binding.Source = value; break;
                             default: throw Error(position, $"Binding has no {key}.");
                         }
                     }
                     return binding;
                 case "StaticResource":
-                    string resourceKey = Positional("Key");
+                    string resourceKey = Positional();
                     return TryFindResource(resourceKey, parents, out var resource)
                         ? resource
                         : throw Error(position, $"StaticResource not found for key '{resourceKey}'.");
                 case "Static":
-                    return ResolveStatic(Positional("Member"), context, position);
+                    return ResolveStatic(Positional(), context, position);
                 case "OnPlatform":
                     return Value(Arg(Devices.DeviceInfo.Platform.ToString()) ?? Arg("Default") ?? NoValue);
                 case "OnIdiom":
                     return Value(Arg(Devices.DeviceInfo.Idiom.ToString()) ?? Arg("Default") ?? NoValue);
                 case "DataTemplate":
-                    var templateType = ResolveTypeName(Positional("TypeName"), context, position);
+                    var templateType = ResolveTypeName(Positional(), context, position);
                     return new DataTemplate(() => Create(templateType, position));
                 default:
                     throw Error(position, $"Unknown markup extension {{{markup.Name}}}.");

@@ -25,15 +25,11 @@ namespace Syncfusion.Maui.Charts
         public ObservableCollection<ChartAxis> XAxes { get; }
         public ObservableCollection<ChartAxis> YAxes { get; }
         public ObservableCollection<CartesianSeries> Series { get; }
-        public ChartZoomPanBehavior ZoomPanBehavior { get; set; }
     }
 
+    /// <summary>How a user may zoom and pan the chart (nothing is drawn, so the chart keeps none).</summary>
     public class ChartZoomPanBehavior : Element
     {
-        public bool EnablePanning { get; set; } = true;
-        public bool EnablePinchZooming { get; set; } = true;
-        public bool EnableDirectionalZooming { get; set; }
-        public bool EnableSelectionZooming { get; set; }
     }
 
     public abstract class ChartAxis : Element
@@ -41,11 +37,6 @@ namespace Syncfusion.Maui.Charts
         public static readonly BindableProperty IsVisibleProperty = BindableProperty.Create(nameof(IsVisible), typeof(bool), typeof(ChartAxis), true);
 
         public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
-
-        /// <summary>The name a series gives as its YAxisName to be plotted against this axis.</summary>
-        public string Name { get; set; }
-
-        public ChartAxisTitle Title { get; set; }
     }
 
     public class NumericalAxis : ChartAxis
@@ -58,7 +49,6 @@ namespace Syncfusion.Maui.Charts
 
     public class ChartAxisTitle : Element
     {
-        public string Text { get; set; }
     }
 
     public abstract class ChartSeries : Element
@@ -68,18 +58,12 @@ namespace Syncfusion.Maui.Charts
 
         public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
         public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
-
-        /// <summary>The property of each item that gives its X value.</summary>
-        public string XBindingPath { get; set; }
     }
 
     public abstract class CartesianSeries : ChartSeries
     {
         /// <summary>The property of each item that gives its Y value.</summary>
         public string YBindingPath { get; set; }
-
-        /// <summary>The Name of the Y axis this series is plotted against (the first one when empty).</summary>
-        public string YAxisName { get; set; }
     }
 
     public class LineSeries : CartesianSeries

@@ -12,7 +12,7 @@ using Microsoft.Maui.Graphics;
 
 namespace Syncfusion.Maui.Core
 {
-    public enum ContainerType { Filled, Outlined, None }
+    public enum ContainerType { Filled, Outlined }
 
     public class SfView : View
     {
@@ -40,10 +40,6 @@ namespace Syncfusion.Maui.Core
         public static readonly BindableProperty StrokeProperty = BindableProperty.Create(nameof(Stroke), typeof(Color), typeof(SfTextInputLayout));
         public static readonly BindableProperty OutlineCornerRadiusProperty = BindableProperty.Create(nameof(OutlineCornerRadius), typeof(double), typeof(SfTextInputLayout), 3.5);
         public static readonly BindableProperty InputViewPaddingProperty = BindableProperty.Create(nameof(InputViewPadding), typeof(Thickness), typeof(SfTextInputLayout));
-        public static readonly BindableProperty HintLabelStyleProperty = BindableProperty.Create(nameof(HintLabelStyle), typeof(LabelStyle), typeof(SfTextInputLayout),
-            propertyChanged: SyncfusionTree.ReplaceChild);
-        public static readonly BindableProperty LeadingViewProperty = BindableProperty.Create(nameof(LeadingView), typeof(View), typeof(SfTextInputLayout),
-            propertyChanged: SyncfusionTree.ReplaceChild);
         public static readonly BindableProperty TrailingViewProperty = BindableProperty.Create(nameof(TrailingView), typeof(View), typeof(SfTextInputLayout),
             propertyChanged: SyncfusionTree.ReplaceChild);
 
@@ -54,17 +50,12 @@ namespace Syncfusion.Maui.Core
         public Color Stroke { get => (Color)GetValue(StrokeProperty); set => SetValue(StrokeProperty, value); }
         public double OutlineCornerRadius { get => (double)GetValue(OutlineCornerRadiusProperty); set => SetValue(OutlineCornerRadiusProperty, value); }
         public Thickness InputViewPadding { get => (Thickness)GetValue(InputViewPaddingProperty); set => SetValue(InputViewPaddingProperty, value); }
-        public LabelStyle HintLabelStyle { get => (LabelStyle)GetValue(HintLabelStyleProperty); set => SetValue(HintLabelStyleProperty, value); }
-        public View LeadingView { get => (View)GetValue(LeadingViewProperty); set => SetValue(LeadingViewProperty, value); }
         public View TrailingView { get => (View)GetValue(TrailingViewProperty); set => SetValue(TrailingViewProperty, value); }
     }
 
     /// <summary>Text style of a Syncfusion label (e.g. the hint of SfTextInputLayout).</summary>
     public class LabelStyle : Element
     {
-        public Color TextColor { get; set; }
-        public double FontSize { get; set; }
-        public string FontFamily { get; set; }
     }
 
     /// <summary>A group of chips, one per item of ItemsSource.</summary>
@@ -84,10 +75,6 @@ namespace Syncfusion.Maui.Core
     /// <summary>A busy animation; IsRunning says whether it turns.</summary>
     public class SfBusyIndicator : View
     {
-        public static readonly BindableProperty IsRunningProperty = BindableProperty.Create(nameof(IsRunning), typeof(bool), typeof(SfBusyIndicator));
-
-        public bool IsRunning { get => (bool)GetValue(IsRunningProperty); set => SetValue(IsRunningProperty, value); }
-        public Color IndicatorColor { get; set; }
     }
 
     /// <summary>Keeps the sub-objects a control holds (content, styles, series...) in its logical tree, so they inherit its BindingContext.</summary>

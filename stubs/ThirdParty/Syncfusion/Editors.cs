@@ -25,32 +25,14 @@ namespace Syncfusion.Maui.Sliders
         public static readonly BindableProperty ValueProperty = BindableProperty.Create(nameof(Value), typeof(double), typeof(SfSlider), 0d, BindingMode.TwoWay);
 
         public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
-        public double Minimum { get; set; }
-        public double Maximum { get; set; } = 1;
-        public double Interval { get; set; }
-        public bool ShowDividers { get; set; }
-        public SliderThumbStyle ThumbStyle { get; set; }
-        public SliderTrackStyle TrackStyle { get; set; }
-        public SliderThumbOverlayStyle ThumbOverlayStyle { get; set; }
     }
 
-    public class SliderThumbStyle : Element
-    {
-        public Brush Fill { get; set; }
-    }
+    /// <summary>The look of the slider's parts, as the XAML declares them (nothing is drawn, so the slider keeps none).</summary>
+    public class SliderThumbStyle : Element { }
 
-    public class SliderTrackStyle : Element
-    {
-        public Brush ActiveFill { get; set; }
-        public Brush InactiveFill { get; set; }
-        public double ActiveSize { get; set; }
-        public double InactiveSize { get; set; }
-    }
+    public class SliderTrackStyle : Element { }
 
-    public class SliderThumbOverlayStyle : Element
-    {
-        public double Radius { get; set; }
-    }
+    public class SliderThumbOverlayStyle : Element { }
 }
 
 namespace Syncfusion.Maui.ProgressBar
@@ -64,11 +46,5 @@ namespace Syncfusion.Maui.ProgressBar
         public double Minimum { get => (double)GetValue(MinimumProperty); set => SetValue(MinimumProperty, value); }
         public double Maximum { get => (double)GetValue(MaximumProperty); set => SetValue(MaximumProperty, value); }
         public double Progress { get => (double)GetValue(ProgressProperty); set => SetValue(ProgressProperty, value); }
-        public Brush ProgressFill { get; set; }
-        public Brush TrackFill { get; set; }
-        public double ProgressHeight { get; set; }
-        public double TrackHeight { get; set; }
-        public CornerRadius ProgressCornerRadius { get; set; }
-        public CornerRadius TrackCornerRadius { get; set; }
     }
 }

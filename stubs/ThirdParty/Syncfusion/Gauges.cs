@@ -6,11 +6,11 @@ using Syncfusion.Maui.Core;
 
 namespace Syncfusion.Maui.Gauges
 {
-    public enum GaugeAlignment { Start, Center, End }
+    public enum GaugeAlignment { Center }
 
-    public enum GaugeElementPosition { Inside, Outside, Cross }
+    public enum GaugeElementPosition { Cross }
 
-    public enum ShapeType { InvertedTriangle, Triangle, Circle, Diamond, Rectangle }
+    public enum ShapeType { InvertedTriangle, Rectangle }
 
     public class SfLinearGauge : View
     {

@@ -25,17 +25,10 @@ namespace Syncfusion.Maui.Popup
         public DataTemplate ContentTemplate { get => (DataTemplate)GetValue(ContentTemplateProperty); set => SetValue(ContentTemplateProperty, value); }
         public PopupStyle PopupStyle { get => (PopupStyle)GetValue(PopupStyleProperty); set => SetValue(PopupStyleProperty, value); }
 
-        /// <summary>Whether the last Show asked for the whole screen.</summary>
-        public bool IsFullScreen { get; private set; }
-
         /// <summary>What the open popup shows: the view made from ContentTemplate when it opened (null while closed).</summary>
         public View Content { get; private set; }
 
-        public void Show(bool isFullScreen = false)
-        {
-            IsFullScreen = isFullScreen;
-            IsOpen = true;
-        }
+        public void Show(bool isFullScreen = false) => IsOpen = true;
 
         public void Dismiss() => IsOpen = false;
 

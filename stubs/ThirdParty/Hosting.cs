@@ -1,6 +1,6 @@
 // Stand-in for the MauiAppBuilder extension methods of Syncfusion.Maui.Core, CommunityToolkit.Maui and ZXing.Net.Maui (not served here).
 // They register the vendors' native handlers in a real app; nothing needs registering here, so each returns the builder (the toolkit one
-// applies the options the app sets). Out of the build until Microsoft.Maui.Hosting.MauiAppBuilder exists in the MAUI stand-in.
+// hands the app its options).
 using System;
 using Microsoft.Maui.Hosting;
 

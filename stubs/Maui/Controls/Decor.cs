@@ -39,11 +39,8 @@ namespace Microsoft.Maui.Controls
         public IList<VisualState> States { get; } = new List<VisualState>();
     }
 
-    [ContentProperty(nameof(Setters))]
-    public class VisualState
-    {
-        public IList<Setter> Setters { get; } = new List<Setter>();
-    }
+    /// <summary>Its setters (VisualState.Setters in the XAML) are made and dropped.</summary>
+    public class VisualState { }
 
     public class Setter { }
 

@@ -78,6 +78,13 @@ namespace Microsoft.Maui.Controls
                 child.Parent = null;
         }
 
+        /// <summary>The change callback of a property holding a child (Content...): the old value leaves the logical tree, the new one joins it.</summary>
+        internal static void ReplaceLogicalChild(BindableObject bindable, object oldValue, object newValue)
+        {
+            ((Element)bindable).RemoveLogicalChild(oldValue as Element);
+            ((Element)bindable).AddLogicalChild(newValue as Element);
+        }
+
         /// <summary>Finds an x:Name'd object in this element's name scope or the nearest enclosing one.</summary>
         public object FindByName(string name)
         {
@@ -214,11 +221,7 @@ namespace Microsoft.Maui.Controls
     public class ContentView : View
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ContentView),
-            propertyChanged: (bindable, oldValue, newValue) =>
-            {
-                ((Element)bindable).RemoveLogicalChild(oldValue as Element);
-                ((Element)bindable).AddLogicalChild(newValue as Element);
-            });
+            propertyChanged: ReplaceLogicalChild);
 
         public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(ContentView));
 

@@ -101,11 +101,7 @@ namespace Microsoft.Maui.Controls
     public class ScrollView : View
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ScrollView),
-            propertyChanged: (bindable, oldValue, newValue) =>
-            {
-                ((Element)bindable).RemoveLogicalChild(oldValue as Element);
-                ((Element)bindable).AddLogicalChild(newValue as Element);
-            });
+            propertyChanged: Element.ReplaceLogicalChild);
         public static readonly BindableProperty VerticalScrollBarVisibilityProperty = BindableProperty.Create(nameof(VerticalScrollBarVisibility), typeof(ScrollBarVisibility), typeof(ScrollView));
 
         public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
@@ -122,11 +118,7 @@ namespace Microsoft.Maui.Controls
     public class Border : View
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(Border),
-            propertyChanged: (bindable, oldValue, newValue) =>
-            {
-                ((Element)bindable).RemoveLogicalChild(oldValue as Element);
-                ((Element)bindable).AddLogicalChild(newValue as Element);
-            });
+            propertyChanged: Element.ReplaceLogicalChild);
 
         public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
     }

@@ -67,11 +67,7 @@ namespace Microsoft.Maui.Controls
     public class ContentPage : Page
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ContentPage),
-            propertyChanged: (bindable, oldValue, newValue) =>
-            {
-                ((Element)bindable).RemoveLogicalChild(oldValue as Element);
-                ((Element)bindable).AddLogicalChild(newValue as Element);
-            });
+            propertyChanged: Element.ReplaceLogicalChild);
 
         public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
     }

@@ -81,11 +81,7 @@ namespace Microsoft.Maui.Controls
     {
         public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(Label));
         public static readonly BindableProperty FormattedTextProperty = BindableProperty.Create(nameof(FormattedText), typeof(FormattedString), typeof(Label),
-            propertyChanged: (bindable, oldValue, newValue) =>
-            {
-                ((Element)bindable).RemoveLogicalChild(oldValue as Element);
-                ((Element)bindable).AddLogicalChild(newValue as Element);
-            });
+            propertyChanged: Element.ReplaceLogicalChild);
         public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(Label));
         public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(Label));
         public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(Label));

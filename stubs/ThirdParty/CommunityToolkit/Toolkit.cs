@@ -11,21 +11,16 @@ using Microsoft.Maui.Controls;
 
 namespace CommunityToolkit.Maui
 {
-    /// <summary>What UseMauiCommunityToolkit lets the app set.</summary>
+    /// <summary>What UseMauiCommunityToolkit lets the app set; snackbars are recorded on every platform here, so the setting is not kept.</summary>
     public class Options
     {
-        internal static bool ShouldEnableSnackbarOnWindows { get; private set; }
-
-        public void SetShouldEnableSnackbarOnWindows(bool value) => ShouldEnableSnackbarOnWindows = value;
+        public void SetShouldEnableSnackbarOnWindows(bool value) { }
     }
 }
 
 namespace CommunityToolkit.Maui.Storage
 {
-    public record FileSaverResult(string FilePath, Exception Exception)
-    {
-        public bool IsSuccessful => Exception == null;
-    }
+    public record FileSaverResult(string FilePath, Exception Exception);
 
     public interface IFileSaver
     {

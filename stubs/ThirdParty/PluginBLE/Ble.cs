@@ -13,27 +13,14 @@ using Plugin.BLE.Abstractions.Exceptions;
 
 namespace Plugin.BLE.Abstractions
 {
-    public enum DeviceState { Disconnected, Connecting, Connected, Limited }
-
-    public struct ConnectParameters
-    {
-        public ConnectParameters(bool autoConnect = false, bool forceBleTransport = false) =>
-            (AutoConnect, ForceBleTransport) = (autoConnect, forceBleTransport);
-
-        public bool AutoConnect { get; }
-        public bool ForceBleTransport { get; }
-    }
+    public enum DeviceState { Disconnected, Connected }
 }
 
 namespace Plugin.BLE.Abstractions.Exceptions
 {
     public class DeviceConnectionException : Exception
     {
-        public DeviceConnectionException(Guid deviceId, string deviceName, string message) : base(message) =>
-            (DeviceId, DeviceName) = (deviceId, deviceName);
-
-        public Guid DeviceId { get; }
-        public string DeviceName { get; }
+        public DeviceConnectionException(string message) : base(message) { }
     }
 }
 
@@ -54,65 +41,52 @@ namespace Plugin.BLE.Abstractions.EventArgs
 
 namespace Plugin.BLE.Abstractions.Contracts
 {
-    public enum BluetoothState { Unknown, Unavailable, Unauthorized, TurningOn, On, TurningOff, Off }
+    public enum BluetoothState { Unknown, On, Off }
 
     public interface IBluetoothLE
     {
         BluetoothState State { get; }
-        bool IsOn { get; }
         IAdapter Adapter { get; }
     }
 
     public interface IAdapter
     {
-        bool IsScanning { get; }
-
         /// <summary>How long a scan lasts, in milliseconds.</summary>
         int ScanTimeout { get; set; }
 
-        IReadOnlyList<IDevice> ConnectedDevices { get; }
         event EventHandler<DeviceEventArgs> DeviceDiscovered;
 
-        /// <summary>Scans until ScanTimeout elapses, StopScanningForDevicesAsync is called or the token is cancelled.</summary>
-        Task StartScanningForDevicesAsync(Guid[] serviceUuids = null, Func<IDevice, bool> deviceFilter = null, bool allowDuplicatesKey = false,
-            CancellationToken cancellationToken = default);
+        /// <summary>Scans until ScanTimeout elapses or StopScanningForDevicesAsync is called.</summary>
+        Task StartScanningForDevicesAsync();
         Task StopScanningForDevicesAsync();
-        Task ConnectToDeviceAsync(IDevice device, ConnectParameters connectParameters = default, CancellationToken cancellationToken = default);
-        Task DisconnectDeviceAsync(IDevice device, CancellationToken cancellationToken = default);
+        Task ConnectToDeviceAsync(IDevice device);
+        Task DisconnectDeviceAsync(IDevice device);
     }
 
     public interface IDevice
     {
-        Guid Id { get; }
         string Name { get; }
         int Rssi { get; }
-        DeviceState State { get; }
 
         /// <summary>The service with this id, or null (also while the device is not connected).</summary>
-        Task<IService> GetServiceAsync(Guid id, CancellationToken cancellationToken = default);
+        Task<IService> GetServiceAsync(Guid id);
     }
 
     public interface IService
     {
-        Guid Id { get; }
-        IDevice Device { get; }
-
         /// <summary>The characteristic with this id, or null.</summary>
         Task<ICharacteristic> GetCharacteristicAsync(Guid id);
     }
 
     public interface ICharacteristic
     {
-        Guid Id { get; }
-        IService Service { get; }
-
         /// <summary>The last value read or notified.</summary>
         byte[] Value { get; }
 
         event EventHandler<CharacteristicUpdatedEventArgs> ValueUpdated;
-        Task<(byte[] data, int resultCode)> ReadAsync(CancellationToken cancellationToken = default);
-        Task StartUpdatesAsync(CancellationToken cancellationToken = default);
-        Task StopUpdatesAsync(CancellationToken cancellationToken = default);
+        Task<(byte[] data, int resultCode)> ReadAsync();
+        Task StartUpdatesAsync();
+        Task StopUpdatesAsync();
     }
 }
 
@@ -139,22 +113,17 @@ namespace Plugin.BLE
     {
         readonly Dictionary<Guid, Dictionary<Guid, byte[]>> _services = new();
 
-        public SimulatedPeripheral(string name, Guid id = default, int rssi = -60)
+        public SimulatedPeripheral(string name)
         {
             Name = name;
-            Id = id == default ? Guid.NewGuid() : id;
-            Rssi = rssi;
             Device = new SimulatedDevice(this);
         }
 
         public string Name { get; }
-        public Guid Id { get; }
-        public int Rssi { get; set; }
+        public int Rssi { get; set; } = -60;
 
         /// <summary>The phone's view of this peripheral (what scans report).</summary>
-        public IDevice Device { get; }
-
-        internal IEnumerable<Guid> ServiceIds => _services.Keys;
+        internal SimulatedDevice Device { get; }
 
         /// <summary>Adds a characteristic (and its service if new) with an initial value.</summary>
         public SimulatedPeripheral WithCharacteristic(Guid serviceId, Guid characteristicId, byte[] value = null)
@@ -168,18 +137,13 @@ namespace Plugin.BLE
             return this;
         }
 
-        /// <summary>Changes the value that the next read gives, without notifying.</summary>
-        public void SetValue(Guid serviceId, Guid characteristicId, byte[] value)
+        /// <summary>Changes a value (what the next read gives) and notifies it to the phone, if the characteristic's updates were
+        /// started while connected.</summary>
+        public void Notify(Guid serviceId, Guid characteristicId, byte[] value)
         {
             lock (_services)
                 _services[serviceId][characteristicId] = value.ToArray();
-        }
-
-        /// <summary>Changes a value and notifies it to the phone, if the characteristic's updates were started while connected.</summary>
-        public void Notify(Guid serviceId, Guid characteristicId, byte[] value)
-        {
-            SetValue(serviceId, characteristicId, value);
-            ((SimulatedDevice)Device).Notified(serviceId, characteristicId, value.ToArray());
+            Device.Notified(serviceId, characteristicId, value.ToArray());
         }
 
         internal bool HasService(Guid serviceId)
@@ -201,12 +165,11 @@ namespace Plugin.BLE
     sealed class BluetoothLE : IBluetoothLE
     {
         readonly Adapter _adapter;
-        BluetoothState _state = BluetoothState.On;
 
         public BluetoothLE() => _adapter = new Adapter(this);
 
-        public BluetoothState State => _state;
-        public bool IsOn => _state == BluetoothState.On;
+        public BluetoothState State { get; private set; } = BluetoothState.On;
+        public bool IsOn => State == BluetoothState.On;
         public IAdapter Adapter => _adapter;
 
         public void Register(SimulatedPeripheral peripheral) => _adapter.Register(peripheral);
@@ -219,7 +182,7 @@ namespace Plugin.BLE
 
         public void SetState(BluetoothState state)
         {
-            _state = state;
+            State = state;
             if (state != BluetoothState.On)
                 _adapter.Clear(keepPeripherals: true);
         }
@@ -231,34 +194,23 @@ namespace Plugin.BLE
 
         readonly BluetoothLE _bluetooth;
         readonly List<SimulatedPeripheral> _peripherals = new();
-        readonly List<IDevice> _connected = new();
+        readonly List<SimulatedDevice> _connected = new();
         CancellationTokenSource _scan;
         List<SimulatedPeripheral> _reported;
-        Func<IDevice, bool> _scanFilter;
 
         public Adapter(BluetoothLE bluetooth) => _bluetooth = bluetooth;
 
-        public bool IsScanning => _scan != null;
         public int ScanTimeout { get; set; } = DefaultScanTimeout;
-
-        public IReadOnlyList<IDevice> ConnectedDevices
-        {
-            get { lock (_connected) return _connected.ToArray(); }
-        }
 
         public event EventHandler<DeviceEventArgs> DeviceDiscovered;
 
-        public async Task StartScanningForDevicesAsync(Guid[] serviceUuids = null, Func<IDevice, bool> deviceFilter = null,
-            bool allowDuplicatesKey = false, CancellationToken cancellationToken = default)
+        public async Task StartScanningForDevicesAsync()
         {
-            if (IsScanning || !_bluetooth.IsOn)
+            if (_scan != null || !_bluetooth.IsOn)
                 return;
-            using var scan = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
+            using var scan = new CancellationTokenSource();
             _scan = scan;
             _reported = new List<SimulatedPeripheral>();
-            _scanFilter = device => (serviceUuids == null || serviceUuids.Length == 0
-                    || serviceUuids.Any(((SimulatedDevice)device).Peripheral.HasService))
-                && (deviceFilter == null || deviceFilter(device));
             List<SimulatedPeripheral> inRange;
             lock (_peripherals) inRange = _peripherals.ToList();
             inRange.ForEach(Report);
@@ -285,32 +237,30 @@ namespace Plugin.BLE
         void Report(SimulatedPeripheral peripheral)
         {
             var reported = _reported;
-            if (_scan == null || reported == null || reported.Contains(peripheral) || peripheral.Device.State == DeviceState.Connected
-                || !_scanFilter(peripheral.Device))
+            if (_scan == null || reported == null || reported.Contains(peripheral) || peripheral.Device.State == DeviceState.Connected)
                 return;
             reported.Add(peripheral);
             DeviceDiscovered?.Invoke(this, new DeviceEventArgs { Device = peripheral.Device });
         }
 
-        public Task ConnectToDeviceAsync(IDevice device, ConnectParameters connectParameters = default, CancellationToken cancellationToken = default)
+        public Task ConnectToDeviceAsync(IDevice device)
         {
-            cancellationToken.ThrowIfCancellationRequested();
             var simulated = device as SimulatedDevice ?? throw new ArgumentNullException(nameof(device));
             bool inRange;
             lock (_peripherals) inRange = _peripherals.Contains(simulated.Peripheral);
             if (!_bluetooth.IsOn || !inRange)
-                throw new DeviceConnectionException(device.Id, device.Name, $"Could not connect to {device.Name}: it is not in range.");
+                throw new DeviceConnectionException($"Could not connect to {device.Name}: it is not in range.");
             lock (_connected)
-                if (!_connected.Contains(device))
-                    _connected.Add(device);
+                if (!_connected.Contains(simulated))
+                    _connected.Add(simulated);
             simulated.State = DeviceState.Connected;
             return Task.CompletedTask;
         }
 
-        public Task DisconnectDeviceAsync(IDevice device, CancellationToken cancellationToken = default)
+        public Task DisconnectDeviceAsync(IDevice device)
         {
             var simulated = device as SimulatedDevice ?? throw new ArgumentNullException(nameof(device));
-            lock (_connected) _connected.Remove(device);
+            lock (_connected) _connected.Remove(simulated);
             simulated.Disconnected();
             return Task.CompletedTask;
         }
@@ -327,7 +277,9 @@ namespace Plugin.BLE
         public void Clear(bool keepPeripherals = false)
         {
             StopScanningForDevicesAsync();
-            foreach (var device in ConnectedDevices)
+            List<SimulatedDevice> connected;
+            lock (_connected) connected = _connected.ToList();
+            foreach (var device in connected)
                 DisconnectDeviceAsync(device);
             if (keepPeripherals)
                 return;
@@ -343,12 +295,11 @@ namespace Plugin.BLE
         public SimulatedDevice(SimulatedPeripheral peripheral) => Peripheral = peripheral;
 
         public SimulatedPeripheral Peripheral { get; }
-        public Guid Id => Peripheral.Id;
         public string Name => Peripheral.Name;
         public int Rssi => Peripheral.Rssi;
         public DeviceState State { get; set; }
 
-        public Task<IService> GetServiceAsync(Guid id, CancellationToken cancellationToken = default)
+        public Task<IService> GetServiceAsync(Guid id)
         {
             if (State != DeviceState.Connected || !Peripheral.HasService(id))
                 return Task.FromResult<IService>(null);
@@ -379,24 +330,20 @@ namespace Plugin.BLE
                 _services.Clear();
             }
         }
-
-        public override string ToString() => Name;
     }
 
     sealed class SimulatedService : IService
     {
-        readonly SimulatedDevice _device;
         readonly Dictionary<Guid, SimulatedCharacteristic> _characteristics = new();
 
-        public SimulatedService(SimulatedDevice device, Guid id) => (_device, Id) = (device, id);
+        public SimulatedService(SimulatedDevice device, Guid id) => (Device, Id) = (device, id);
 
         public Guid Id { get; }
-        public IDevice Device => _device;
-        internal SimulatedPeripheral Peripheral => _device.Peripheral;
+        public SimulatedDevice Device { get; }
 
         public Task<ICharacteristic> GetCharacteristicAsync(Guid id)
         {
-            if (!Peripheral.HasCharacteristic(Id, id))
+            if (!Device.Peripheral.HasCharacteristic(Id, id))
                 return Task.FromResult<ICharacteristic>(null);
             lock (_characteristics)
             {
@@ -426,31 +373,30 @@ namespace Plugin.BLE
     sealed class SimulatedCharacteristic : ICharacteristic
     {
         readonly SimulatedService _service;
+        readonly Guid _id;
 
-        public SimulatedCharacteristic(SimulatedService service, Guid id) => (_service, Id) = (service, id);
+        public SimulatedCharacteristic(SimulatedService service, Guid id) => (_service, _id) = (service, id);
 
-        public Guid Id { get; }
-        public IService Service => _service;
         public byte[] Value { get; private set; } = Array.Empty<byte>();
         internal bool IsUpdating { get; set; }
 
         public event EventHandler<CharacteristicUpdatedEventArgs> ValueUpdated;
 
-        public Task<(byte[] data, int resultCode)> ReadAsync(CancellationToken cancellationToken = default)
+        public Task<(byte[] data, int resultCode)> ReadAsync()
         {
             EnsureConnected();
-            Value = _service.Peripheral.Read(_service.Id, Id);
+            Value = _service.Device.Peripheral.Read(_service.Id, _id);
             return Task.FromResult((Value.ToArray(), 0));
         }
 
-        public Task StartUpdatesAsync(CancellationToken cancellationToken = default)
+        public Task StartUpdatesAsync()
         {
             EnsureConnected();
             IsUpdating = true;
             return Task.CompletedTask;
         }
 
-        public Task StopUpdatesAsync(CancellationToken cancellationToken = default)
+        public Task StopUpdatesAsync()
         {
             IsUpdating = false;
             return Task.CompletedTask;

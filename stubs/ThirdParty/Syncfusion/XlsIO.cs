@@ -8,26 +8,26 @@ using ClosedXML.Excel;
 
 namespace Syncfusion.Drawing
 {
+    /// <summary>A cell fill colour; Excel ignores the alpha of a fill, so it is not kept.</summary>
     public readonly struct Color
     {
-        Color(int a, int r, int g, int b) => (A, R, G, B) = ((byte)a, (byte)r, (byte)g, (byte)b);
+        Color(int r, int g, int b) => (R, G, B) = ((byte)r, (byte)g, (byte)b);
 
-        public byte A { get; }
         public byte R { get; }
         public byte G { get; }
         public byte B { get; }
 
-        public static Color FromArgb(int alpha, int red, int green, int blue) => new(alpha, red, green, blue);
-        public static Color FromArgb(int red, int green, int blue) => new(255, red, green, blue);
+        public static Color FromArgb(int alpha, int red, int green, int blue) => new(red, green, blue);
+        public static Color FromArgb(int red, int green, int blue) => new(red, green, blue);
     }
 }
 
 namespace Syncfusion.XlsIO
 {
     /// <summary>Palette colours, as Excel names them.</summary>
-    public enum ExcelKnownColors { White = 9 }
+    public enum ExcelKnownColors { White }
 
-    public enum WorksheetVisibility { Visible, Hidden, StrongHidden }
+    public enum WorksheetVisibility { Visible, Hidden }
 
     public interface IApplication { IWorkbooks Workbooks { get; } }
 
@@ -47,26 +47,26 @@ namespace Syncfusion.XlsIO
         IRange this[string name] { get; }
         IRange Range { get; }
         IPictures Pictures { get; }
-        WorksheetVisibility Visibility { get; set; }
+        WorksheetVisibility Visibility { set; }
         void Activate();
     }
 
     public interface IRange
     {
         IRange this[string name] { get; }
-        string Text { get; set; }
-        double Number { get; set; }
+        string Text { set; }
+        double Number { set; }
         IStyle CellStyle { get; }
     }
 
     public interface IStyle
     {
-        /// <summary>The fill colour of the cells (Excel ignores the alpha of a fill).</summary>
-        Syncfusion.Drawing.Color Color { get; set; }
+        /// <summary>The fill colour of the cells.</summary>
+        Syncfusion.Drawing.Color Color { set; }
         IFont Font { get; }
     }
 
-    public interface IFont { ExcelKnownColors Color { get; set; } }
+    public interface IFont { ExcelKnownColors Color { set; } }
 
     public interface IPictures
     {
@@ -127,7 +127,6 @@ namespace Syncfusion.XlsIO
 
         public WorksheetVisibility Visibility
         {
-            get => (WorksheetVisibility)_sheet.Visibility;
             set
             {
                 _sheet.Visibility = (XLWorksheetVisibility)value;
@@ -162,13 +161,11 @@ namespace Syncfusion.XlsIO
 
         public string Text
         {
-            get => _range.FirstCell().GetFormattedString();
             set => _range.Value = value;
         }
 
         public double Number
         {
-            get => _range.FirstCell().Value.IsNumber ? _range.FirstCell().Value.GetNumber() : double.NaN;
             set => _range.Value = value;
         }
 
@@ -177,11 +174,6 @@ namespace Syncfusion.XlsIO
 
         Syncfusion.Drawing.Color IStyle.Color
         {
-            get
-            {
-                var color = _range.FirstCell().Style.Fill.BackgroundColor.Color;
-                return Syncfusion.Drawing.Color.FromArgb(color.A, color.R, color.G, color.B);
-            }
             set
             {
                 _range.Style.Fill.PatternType = XLFillPatternValues.Solid;
@@ -191,7 +183,6 @@ namespace Syncfusion.XlsIO
 
         ExcelKnownColors IFont.Color
         {
-            get => Enum.TryParse<ExcelKnownColors>(_range.FirstCell().Style.Font.FontColor.Color.Name, out var known) ? known : default;
             set => _range.Style.Font.FontColor = XLColor.FromName(value.ToString());
         }
     }

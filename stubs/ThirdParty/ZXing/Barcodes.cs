@@ -7,20 +7,16 @@ using ZXing.Net.Maui;
 
 namespace ZXing.Net.Maui
 {
+    /// <summary>The kinds of code the camera looks for; the app asks for all of them.</summary>
     [Flags]
-    public enum BarcodeFormat
-    {
-        Aztec = 1, CodaBar = 2, Code39 = 4, Code93 = 8, Code128 = 16, DataMatrix = 32, Ean8 = 64, Ean13 = 128, Itf = 256,
-        Pdf417 = 512, QrCode = 1024, UpcA = 2048, UpcE = 4096,
-    }
+    public enum BarcodeFormat { }
 
     public static class BarcodeFormats
     {
-        public const BarcodeFormat All = BarcodeFormat.Aztec | BarcodeFormat.CodaBar | BarcodeFormat.Code39 | BarcodeFormat.Code93
-            | BarcodeFormat.Code128 | BarcodeFormat.DataMatrix | BarcodeFormat.Ean8 | BarcodeFormat.Ean13 | BarcodeFormat.Itf
-            | BarcodeFormat.Pdf417 | BarcodeFormat.QrCode | BarcodeFormat.UpcA | BarcodeFormat.UpcE;
+        public const BarcodeFormat All = (BarcodeFormat)~0;
     }
 
+    /// <summary>The formats and rotation are the camera's to apply; Multiple says whether one detection gives every code read.</summary>
     public record BarcodeReaderOptions
     {
         public bool AutoRotate { get; init; }

@@ -24,10 +24,9 @@ public sealed class ReplacementServers : IAsyncDisposable
 
     public ServerState State { get; }
 
-    /// <param name="usersFile">users.json to read; default as in <see cref="Build"/>.</param>
-    public static async Task<ReplacementServers> StartAsync(string usersFile = null)
+    public static async Task<ReplacementServers> StartAsync()
     {
-        var app = Build(Array.Empty<string>(), usersFile, out var state);
+        var app = Build(Array.Empty<string>(), out var state);
         app.Urls.Clear();
         app.Urls.Add("http://127.0.0.1:0");
         await app.StartAsync();
@@ -40,16 +39,12 @@ public sealed class ReplacementServers : IAsyncDisposable
         await _app.DisposeAsync();
     }
 
-    /// <summary>The users file is <paramref name="usersFile"/>, else the option --users, else env VELDELIA_SERVERS_USERS,
-    /// else users.json beside the assembly.</summary>
-    internal static WebApplication Build(string[] args, string usersFile, out ServerState state)
+    /// <summary>The accounts are those of users.json beside the assembly.</summary>
+    internal static WebApplication Build(string[] args, out ServerState state)
     {
         var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
         builder.Logging.SetMinimumLevel(LogLevel.Warning);
-        usersFile ??= builder.Configuration["users"] ?? Environment.GetEnvironmentVariable("VELDELIA_SERVERS_USERS")
-            ?? Path.Combine(AppContext.BaseDirectory, "users.json");
-        state = new ServerState(UsersFile.Load(usersFile));
-        Console.WriteLine($"[servers] users from {Path.GetFullPath(usersFile)}");
+        state = new ServerState(UsersFile.Load(Path.Combine(AppContext.BaseDirectory, "users.json")));
 
         var app = builder.Build();
         app.Use(async (ctx, next) =>

@@ -6,36 +6,36 @@ using System.Text.Json.Serialization;
 
 namespace VeldeLia.Stubs.Servers;
 
-public sealed record SerialNumber(
+internal sealed record SerialNumber(
     [property: JsonPropertyName("serial_number_mode")] string SerialNumberMode,
     [property: JsonPropertyName("family")] uint Family,
     [property: JsonPropertyName("variant")] uint Variant,
     [property: JsonPropertyName("increment")] ulong? Increment,
     [property: JsonPropertyName("formatted")] string Formatted);
 
-public sealed record Sensor(
+internal sealed record Sensor(
     [property: JsonPropertyName("name")] string Name,
     [property: JsonPropertyName("serial_number")] SerialNumber SerialNumber,
     [property: JsonPropertyName("company_name")] string CompanyName,
     [property: JsonPropertyName("type_name")] string TypeName);
 
-public sealed record UserAccount(
+internal sealed record UserAccount(
     [property: JsonPropertyName("username")] string Username,
     [property: JsonPropertyName("password")] string Password,
     [property: JsonPropertyName("enabled")] bool Enabled,
     [property: JsonPropertyName("roles")] string[] Roles,
     [property: JsonPropertyName("sensors")] Sensor[] Sensors);
 
-public sealed record OpenRadiationUser(
+internal sealed record OpenRadiationUser(
     [property: JsonPropertyName("userId")] string UserId,
     [property: JsonPropertyName("userPwd")] string UserPwd);
 
-public sealed record OpenRadiationAccounts(
+internal sealed record OpenRadiationAccounts(
     [property: JsonPropertyName("apiKeys")] string[] ApiKeys,
     [property: JsonPropertyName("users")] OpenRadiationUser[] Users);
 
 /// <summary>The content of users.json.</summary>
-public sealed record UsersFile(
+internal sealed record UsersFile(
     [property: JsonPropertyName("users")] UserAccount[] Users,
     [property: JsonPropertyName("openradiation")] OpenRadiationAccounts OpenRadiation)
 {
@@ -44,7 +44,7 @@ public sealed record UsersFile(
 }
 
 /// <summary>A VallatraWeb login session (the value of the SESSION cookie).</summary>
-public sealed record WebSession(string Id, string Username, DateTimeOffset Created);
+public sealed record WebSession(string Id, string Username);
 
 /// <summary>A measurement session received on /api/veldelia/v1/measurement-session; Sensor is the account's formatted serial.</summary>
 public sealed record MeasurementSession(int Id, string Username, string Sensor, string Date, int Duration, int Count, double Dose,
@@ -70,19 +70,18 @@ public sealed class ServerState
     private readonly SortedDictionary<uint, Shift> _shifts = new();
     private readonly List<OpenRadiationMeasurement> _openRadiation = new();
 
-    public ServerState(UsersFile users) => Users = users;
+    internal ServerState(UsersFile users) => Users = users;
 
     internal UsersFile Users { get; }
 
-    public IReadOnlyList<WebSession> Sessions => _sessions.Values.OrderBy(s => s.Created).ToArray();
+    public IReadOnlyList<WebSession> Sessions => _sessions.Values.ToArray();
     public IReadOnlyList<MeasurementSession> MeasurementSessions { get { lock (_lock) return _measurementSessions.ToArray(); } }
     public IReadOnlyList<Shift> Shifts { get { lock (_lock) return _shifts.Values.ToArray(); } }
     public IReadOnlyList<OpenRadiationMeasurement> OpenRadiationMeasurements { get { lock (_lock) return _openRadiation.ToArray(); } }
 
     internal WebSession OpenSession(string username)
     {
-        var session = new WebSession(Convert.ToHexString(System.Security.Cryptography.RandomNumberGenerator.GetBytes(16)), username,
-            DateTimeOffset.UtcNow);
+        var session = new WebSession(Convert.ToHexString(System.Security.Cryptography.RandomNumberGenerator.GetBytes(16)), username);
         _sessions[session.Id] = session;
         return session;
     }

@@ -23,9 +23,8 @@ namespace VeldeLia.Stubs.XamlGenerator
         static readonly DiagnosticDescriptor Malformed = Error("VLX001", "Malformed XAML", "{0}: malformed XAML: {1}");
         static readonly DiagnosticDescriptor Unresolved = Error("VLX002", "Unresolved XAML element type",
             "{0}: element <{1}> with x:Name '{2}' resolves to no type (xmlns '{3}')");
-        static readonly DiagnosticDescriptor Duplicate = Error("VLX003", "Duplicate x:Name", "{0}: x:Name '{1}' is used more than once");
         static readonly DiagnosticDescriptor BadModifier = Error("VLX004", "Unknown x:FieldModifier",
-            "{0}: x:FieldModifier '{1}' of '{2}' is none of public, internal, NotPublic, protected, private");
+            "{0}: x:FieldModifier '{1}' of '{2}' is not public (the one modifier the XAML uses)");
 
         static DiagnosticDescriptor Error(string id, string title, string message) =>
             new DiagnosticDescriptor(id, title, message, "XamlGenerator", DiagnosticSeverity.Error, isEnabledByDefault: true);
@@ -66,32 +65,27 @@ namespace VeldeLia.Stubs.XamlGenerator
             }
             file.ClassName = (string)root.Attribute(XName.Get("Class", X));
             file.RootType = root.Name;
-            var seen = new HashSet<string>();
             foreach (var e in NameScope(root))
             {
                 var name = (string)e.Attribute(XName.Get("Name", X));
                 if (name == null) continue;
                 var info = (IXmlLineInfo)e;
                 var location = At(text.Path, info.LineNumber, info.LinePosition);
-                if (!seen.Add(name)) { file.Diagnostics.Add(Diagnostic.Create(Duplicate, location, file.ResourcePath, name)); continue; }
                 var modifier = (string)e.Attribute(XName.Get("FieldModifier", X));
-                switch (modifier?.ToLowerInvariant())
+                if (modifier != null && modifier.ToLowerInvariant() != "public")
                 {
-                    case null: case "private": modifier = "private"; break;
-                    case "public": modifier = "public"; break;
-                    case "internal": case "notpublic": modifier = "internal"; break;
-                    case "protected": modifier = "protected"; break;
-                    default: file.Diagnostics.Add(Diagnostic.Create(BadModifier, location, file.ResourcePath, modifier, name)); continue;
+                    file.Diagnostics.Add(Diagnostic.Create(BadModifier, location, file.ResourcePath, modifier, name));
+                    continue;
                 }
-                file.Names.Add((e.Name, name, modifier, location));
+                file.Names.Add((e.Name, name, modifier == null ? "private" : "public", location));
             }
             return file;
         }
 
-        /// <summary>The root and its descendants, leaving out each DataTemplate / ControlTemplate, which is a name scope of its own.</summary>
+        /// <summary>The root and its descendants, leaving out each DataTemplate, which is a name scope of its own.</summary>
         static IEnumerable<XElement> NameScope(XElement e)
         {
-            if (e.Name.LocalName == "DataTemplate" || e.Name.LocalName == "ControlTemplate") yield break;
+            if (e.Name.LocalName == "DataTemplate") yield break;
             yield return e;
             foreach (var child in e.Elements())
                 foreach (var d in NameScope(child)) yield return d;

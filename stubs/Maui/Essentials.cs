@@ -1,7 +1,7 @@
 // Stand-in for the Microsoft.Maui.Essentials members the app calls (the served net10.0 build throws for them): app and device
 // information, file system folders, permissions (granted), and the device / OS hand-offs Geolocation, MediaPicker, Browser and
-// Share. A hand-off records what was asked (public static queues) and answers with what the host or a test set (public static
-// settings, kept until changed), else "none" (null / false).
+// Share. A hand-off answers with what the host or a test set (public static settings, kept until changed), else "none" (null /
+// false); Browser and Share also record what was asked (public static queues, which tests read).
 // Environment: MAUI_PLATFORM = Android | iOS | WinUI | MacCatalyst (default Android), MAUI_IDIOM = Phone | Tablet | Desktop
 // (default Phone for Android/iOS, Desktop for WinUI/MacCatalyst), MAUI_APPDATA = the app data folder (default: the user's local
 // data folder + "VeldeLia"). They are read at each call.

@@ -1,6 +1,6 @@
 // Stand-in for MAUI's decoration and markup types that the XAML creates (LinearGradientBrush, GradientStop, Shadow, shapes and
-// geometries, visual states and setters, OnPlatform/On/OnIdiom) - MAUI is not served here. They are created and kept; nothing
-// is drawn, and visual states have no effect. OnPlatform/OnIdiom pick the value for the current platform/idiom (DeviceInfo).
+// geometries, visual states and setters, OnPlatform/On/OnIdiom) - MAUI is not served here. They are created (so the XAML's
+// types and resources are checked); nothing is drawn, and visual states have no effect. OnPlatform/OnIdiom pick the value for the current platform/idiom (DeviceInfo).
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Maui.Devices;

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Maui.Controls.Shell and INavigation (MAUI is not served here): a Shell holds items (TabBar) of sections
-// (Tab) of contents (ShellContent, whose page is made from its ContentTemplate when first shown); each section keeps a real page
+// (one per tab) of contents (ShellContent, whose page is made from its ContentTemplate when first shown); each section keeps a real page
 // stack. Selecting a tab (ShellItem.CurrentItem, as a user's tap does), pushing and popping show the page on top (OnAppearing,
 // OnNavigatedTo). Nothing is drawn.
 using System;

@@ -1,5 +1,5 @@
-// Stand-in for Syncfusion.Maui.Charts (not served here): SfCartesianChart holding its axes, series, zoom/pan behaviour and palette; series
-// bound to their items (ItemsSource, XBindingPath, YBindingPath). Axes and series are logical children of the chart. Nothing is drawn.
+// Stand-in for Syncfusion.Maui.Charts (not served here): SfCartesianChart holding its axes, series and palette; series
+// bound to their items (ItemsSource; YBindingPath names the value plotted). Axes and series are logical children of the chart. Nothing is drawn.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Microsoft.Maui.Controls;

@@ -1,4 +1,4 @@
-// Stand-in for Syncfusion.Maui.Inputs (SfNumericEntry), Syncfusion.Maui.Sliders (SfSlider and its styles) and Syncfusion.Maui.ProgressBar
+// Stand-in for Syncfusion.Maui.Inputs (SfNumericEntry), Syncfusion.Maui.Sliders (SfSlider and its style types) and Syncfusion.Maui.ProgressBar
 // (SfLinearProgressBar) - not served here. Their values are bindable (two-way for what a user changes); nothing is drawn.
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;

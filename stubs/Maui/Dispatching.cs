@@ -5,7 +5,6 @@
 // in MainThread.UnhandledExceptions instead of ending the process.
 using System;
 using System.Collections.Concurrent;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Maui.ApplicationModel;
@@ -144,26 +143,6 @@ namespace Microsoft.Maui.Dispatching
         }
 
         public override void Post(SendOrPostCallback d, object state) => _queue.Add((d, state));
-
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            if (Thread.CurrentThread == Thread)
-            {
-                d(state);
-                return;
-            }
-            using var done = new ManualResetEventSlim();
-            Exception error = null;
-            Post(_ =>
-            {
-                try { d(state); }
-                catch (Exception e) { error = e; }
-                finally { done.Set(); }
-            }, null);
-            done.Wait();
-            if (error != null)
-                ExceptionDispatchInfo.Throw(error);
-        }
 
         public override SynchronizationContext CreateCopy() => this;
     }

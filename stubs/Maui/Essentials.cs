@@ -216,15 +216,11 @@ namespace Microsoft.Maui.Devices
                     var name => throw new InvalidOperationException($"MAUI_IDIOM '{name}' is not Phone, Tablet or Desktop."),
                 };
 
-            public string Manufacturer => Platform == DevicePlatform.Android ? "Google" : Platform == DevicePlatform.WinUI ? "Microsoft" : "Apple";
-
-            public string Model =>
-                Platform == DevicePlatform.Android ? (Idiom == DeviceIdiom.Tablet ? "Pixel Tablet" : "Pixel 7")
-                : Platform == DevicePlatform.iOS ? (Idiom == DeviceIdiom.Tablet ? "iPad13,1" : "iPhone15,2")
-                : Platform == DevicePlatform.WinUI ? "Surface Laptop 5" : "MacBookPro18,1";
-
-            public Version Version =>
-                Platform == DevicePlatform.Android ? new Version(14, 0) : Platform == DevicePlatform.WinUI ? new Version(10, 0, 19045, 0) : new Version(17, 0);
+            /// <summary>The device is the one the host simulates: a "Simulated" phone, tablet or desktop, whose system version is
+            /// that of the machine the host runs on.</summary>
+            public string Manufacturer => "Simulated";
+            public string Model => Idiom.ToString();
+            public Version Version => Environment.OSVersion.Version;
         }
 
         public static IDeviceInfo Current { get; } = new Info();

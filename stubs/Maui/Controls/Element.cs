@@ -2,14 +2,14 @@
 // ResourceDictionary) - MAUI is not served here. Nothing is drawn: the tree holds parents, children, names, resources and values.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 using System.Linq;
 
 [assembly: Microsoft.Maui.Controls.XmlnsDefinition("http://schemas.microsoft.com/dotnet/2021/maui", "Microsoft.Maui.Controls")]
 [assembly: Microsoft.Maui.Controls.XmlnsDefinition("http://schemas.microsoft.com/dotnet/2021/maui", "Microsoft.Maui.Controls.Shapes")]
 [assembly: Microsoft.Maui.Controls.XmlnsDefinition("http://schemas.microsoft.com/dotnet/2021/maui", "Microsoft.Maui.Graphics")]
 [assembly: Microsoft.Maui.Controls.XmlnsDefinition("http://schemas.microsoft.com/dotnet/2021/maui", "Microsoft.Maui")]
+// The third-party controls keep their children in the logical tree with the same helpers (ReplaceLogicalChild, LogicalCollection).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("VeldeLia.Stubs.ThirdParty")]
 
 namespace Microsoft.Maui.Platform
 {
@@ -195,24 +195,7 @@ namespace Microsoft.Maui.Controls
     [ContentProperty(nameof(Children))]
     public abstract class Layout : View
     {
-        protected Layout()
-        {
-            var children = new ObservableCollection<View>();
-            children.CollectionChanged += (_, e) =>
-            {
-                if (e.Action == NotifyCollectionChangedAction.Reset)
-                {
-                    foreach (var child in LogicalChildren.ToList())
-                        RemoveLogicalChild(child);
-                    return;
-                }
-                foreach (var old in e.OldItems?.OfType<Element>() ?? Enumerable.Empty<Element>())
-                    RemoveLogicalChild(old);
-                foreach (var added in e.NewItems?.OfType<Element>() ?? Enumerable.Empty<Element>())
-                    AddLogicalChild(added);
-            };
-            Children = children;
-        }
+        protected Layout() => Children = new LogicalCollection<View>(this);
 
         public IList<View> Children { get; }
     }

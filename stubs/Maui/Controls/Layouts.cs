@@ -25,30 +25,17 @@ namespace Microsoft.Maui.Layouts
         {
             Length = length;
             IsRelative = isRelative;
-            IsAuto = false;
         }
-
-        FlexBasis(bool isAuto)
-        {
-            Length = 0;
-            IsRelative = false;
-            IsAuto = isAuto;
-        }
-
-        public static readonly FlexBasis Auto = new(true);
 
         public float Length { get; }
         public bool IsRelative { get; }
-        public bool IsAuto { get; }
 
         public static implicit operator FlexBasis(float length) => new(length);
 
-        /// <summary>"Auto", "12%" or a length.</summary>
+        /// <summary>"12%" or a length.</summary>
         public static FlexBasis Parse(string text)
         {
             text = text.Trim();
-            if (text.Equals("Auto", System.StringComparison.OrdinalIgnoreCase))
-                return Auto;
             if (text.EndsWith('%'))
                 return new FlexBasis(float.Parse(text[..^1], CultureInfo.InvariantCulture) / 100, true);
             return new FlexBasis(float.Parse(text, CultureInfo.InvariantCulture));
@@ -78,7 +65,7 @@ namespace Microsoft.Maui.Controls
         public static readonly BindableProperty JustifyContentProperty = BindableProperty.Create(nameof(JustifyContent), typeof(FlexJustify), typeof(FlexLayout));
         public static readonly BindableProperty AlignItemsProperty = BindableProperty.Create(nameof(AlignItems), typeof(FlexAlignItems), typeof(FlexLayout));
         public static readonly BindableProperty WrapProperty = BindableProperty.Create(nameof(Wrap), typeof(FlexWrap), typeof(FlexLayout));
-        public static readonly BindableProperty BasisProperty = BindableProperty.CreateAttached("Basis", typeof(FlexBasis), typeof(FlexLayout), FlexBasis.Auto);
+        public static readonly BindableProperty BasisProperty = BindableProperty.CreateAttached("Basis", typeof(FlexBasis), typeof(FlexLayout));
         public static readonly BindableProperty AlignSelfProperty = BindableProperty.CreateAttached("AlignSelf", typeof(FlexAlignSelf), typeof(FlexLayout));
 
         public FlexDirection Direction { get => (FlexDirection)GetValue(DirectionProperty); set => SetValue(DirectionProperty, value); }

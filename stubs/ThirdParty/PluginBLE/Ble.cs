@@ -86,7 +86,6 @@ namespace Plugin.BLE.Abstractions.Contracts
         event EventHandler<CharacteristicUpdatedEventArgs> ValueUpdated;
         Task<(byte[] data, int resultCode)> ReadAsync();
         Task StartUpdatesAsync();
-        Task StopUpdatesAsync();
     }
 }
 
@@ -393,12 +392,6 @@ namespace Plugin.BLE
         {
             EnsureConnected();
             IsUpdating = true;
-            return Task.CompletedTask;
-        }
-
-        public Task StopUpdatesAsync()
-        {
-            IsUpdating = false;
             return Task.CompletedTask;
         }
 

@@ -1,9 +1,7 @@
 // Stand-in for Syncfusion.Maui.Charts (not served here): SfCartesianChart holding its axes, series and palette; series
 // bound to their items (ItemsSource; YBindingPath names the value plotted). Axes and series are logical children of the chart. Nothing is drawn.
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using Microsoft.Maui.Controls;
-using Syncfusion.Maui.Core;
 
 namespace Syncfusion.Maui.Charts
 {
@@ -17,14 +15,14 @@ namespace Syncfusion.Maui.Charts
     {
         public SfCartesianChart()
         {
-            XAxes = SyncfusionTree.ChildCollection<ChartAxis>(this);
-            YAxes = SyncfusionTree.ChildCollection<ChartAxis>(this);
-            Series = SyncfusionTree.ChildCollection<CartesianSeries>(this);
+            XAxes = new LogicalCollection<ChartAxis>(this);
+            YAxes = new LogicalCollection<ChartAxis>(this);
+            Series = new LogicalCollection<CartesianSeries>(this);
         }
 
-        public ObservableCollection<ChartAxis> XAxes { get; }
-        public ObservableCollection<ChartAxis> YAxes { get; }
-        public ObservableCollection<CartesianSeries> Series { get; }
+        public IList<ChartAxis> XAxes { get; }
+        public IList<ChartAxis> YAxes { get; }
+        public IList<CartesianSeries> Series { get; }
     }
 
     /// <summary>How a user may zoom and pan the chart (nothing is drawn, so the chart keeps none).</summary>

@@ -1,9 +1,6 @@
 // Stand-in for Syncfusion.Maui.Core (not served here): SfView, SfContentView, SfTextInputLayout, LabelStyle, SfChipGroup, SfBusyIndicator
-// and the theme dictionary. Plain controls on the MAUI stand-in that hold the values the app sets or binds; nothing is drawn.
+// and the Syncfusion.Maui.Themes namespace. Plain controls on the MAUI stand-in that hold the values the app sets or binds; nothing is drawn.
 using System.Collections;
-using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Linq;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
@@ -25,7 +22,7 @@ namespace Syncfusion.Maui.Core
     public class SfContentView : SfView
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(SfContentView),
-            propertyChanged: SyncfusionTree.ReplaceChild);
+            propertyChanged: Element.ReplaceLogicalChild);
 
         public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
     }
@@ -41,7 +38,7 @@ namespace Syncfusion.Maui.Core
         public static readonly BindableProperty OutlineCornerRadiusProperty = BindableProperty.Create(nameof(OutlineCornerRadius), typeof(double), typeof(SfTextInputLayout), 3.5);
         public static readonly BindableProperty InputViewPaddingProperty = BindableProperty.Create(nameof(InputViewPadding), typeof(Thickness), typeof(SfTextInputLayout));
         public static readonly BindableProperty TrailingViewProperty = BindableProperty.Create(nameof(TrailingView), typeof(View), typeof(SfTextInputLayout),
-            propertyChanged: SyncfusionTree.ReplaceChild);
+            propertyChanged: Element.ReplaceLogicalChild);
 
         public string Hint { get => (string)GetValue(HintProperty); set => SetValue(HintProperty, value); }
         public bool ShowHint { get => (bool)GetValue(ShowHintProperty); set => SetValue(ShowHintProperty, value); }
@@ -72,43 +69,14 @@ namespace Syncfusion.Maui.Core
         public Layout ChipLayout { get; set; }
     }
 
-    /// <summary>A busy animation; IsRunning says whether it turns.</summary>
+    /// <summary>A busy animation (nothing turns here).</summary>
     public class SfBusyIndicator : View
     {
-    }
-
-    /// <summary>Keeps the sub-objects a control holds (content, styles, series...) in its logical tree, so they inherit its BindingContext.</summary>
-    static class SyncfusionTree
-    {
-        public static void ReplaceChild(BindableObject bindable, object oldValue, object newValue)
-        {
-            ((Element)bindable).RemoveLogicalChild(oldValue as Element);
-            ((Element)bindable).AddLogicalChild(newValue as Element);
-        }
-
-        /// <summary>A collection whose items are logical children of the owner while they are in it.</summary>
-        public static ObservableCollection<T> ChildCollection<T>(Element owner) where T : Element
-        {
-            var items = new ObservableCollection<T>();
-            var held = new List<T>();
-            items.CollectionChanged += (_, _) =>
-            {
-                foreach (var gone in held.Except(items).ToList())
-                    owner.RemoveLogicalChild(gone);
-                foreach (var added in items.Except(held).ToList())
-                    owner.AddLogicalChild(added);
-                held.Clear();
-                held.AddRange(items);
-            };
-            return items;
-        }
     }
 }
 
 namespace Syncfusion.Maui.Themes
 {
-    /// <summary>The dictionary holding Syncfusion's theme resources (App.xaml.cs imports this namespace; nothing is themed here).</summary>
-    public class SyncfusionThemeResourceDictionary : ResourceDictionary
-    {
-    }
+    /// <summary>Syncfusion has this namespace; App.xaml.cs imports it (for nothing it uses), so it must exist.</summary>
+    static class NamespaceHolder { }
 }

@@ -1,8 +1,7 @@
 // Stand-in for Syncfusion.Maui.Gauges (not served here): SfLinearGauge holding its line style, coloured ranges and marker pointers;
 // a pointer's Value is bindable and follows the gauge's BindingContext (ranges and pointers are logical children). Nothing is drawn.
-using System.Collections.ObjectModel;
+using System.Collections.Generic;
 using Microsoft.Maui.Controls;
-using Syncfusion.Maui.Core;
 
 namespace Syncfusion.Maui.Gauges
 {
@@ -16,15 +15,15 @@ namespace Syncfusion.Maui.Gauges
     {
         public SfLinearGauge()
         {
-            Ranges = SyncfusionTree.ChildCollection<LinearRange>(this);
-            MarkerPointers = SyncfusionTree.ChildCollection<LinearMarkerPointer>(this);
+            Ranges = new LogicalCollection<LinearRange>(this);
+            MarkerPointers = new LogicalCollection<LinearMarkerPointer>(this);
         }
 
         public bool ShowLabels { get; set; } = true;
         public bool ShowTicks { get; set; } = true;
         public LinearLineStyle LineStyle { get; set; }
-        public ObservableCollection<LinearRange> Ranges { get; }
-        public ObservableCollection<LinearMarkerPointer> MarkerPointers { get; }
+        public IList<LinearRange> Ranges { get; }
+        public IList<LinearMarkerPointer> MarkerPointers { get; }
     }
 
     public class LinearLineStyle : Element

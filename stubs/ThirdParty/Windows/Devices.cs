@@ -38,9 +38,10 @@ namespace Windows.Devices.SerialCommunication
 {
     public sealed class SerialDevice : IDisposable
     {
-        const string Selector = "System.Devices.InterfaceClassGuid:=\"{86E0D1E0-8089-11D0-9CE4-08002BE10978}\" AND System.Devices.InterfaceEnabled:=System.StructuredQueryType.Boolean#True";
-        const string IdPrefix = @"\\?\USB#VID_03EB&PID_2404#";
-        const string IdSuffix = "#{86e0d1e0-8089-11d0-9ce4-08002be10978}";
+        /// <summary>Opaque to the app: it hands it back to FindAllAsync.</summary>
+        const string Selector = "serial ports";
+        /// <summary>The USB vendor and product ids of the sensors, as UsbService looks for them in a device id.</summary>
+        const string IdPrefix = "USB#VID_03EB&PID_2404#";
 
         SerialDevice(string portName) => PortName = portName;
 
@@ -57,7 +58,7 @@ namespace Windows.Devices.SerialCommunication
 
         public void Dispose() { }
 
-        internal static string IdOf(string port) => IdPrefix + Uri.EscapeDataString(port) + IdSuffix;
+        internal static string IdOf(string port) => IdPrefix + Uri.EscapeDataString(port);
 
         /// <summary>The ports of VELDELIA_SERIAL_PORTS that exist (a device path that is gone is unplugged).</summary>
         internal static IEnumerable<string> PresentPorts() =>

@@ -58,7 +58,7 @@ namespace Microsoft.Maui.Controls.Xaml
             var document = loader.Read(id.ResourceId) ?? throw new XamlParseException($"{id.ResourceId}: no such embedded resource.");
             loader.ResolveElementType(document.Root);
             var names = view is Element element ? element.NameScope ??= new Dictionary<string, object>() : new Dictionary<string, object>();
-            loader.Fill(view, document.Root, null, names, false);
+            loader.Fill(view, document.Root, null, names);
         }
 
         XDocument Read(string resourceId)
@@ -86,14 +86,10 @@ namespace Microsoft.Maui.Controls.Xaml
             var type = ResolveElementType(element);
             if (type == typeof(DataTemplate))
                 return BuildTemplate(element, parents);
+            // <Color x:Key="...">#...</Color>: the text is the value
             string text = element.HasElements ? null : element.Value.Trim();
-            object value;
-            bool textUsed = false;
-            if (!string.IsNullOrEmpty(text) && TryConvert(text, type, element, out value))
-                textUsed = true;
-            else
-                value = Create(type, element);
-            Fill(value, element, parents, names, textUsed);
+            var value = !string.IsNullOrEmpty(text) && TryConvert(text, type, element, out var converted) ? converted : Create(type, element);
+            Fill(value, element, parents, names);
             if (value is IChosenValue chosen)
                 return chosen.TryChoose(out var chosenValue) ? chosenValue : NoValue;
             return value;
@@ -117,7 +113,7 @@ namespace Microsoft.Maui.Controls.Xaml
         }
 
         /// <summary>Applies an element's attributes and children to the object made for it.</summary>
-        void Fill(object target, XElement element, Parents parents, Dictionary<string, object> names, bool textUsed)
+        void Fill(object target, XElement element, Parents parents, Dictionary<string, object> names)
         {
             var inner = new Parents(target, parents);
             if (element.Attribute(X + "Name") is { } name)
@@ -135,9 +131,6 @@ namespace Microsoft.Maui.Controls.Xaml
                 else if (Build(child, inner, names) is var value && value != NoValue)
                     AddContent(target, value, child);
             }
-            string text = element.HasElements || textUsed ? null : element.Value.Trim();
-            if (!string.IsNullOrEmpty(text) && ContentPropertyOf(target.GetType()) is { } contentProperty)
-                SetMember(target, contentProperty, text, element);
         }
 
         /// <summary>Puts an x:Name'd object in its name scope and, as MAUI's compiled XAML does, in the x:Class's field of that name
@@ -163,7 +156,7 @@ namespace Microsoft.Maui.Controls.Xaml
                 throw Error(child, $"{target.GetType().Name} has no content property for <{child.Name.LocalName}>.");
         }
 
-        /// <summary>Element content: a collection property gets the item, another property the value.</summary>
+        /// <summary>Element content or a property element's value: a collection property gets the item, another property the value.</summary>
         void SetOrAdd(object target, string name, object value, XElement element)
         {
             var property = FindProperty(target.GetType(), name);
@@ -217,45 +210,22 @@ namespace Microsoft.Maui.Controls.Xaml
                 dictionary.Add(key, value);
         }
 
-        /// <summary>A property element: each item goes into the property's collection as soon as it is built (so that a later
-        /// item finds the resources of an earlier one), or the single value is set.</summary>
+        /// <summary>A property element: each value is applied as soon as it is built (so that a later item finds the resources of an
+        /// earlier one), to the target's property or, for an attached property, through its owner.</summary>
         void ApplyPropertyElement(object target, XElement element, Parents parents, Dictionary<string, object> names)
         {
             string local = element.Name.LocalName;
             int dot = local.LastIndexOf('.');
             var owner = ResolveType(element.Name.Namespace, local[..dot], null, element);
             string name = local[(dot + 1)..];
-            var children = element.Elements().ToList();
-            if (children.Count == 0)
-            {
-                if (element.Value.Trim() is { Length: > 0 } text)
-                    SetMember(target, name, text, element);
-                return;
-            }
-            if (!owner.IsInstanceOfType(target))
-            {
-                if (children.Count > 1)
-                    throw Error(element, $"The attached property {local} takes one value.");
-                if (Build(children[0], parents, names) is var attached && attached != NoValue)
-                    SetAttached(owner, name, target, attached, element);
-                return;
-            }
-            var property = FindProperty(target.GetType(), name);
-            var bindable = FindBindableProperty(target.GetType(), name);
-            var current = property != null ? property.GetValue(target) : bindable != null ? ((BindableObject)target).GetValue(bindable) : null;
-            var propertyType = bindable?.ReturnType ?? property?.PropertyType;
-            bool settable = bindable != null || property?.CanWrite == true;
-            bool add = current is not (null or string) && IsCollection(current)
-                && !(children.Count == 1 && settable && propertyType.IsAssignableFrom(ResolveElementType(children[0])));
-            if (!add && children.Count > 1)
-                throw Error(element, $"{target.GetType().Name}.{name} takes one value, not several.");
-            foreach (var child in children)
+            bool attached = !owner.IsInstanceOfType(target);
+            foreach (var child in element.Elements())
                 if (Build(child, parents, names) is var value && value != NoValue)
                 {
-                    if (add)
-                        TryAddItem(current, value, child);
+                    if (attached)
+                        SetAttached(owner, name, target, value, child);
                     else
-                        SetMember(target, name, value, child);
+                        SetOrAdd(target, name, value, child);
                 }
         }
 
@@ -318,13 +288,11 @@ namespace Microsoft.Maui.Controls.Xaml
                 throw Error(position, $"The event {eventInfo.Name} needs an x:Class holding the handler {handlerName}.");
             MethodInfo method = null;
             for (var type = _classType; type != null && method == null; type = type.BaseType)
-                method = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .FirstOrDefault(m => m.Name == handlerName && m.GetParameters().Length == 2);
             if (method == null)
                 throw Error(position, $"No handler {handlerName} for the event {eventInfo.Name} in {_classType.FullName}.");
-            var handler = method.IsStatic
-                ? Delegate.CreateDelegate(eventInfo.EventHandlerType!, method, false)
-                : Delegate.CreateDelegate(eventInfo.EventHandlerType!, _root, method, false);
+            var handler = Delegate.CreateDelegate(eventInfo.EventHandlerType!, _root, method, false);
             if (handler == null)
                 throw Error(position, $"The handler {handlerName} does not fit the event {eventInfo.Name} ({eventInfo.EventHandlerType}).");
             eventInfo.AddEventHandler(target, handler);
@@ -407,7 +375,7 @@ namespace Microsoft.Maui.Controls.Xaml
                 var loader = new XamlLoader(_assembly, null, null, id);
                 if (loader.Read(id) is not { } document)
                     continue;
-                loader.Fill(dictionary, document.Root, parents, new Dictionary<string, object>(), false);
+                loader.Fill(dictionary, document.Root, parents, new Dictionary<string, object>());
                 return;
             }
             throw Error(position, $"ResourceDictionary Source '{source}': no embedded resource {string.Join(" or ", candidates.Distinct())}.");

@@ -1,22 +1,15 @@
 // Stand-in for the element tree of Microsoft.Maui.Controls (Element, VisualElement, View, Layout, ContentView,
 // ResourceDictionary) - MAUI is not served here. Nothing is drawn: the tree holds parents, children, names, resources and values.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 using System.Linq;
 
 [assembly: Microsoft.Maui.Controls.XmlnsDefinition("http://schemas.microsoft.com/dotnet/2021/maui", "Microsoft.Maui.Controls")]
 [assembly: Microsoft.Maui.Controls.XmlnsDefinition("http://schemas.microsoft.com/dotnet/2021/maui", "Microsoft.Maui.Controls.Shapes")]
 [assembly: Microsoft.Maui.Controls.XmlnsDefinition("http://schemas.microsoft.com/dotnet/2021/maui", "Microsoft.Maui.Graphics")]
 [assembly: Microsoft.Maui.Controls.XmlnsDefinition("http://schemas.microsoft.com/dotnet/2021/maui", "Microsoft.Maui")]
-
-namespace Microsoft.Maui
-{
-    /// <summary>What a layout holds.</summary>
-    public interface IView { }
-}
+// The third-party controls keep their children in the logical tree with the same helpers (ReplaceLogicalChild, LogicalCollection).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("VeldeLia.Stubs.ThirdParty")]
 
 namespace Microsoft.Maui.Platform
 {
@@ -37,7 +30,6 @@ namespace Microsoft.Maui.Controls
 
         public string XmlNamespace { get; }
         public string ClrNamespace { get; }
-        public string AssemblyName { get; set; }
     }
 
     /// <summary>Names the property that a XAML element's content goes into.</summary>
@@ -62,7 +54,6 @@ namespace Microsoft.Maui.Controls
                     return;
                 _parent = value;
                 SetInheritedBindingContext(this, value?.BindingContext);
-                OnParentSet();
             }
         }
 
@@ -87,6 +78,13 @@ namespace Microsoft.Maui.Controls
                 child.Parent = null;
         }
 
+        /// <summary>The change callback of a property holding a child (Content...): the old value leaves the logical tree, the new one joins it.</summary>
+        internal static void ReplaceLogicalChild(BindableObject bindable, object oldValue, object newValue)
+        {
+            ((Element)bindable).RemoveLogicalChild(oldValue as Element);
+            ((Element)bindable).AddLogicalChild(newValue as Element);
+        }
+
         /// <summary>Finds an x:Name'd object in this element's name scope or the nearest enclosing one.</summary>
         public object FindByName(string name)
         {
@@ -95,8 +93,6 @@ namespace Microsoft.Maui.Controls
                     return found;
             return null;
         }
-
-        protected virtual void OnParentSet() { }
 
         protected override void OnBindingContextChanged()
         {
@@ -154,7 +150,7 @@ namespace Microsoft.Maui.Controls
                 return true;
             s_focused?.Unfocus();
             s_focused = this;
-            Focused?.Invoke(this, new FocusEventArgs(this, true));
+            Focused?.Invoke(this, new FocusEventArgs());
             return true;
         }
 
@@ -164,7 +160,7 @@ namespace Microsoft.Maui.Controls
             if (s_focused != this)
                 return;
             s_focused = null;
-            Unfocused?.Invoke(this, new FocusEventArgs(this, false));
+            Unfocused?.Invoke(this, new FocusEventArgs());
         }
 
         public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
@@ -183,7 +179,7 @@ namespace Microsoft.Maui.Controls
         internal bool HasResources => _resources != null;
     }
 
-    public class View : VisualElement, IView
+    public class View : VisualElement
     {
         public static readonly BindableProperty MarginProperty = BindableProperty.Create(nameof(Margin), typeof(Thickness), typeof(View));
         public static readonly BindableProperty HorizontalOptionsProperty = BindableProperty.Create(nameof(HorizontalOptions), typeof(LayoutOptions), typeof(View), LayoutOptions.Fill);
@@ -193,43 +189,22 @@ namespace Microsoft.Maui.Controls
         public LayoutOptions HorizontalOptions { get => (LayoutOptions)GetValue(HorizontalOptionsProperty); set => SetValue(HorizontalOptionsProperty, value); }
         public LayoutOptions VerticalOptions { get => (LayoutOptions)GetValue(VerticalOptionsProperty); set => SetValue(VerticalOptionsProperty, value); }
 
-        public IList<IGestureRecognizer> GestureRecognizers { get; } = new List<IGestureRecognizer>();
+        public IList<TapGestureRecognizer> GestureRecognizers { get; } = new List<TapGestureRecognizer>();
     }
 
     [ContentProperty(nameof(Children))]
     public abstract class Layout : View
     {
-        protected Layout()
-        {
-            var children = new ObservableCollection<IView>();
-            children.CollectionChanged += (_, e) =>
-            {
-                if (e.Action == NotifyCollectionChangedAction.Reset)
-                {
-                    foreach (var child in LogicalChildren.ToList())
-                        RemoveLogicalChild(child);
-                    return;
-                }
-                foreach (var old in e.OldItems?.OfType<Element>() ?? Enumerable.Empty<Element>())
-                    RemoveLogicalChild(old);
-                foreach (var added in e.NewItems?.OfType<Element>() ?? Enumerable.Empty<Element>())
-                    AddLogicalChild(added);
-            };
-            Children = children;
-        }
+        protected Layout() => Children = new LogicalCollection<View>(this);
 
-        public IList<IView> Children { get; }
+        public IList<View> Children { get; }
     }
 
     [ContentProperty(nameof(Content))]
     public class ContentView : View
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ContentView),
-            propertyChanged: (bindable, oldValue, newValue) =>
-            {
-                ((Element)bindable).RemoveLogicalChild(oldValue as Element);
-                ((Element)bindable).AddLogicalChild(newValue as Element);
-            });
+            propertyChanged: ReplaceLogicalChild);
 
         public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(ContentView));
 
@@ -238,24 +213,17 @@ namespace Microsoft.Maui.Controls
     }
 
     /// <summary>Keyed resources with merged dictionaries; a key is looked up in the dictionary, then in its merged ones (last first).</summary>
-    public class ResourceDictionary : IEnumerable<KeyValuePair<string, object>>
+    public class ResourceDictionary
     {
         readonly Dictionary<string, object> _values = new();
 
         public ICollection<ResourceDictionary> MergedDictionaries { get; } = new List<ResourceDictionary>();
-
-        /// <summary>The XAML this dictionary was loaded from (Source="..."), as its resource path.</summary>
-        public Uri Source { get; set; }
 
         public object this[string key]
         {
             get => TryGetValue(key, out var value) ? value : throw new KeyNotFoundException($"The resource '{key}' is not present in the dictionary.");
             set => _values[key] = value;
         }
-
-        public IEnumerable<string> Keys => _values.Keys;
-
-        public int Count => _values.Count;
 
         public void Add(string key, object value) => _values.Add(key, value);
 
@@ -270,8 +238,5 @@ namespace Microsoft.Maui.Controls
                     return true;
             return false;
         }
-
-        public IEnumerator<KeyValuePair<string, object>> GetEnumerator() => _values.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -29,19 +29,8 @@ namespace Microsoft.Maui.Controls.Xaml
         static readonly ConcurrentDictionary<(Type Type, string Name), PropertyInfo> s_properties = new();
         static readonly ConcurrentDictionary<(Type Type, string Name), BindableProperty> s_bindables = new();
 
-        static readonly Dictionary<string, Type> s_xTypes = new()
-        {
-            ["String"] = typeof(string), ["Object"] = typeof(object), ["Boolean"] = typeof(bool), ["Char"] = typeof(char),
-            ["Byte"] = typeof(byte), ["Int16"] = typeof(short), ["Int32"] = typeof(int), ["Int64"] = typeof(long),
-            ["Single"] = typeof(float), ["Double"] = typeof(double), ["Decimal"] = typeof(decimal),
-            ["TimeSpan"] = typeof(TimeSpan), ["DateTime"] = typeof(DateTime), ["Uri"] = typeof(Uri),
-        };
-
-        static readonly Dictionary<string, double> s_namedFontSizes = new(StringComparer.OrdinalIgnoreCase)
-        {
-            ["Default"] = 14, ["Micro"] = 10, ["Small"] = 12, ["Medium"] = 17, ["Large"] = 22, ["Body"] = 16,
-            ["Header"] = 14, ["Title"] = 24, ["Subtitle"] = 16, ["Caption"] = 12,
-        };
+        /// <summary>The x: types the XAML names (x:TypeArguments="x:Double").</summary>
+        static readonly Dictionary<string, Type> s_xTypes = new() { ["Single"] = typeof(float), ["Double"] = typeof(double) };
 
         /// <summary>The XAML parents of the object being built (innermost first), for StaticResource.</summary>
         sealed record Parents(object Value, Parents Next);
@@ -69,7 +58,7 @@ namespace Microsoft.Maui.Controls.Xaml
             var document = loader.Read(id.ResourceId) ?? throw new XamlParseException($"{id.ResourceId}: no such embedded resource.");
             loader.ResolveElementType(document.Root);
             var names = view is Element element ? element.NameScope ??= new Dictionary<string, object>() : new Dictionary<string, object>();
-            loader.Fill(view, document.Root, null, names, false);
+            loader.Fill(view, document.Root, null, names);
         }
 
         XDocument Read(string resourceId)
@@ -97,14 +86,10 @@ namespace Microsoft.Maui.Controls.Xaml
             var type = ResolveElementType(element);
             if (type == typeof(DataTemplate))
                 return BuildTemplate(element, parents);
+            // <Color x:Key="...">#...</Color>: the text is the value
             string text = element.HasElements ? null : element.Value.Trim();
-            object value;
-            bool textUsed = false;
-            if (!string.IsNullOrEmpty(text) && TryConvert(text, type, element, out value))
-                textUsed = true;
-            else
-                value = Create(type, element);
-            Fill(value, element, parents, names, textUsed);
+            var value = !string.IsNullOrEmpty(text) && TryConvert(text, type, element, out var converted) ? converted : Create(type, element);
+            Fill(value, element, parents, names);
             if (value is IChosenValue chosen)
                 return chosen.TryChoose(out var chosenValue) ? chosenValue : NoValue;
             return value;
@@ -112,8 +97,6 @@ namespace Microsoft.Maui.Controls.Xaml
 
         object Create(Type type, IXmlLineInfo position)
         {
-            if (type == typeof(string))
-                return string.Empty;
             try
             {
                 return Activator.CreateInstance(type);
@@ -130,7 +113,7 @@ namespace Microsoft.Maui.Controls.Xaml
         }
 
         /// <summary>Applies an element's attributes and children to the object made for it.</summary>
-        void Fill(object target, XElement element, Parents parents, Dictionary<string, object> names, bool textUsed)
+        void Fill(object target, XElement element, Parents parents, Dictionary<string, object> names)
         {
             var inner = new Parents(target, parents);
             if (element.Attribute(X + "Name") is { } name)
@@ -148,9 +131,6 @@ namespace Microsoft.Maui.Controls.Xaml
                 else if (Build(child, inner, names) is var value && value != NoValue)
                     AddContent(target, value, child);
             }
-            string text = element.HasElements || textUsed ? null : element.Value.Trim();
-            if (!string.IsNullOrEmpty(text) && ContentPropertyOf(target.GetType()) is { } contentProperty)
-                SetMember(target, contentProperty, text, element);
         }
 
         /// <summary>Puts an x:Name'd object in its name scope and, as MAUI's compiled XAML does, in the x:Class's field of that name
@@ -176,7 +156,7 @@ namespace Microsoft.Maui.Controls.Xaml
                 throw Error(child, $"{target.GetType().Name} has no content property for <{child.Name.LocalName}>.");
         }
 
-        /// <summary>Element content: a collection property gets the item, another property the value.</summary>
+        /// <summary>Element content or a property element's value: a collection property gets the item, another property the value.</summary>
         void SetOrAdd(object target, string name, object value, XElement element)
         {
             var property = FindProperty(target.GetType(), name);
@@ -230,45 +210,22 @@ namespace Microsoft.Maui.Controls.Xaml
                 dictionary.Add(key, value);
         }
 
-        /// <summary>A property element: each item goes into the property's collection as soon as it is built (so that a later
-        /// item finds the resources of an earlier one), or the single value is set.</summary>
+        /// <summary>A property element: each value is applied as soon as it is built (so that a later item finds the resources of an
+        /// earlier one), to the target's property or, for an attached property, through its owner.</summary>
         void ApplyPropertyElement(object target, XElement element, Parents parents, Dictionary<string, object> names)
         {
             string local = element.Name.LocalName;
             int dot = local.LastIndexOf('.');
             var owner = ResolveType(element.Name.Namespace, local[..dot], null, element);
             string name = local[(dot + 1)..];
-            var children = element.Elements().ToList();
-            if (children.Count == 0)
-            {
-                if (element.Value.Trim() is { Length: > 0 } text)
-                    SetMember(target, name, text, element);
-                return;
-            }
-            if (!owner.IsInstanceOfType(target))
-            {
-                if (children.Count > 1)
-                    throw Error(element, $"The attached property {local} takes one value.");
-                if (Build(children[0], parents, names) is var attached && attached != NoValue)
-                    SetAttached(owner, name, target, attached, element);
-                return;
-            }
-            var property = FindProperty(target.GetType(), name);
-            var bindable = FindBindableProperty(target.GetType(), name);
-            var current = property != null ? property.GetValue(target) : bindable != null ? ((BindableObject)target).GetValue(bindable) : null;
-            var propertyType = bindable?.ReturnType ?? property?.PropertyType;
-            bool settable = bindable != null || property?.CanWrite == true;
-            bool add = current is not (null or string) && IsCollection(current)
-                && !(children.Count == 1 && settable && propertyType.IsAssignableFrom(ResolveElementType(children[0])));
-            if (!add && children.Count > 1)
-                throw Error(element, $"{target.GetType().Name}.{name} takes one value, not several.");
-            foreach (var child in children)
+            bool attached = !owner.IsInstanceOfType(target);
+            foreach (var child in element.Elements())
                 if (Build(child, parents, names) is var value && value != NoValue)
                 {
-                    if (add)
-                        TryAddItem(current, value, child);
+                    if (attached)
+                        SetAttached(owner, name, target, value, child);
                     else
-                        SetMember(target, name, value, child);
+                        SetOrAdd(target, name, value, child);
                 }
         }
 
@@ -317,7 +274,7 @@ namespace Microsoft.Maui.Controls.Xaml
                     SetAttached(owner, name[(dot + 1)..], target, value, attribute);
                 return;
             }
-            if (target is ResourceDictionary dictionary && name == nameof(ResourceDictionary.Source))
+            if (target is ResourceDictionary dictionary && name == "Source")
             {
                 LoadSource(dictionary, attribute.Value, parents, attribute);
                 return;
@@ -331,13 +288,11 @@ namespace Microsoft.Maui.Controls.Xaml
                 throw Error(position, $"The event {eventInfo.Name} needs an x:Class holding the handler {handlerName}.");
             MethodInfo method = null;
             for (var type = _classType; type != null && method == null; type = type.BaseType)
-                method = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .FirstOrDefault(m => m.Name == handlerName && m.GetParameters().Length == 2);
             if (method == null)
                 throw Error(position, $"No handler {handlerName} for the event {eventInfo.Name} in {_classType.FullName}.");
-            var handler = method.IsStatic
-                ? Delegate.CreateDelegate(eventInfo.EventHandlerType!, method, false)
-                : Delegate.CreateDelegate(eventInfo.EventHandlerType!, _root, method, false);
+            var handler = Delegate.CreateDelegate(eventInfo.EventHandlerType!, _root, method, false);
             if (handler == null)
                 throw Error(position, $"The handler {handlerName} does not fit the event {eventInfo.Name} ({eventInfo.EventHandlerType}).");
             eventInfo.AddEventHandler(target, handler);
@@ -420,8 +375,7 @@ namespace Microsoft.Maui.Controls.Xaml
                 var loader = new XamlLoader(_assembly, null, null, id);
                 if (loader.Read(id) is not { } document)
                     continue;
-                loader.Fill(dictionary, document.Root, parents, new Dictionary<string, object>(), false);
-                dictionary.Source = new Uri(id, UriKind.Relative);
+                loader.Fill(dictionary, document.Root, parents, new Dictionary<string, object>());
                 return;
             }
             throw Error(position, $"ResourceDictionary Source '{source}': no embedded resource {string.Join(" or ", candidates.Distinct())}.");
@@ -444,8 +398,6 @@ namespace Microsoft.Maui.Controls.Xaml
 
         object Evaluate(string text, XElement context, IXmlLineInfo position, Parents parents)
         {
-            if (text.StartsWith("{}"))
-                return text[2..];
             if (!text.StartsWith('{'))
                 return text;
             int index = 0;
@@ -491,35 +443,24 @@ namespace Microsoft.Maui.Controls.Xaml
             }
         }
 
+        /// <summary>A nested markup extension, a 'quoted' text (e.g. a StringFormat) or a text up to the next ',' or '}'.</summary>
         object ParseValue(string text, ref int i, IXmlLineInfo position)
         {
-            if (i < text.Length && text[i] == '{' && !(i + 1 < text.Length && text[i + 1] == '}'))
+            if (i < text.Length && text[i] == '{')
                 return ParseMarkup(text, ref i, position);
-            string value;
-            if (i < text.Length && text[i] is '\'' or '"')
+            if (i < text.Length && text[i] == '\'')
             {
-                char quote = text[i++];
-                var builder = new System.Text.StringBuilder();
-                while (i < text.Length && text[i] != quote)
-                {
-                    if (text[i] == '\\' && i + 1 < text.Length)
-                        i++;
-                    builder.Append(text[i++]);
-                }
+                int end = text.IndexOf('\'', i + 1);
+                if (end < 0)
+                    throw Error(position, $"Unclosed quote: {text}");
+                var quoted = text[(i + 1)..end];
+                i = end + 1;
+                return quoted;
+            }
+            int start = i;
+            while (i < text.Length && text[i] is not (',' or '}'))
                 i++;
-                value = builder.ToString();
-            }
-            else
-            {
-                int start = i, depth = 0;
-                while (i < text.Length && (depth > 0 || text[i] is not (',' or '}')))
-                {
-                    depth += text[i] == '{' ? 1 : text[i] == '}' ? -1 : 0;
-                    i++;
-                }
-                value = text[start..i].Trim();
-            }
-            return value.StartsWith("{}") ? value[2..] : value;
+            return text[start..i].Trim();
         }
 
         static void SkipSpaces(string text, ref int i)
@@ -532,7 +473,7 @@ namespace Microsoft.Maui.Controls.Xaml
         {
             object Arg(string key) => markup.Args.FirstOrDefault(a => a.Key == key).Value;
             object Value(object arg) => arg is Markup nested ? Provide(nested, context, position, parents) : arg;
-            string Positional(string key) => (string)(Arg(null) ?? Arg(key));
+            string Positional() => (string)Arg(null);
 
             string name = markup.Name;
             if (name.Contains(':'))
@@ -550,29 +491,27 @@ namespace Microsoft.Maui.Controls.Xaml
                         var value = Value(arg);
                         switch (key)
                         {
-                            case null or "Path": binding.Path = (string)value; break;
+                            case null: binding.Path = (string)value; break;
                             case "Mode": binding.Mode = Enum.Parse<BindingMode>((string)value, true); break;
                             case "Converter": binding.Converter = value as IValueConverter ?? throw Error(position, $"{value} is not an IValueConverter."); break;
-                            case "ConverterParameter": binding.ConverterParameter = value; break;
                             case "StringFormat": binding.StringFormat = (string)value; break;
-                            case "Source": binding.Source = value; break;
                             default: throw Error(position, $"Binding has no {key}.");
                         }
                     }
                     return binding;
                 case "StaticResource":
-                    string resourceKey = Positional("Key");
+                    string resourceKey = Positional();
                     return TryFindResource(resourceKey, parents, out var resource)
                         ? resource
                         : throw Error(position, $"StaticResource not found for key '{resourceKey}'.");
                 case "Static":
-                    return ResolveStatic(Positional("Member"), context, position);
+                    return ResolveStatic(Positional(), context, position);
                 case "OnPlatform":
                     return Value(Arg(Devices.DeviceInfo.Platform.ToString()) ?? Arg("Default") ?? NoValue);
                 case "OnIdiom":
                     return Value(Arg(Devices.DeviceInfo.Idiom.ToString()) ?? Arg("Default") ?? NoValue);
                 case "DataTemplate":
-                    var templateType = ResolveTypeName(Positional("TypeName"), context, position);
+                    var templateType = ResolveTypeName(Positional(), context, position);
                     return new DataTemplate(() => Create(templateType, position));
                 default:
                     throw Error(position, $"Unknown markup extension {{{markup.Name}}}.");
@@ -686,8 +625,6 @@ namespace Microsoft.Maui.Controls.Xaml
                     : throw Error(position, $"Cannot convert \"{text}\" into {type.Name}.");
             if (value == null || type.IsInstanceOfType(value))
                 return value;
-            if (value is SolidColorBrush brush && target == typeof(Color))
-                return brush.Color;
             if (ImplicitConversion(value.GetType(), target) is { } conversion)
                 return conversion.Invoke(null, new[] { value });
             if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(target) && !target.IsEnum)
@@ -710,7 +647,6 @@ namespace Microsoft.Maui.Controls.Xaml
                 {
                     _ when type == typeof(string) || type == typeof(object) => text,
                     { IsEnum: true } => Enum.Parse(type, value.Replace('|', ','), true),
-                    _ when type == typeof(double) && s_namedFontSizes.TryGetValue(value, out var size) => size,
                     _ when type.IsPrimitive || type == typeof(decimal) => Convert.ChangeType(value, type, CultureInfo.InvariantCulture),
                     _ when type == typeof(Color) => Color.Parse(value),
                     _ when type == typeof(Brush) || type == typeof(SolidColorBrush) => new SolidColorBrush(Color.Parse(value)),
@@ -729,14 +665,8 @@ namespace Microsoft.Maui.Controls.Xaml
                     },
                     _ when type == typeof(LayoutOptions) => typeof(LayoutOptions).GetField(value, BindingFlags.Public | BindingFlags.Static)?.GetValue(null)
                         ?? throw new FormatException("not a LayoutOptions name"),
-                    _ when type == typeof(GridLength) => GridLength.Parse(value),
-                    _ when type == typeof(RowDefinitionCollection) => RowDefinitions(value),
                     _ when type == typeof(FlexBasis) => FlexBasis.Parse(value),
-                    _ when type == typeof(Point) => Numbers() is [var x, var y] ? new Point(x, y) : throw new FormatException("expected x,y"),
-                    _ when type == typeof(TimeSpan) => TimeSpan.Parse(value, CultureInfo.InvariantCulture),
-                    _ when type == typeof(Uri) => new Uri(value, UriKind.RelativeOrAbsolute),
                     _ when ImplicitConversion(typeof(string), type) is { } fromString => fromString.Invoke(null, new object[] { text }),
-                    _ when ImplicitConversion(typeof(double), type) is { } fromDouble => fromDouble.Invoke(null, new object[] { double.Parse(value, CultureInfo.InvariantCulture) }),
                     _ => NoValue,
                 };
             }
@@ -750,14 +680,6 @@ namespace Microsoft.Maui.Controls.Xaml
                 return false;
             }
             return true;
-        }
-
-        static RowDefinitionCollection RowDefinitions(string value)
-        {
-            var rows = new RowDefinitionCollection();
-            foreach (var height in value.Split(','))
-                rows.Add(new RowDefinition { Height = GridLength.Parse(height) });
-            return rows;
         }
 
         #endregion

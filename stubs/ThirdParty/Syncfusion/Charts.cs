@@ -1,9 +1,7 @@
-// Stand-in for Syncfusion.Maui.Charts (not served here): SfCartesianChart holding its axes, series, zoom/pan behaviour and palette; series
-// bound to their items (ItemsSource, XBindingPath, YBindingPath). Axes and series are logical children of the chart. Nothing is drawn.
+// Stand-in for Syncfusion.Maui.Charts (not served here): SfCartesianChart holding its axes, series and palette; series
+// bound to their items (ItemsSource; YBindingPath names the value plotted). Axes and series are logical children of the chart. Nothing is drawn.
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using Microsoft.Maui.Controls;
-using Syncfusion.Maui.Core;
 
 namespace Syncfusion.Maui.Charts
 {
@@ -17,23 +15,19 @@ namespace Syncfusion.Maui.Charts
     {
         public SfCartesianChart()
         {
-            XAxes = SyncfusionTree.ChildCollection<ChartAxis>(this);
-            YAxes = SyncfusionTree.ChildCollection<ChartAxis>(this);
-            Series = SyncfusionTree.ChildCollection<CartesianSeries>(this);
+            XAxes = new LogicalCollection<ChartAxis>(this);
+            YAxes = new LogicalCollection<ChartAxis>(this);
+            Series = new LogicalCollection<CartesianSeries>(this);
         }
 
-        public ObservableCollection<ChartAxis> XAxes { get; }
-        public ObservableCollection<ChartAxis> YAxes { get; }
-        public ObservableCollection<CartesianSeries> Series { get; }
-        public ChartZoomPanBehavior ZoomPanBehavior { get; set; }
+        public IList<ChartAxis> XAxes { get; }
+        public IList<ChartAxis> YAxes { get; }
+        public IList<CartesianSeries> Series { get; }
     }
 
+    /// <summary>How a user may zoom and pan the chart (nothing is drawn, so the chart keeps none).</summary>
     public class ChartZoomPanBehavior : Element
     {
-        public bool EnablePanning { get; set; } = true;
-        public bool EnablePinchZooming { get; set; } = true;
-        public bool EnableDirectionalZooming { get; set; }
-        public bool EnableSelectionZooming { get; set; }
     }
 
     public abstract class ChartAxis : Element
@@ -41,11 +35,6 @@ namespace Syncfusion.Maui.Charts
         public static readonly BindableProperty IsVisibleProperty = BindableProperty.Create(nameof(IsVisible), typeof(bool), typeof(ChartAxis), true);
 
         public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
-
-        /// <summary>The name a series gives as its YAxisName to be plotted against this axis.</summary>
-        public string Name { get; set; }
-
-        public ChartAxisTitle Title { get; set; }
     }
 
     public class NumericalAxis : ChartAxis
@@ -58,7 +47,6 @@ namespace Syncfusion.Maui.Charts
 
     public class ChartAxisTitle : Element
     {
-        public string Text { get; set; }
     }
 
     public abstract class ChartSeries : Element
@@ -68,18 +56,12 @@ namespace Syncfusion.Maui.Charts
 
         public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
         public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
-
-        /// <summary>The property of each item that gives its X value.</summary>
-        public string XBindingPath { get; set; }
     }
 
     public abstract class CartesianSeries : ChartSeries
     {
         /// <summary>The property of each item that gives its Y value.</summary>
         public string YBindingPath { get; set; }
-
-        /// <summary>The Name of the Y axis this series is plotted against (the first one when empty).</summary>
-        public string YAxisName { get; set; }
     }
 
     public class LineSeries : CartesianSeries

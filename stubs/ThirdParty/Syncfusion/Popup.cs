@@ -14,28 +14,17 @@ namespace Syncfusion.Maui.Popup
         public static readonly BindableProperty HeaderTitleProperty = BindableProperty.Create(nameof(HeaderTitle), typeof(string), typeof(SfPopup), string.Empty);
         public static readonly BindableProperty ContentTemplateProperty = BindableProperty.Create(nameof(ContentTemplate), typeof(DataTemplate), typeof(SfPopup));
         public static readonly BindableProperty PopupStyleProperty = BindableProperty.Create(nameof(PopupStyle), typeof(PopupStyle), typeof(SfPopup),
-            propertyChanged: (bindable, oldValue, newValue) =>
-            {
-                ((Element)bindable).RemoveLogicalChild(oldValue as Element);
-                ((Element)bindable).AddLogicalChild(newValue as Element);
-            });
+            propertyChanged: Element.ReplaceLogicalChild);
 
         public bool IsOpen { get => (bool)GetValue(IsOpenProperty); set => SetValue(IsOpenProperty, value); }
         public string HeaderTitle { get => (string)GetValue(HeaderTitleProperty); set => SetValue(HeaderTitleProperty, value); }
         public DataTemplate ContentTemplate { get => (DataTemplate)GetValue(ContentTemplateProperty); set => SetValue(ContentTemplateProperty, value); }
         public PopupStyle PopupStyle { get => (PopupStyle)GetValue(PopupStyleProperty); set => SetValue(PopupStyleProperty, value); }
 
-        /// <summary>Whether the last Show asked for the whole screen.</summary>
-        public bool IsFullScreen { get; private set; }
-
         /// <summary>What the open popup shows: the view made from ContentTemplate when it opened (null while closed).</summary>
         public View Content { get; private set; }
 
-        public void Show(bool isFullScreen = false)
-        {
-            IsFullScreen = isFullScreen;
-            IsOpen = true;
-        }
+        public void Show(bool isFullScreen = false) => IsOpen = true;
 
         public void Dismiss() => IsOpen = false;
 

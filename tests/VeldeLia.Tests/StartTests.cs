@@ -52,6 +52,8 @@ public class StartTests
         {
             await app.Menu(entry);
             Assert.IsType(page, app.Screen);
+            Assert.Equal(new[] { entry }, await app.Ui(() => app.All<MenuDesktop>(app.Application.MainPage)
+                .Where(menu => app.Find<Image>(root: menu).Source.ToString().EndsWith("_selected.png")).Select(menu => menu.TextButton).ToList()));
         }
     });
 

@@ -1,6 +1,5 @@
 using System;
 using VeldeLia.Mobile.ViewModels.InterventionsViewModels;
-using VeldeLia.Mobile.ViewModels.InterventionsViewModels.InterventionComponentsViewModels;
 
 namespace VeldeLia.Mobile.Views.InterventionsViews.InterventionsComponents;
 
@@ -15,6 +14,8 @@ public partial class RunningInterventionArea
     
     private void EndInterventionButton_OnClicked(object sender, EventArgs e)
     {
-        StopInterventionDialogViewModel.Instance.OpenDialog();
+        StopInterventionDialog.Instance
+            .Show(
+                );
     }
 }

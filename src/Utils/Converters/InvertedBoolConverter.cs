@@ -14,6 +14,6 @@ public class InvertedBoolConverter : IValueConverter
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
     {
-        return value is not true;
+        throw new NotSupportedException();
     }
 }

@@ -14,6 +14,6 @@ public class StringToColorConverter : IValueConverter
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
     {
-        return (value as Color)?.ToArgbHex();
+        throw new NotSupportedException();
     }
 }

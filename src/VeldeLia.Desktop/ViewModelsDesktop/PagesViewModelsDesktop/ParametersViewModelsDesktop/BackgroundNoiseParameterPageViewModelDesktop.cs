@@ -50,7 +50,7 @@ public class BackgroundNoiseParameterPageViewModelDesktop : BaseViewModel
                 }
                 if (double.Parse(value) > 0.9999)
                 {
-                    BackgroundNoiseNewValue = "0,99";
+                    BackgroundNoiseNewValue = 0.99.ToString("0.00");
                 }
             }
         }

@@ -195,7 +195,7 @@ public class CosmicOnAirDetailPageViewModelDesktop : BaseViewModel
     {
         var openradiationAccount = new OpenRadiationAccount().SelectFirst();
         
-        foreach (OpenRadiationMeasure measure in ListOfMeasures)
+        foreach (OpenRadiationMeasure measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
             var result = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username,
                 openradiationAccount.Password, _measureActual, measure);

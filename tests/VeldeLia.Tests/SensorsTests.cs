@@ -159,15 +159,18 @@ public class SensorsTests
 
     #region Desktop, USB
 
-    /// <summary>J20 on the desktop: the background noise saved on its page is taken off the GM's dose rate, from either frame.</summary>
+    /// <summary>J20 on the desktop: the background noise saved on its page (above its limit, the limit) is taken off the GM's dose rate, from either frame.</summary>
     [Fact]
     public Task UsbSensorsShowTheirLiveValuesLessTheBackgroundNoise() => TestApp.Run(TestApp.WinUI, async app =>
     {
         await app.OpenParameter(AppRes.ParametersPage_ButtonTitle_BackgroundNoise);
         Assert.IsType<BackgroundNoiseParameterPageDesktop>(app.Screen);
-        await app.Ui(() => app.Find<Entry>().Text = "0.05");
-        await app.Click(AppRes.BackgroundNoiseParameterPage_Button_Save);
-        Assert.Equal(0.05, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
+        foreach (var (typed, saved) in new[] { ("1.5", 0.99), ("0.05", 0.05) })
+        {
+            await app.Ui(() => app.Find<Entry>().Text = typed);
+            await app.Click(AppRes.BackgroundNoiseParameterPage_Button_Save);
+            Assert.Equal(saved, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
+        }
 
         using var usb = new UsbSensor();
         var page = SensorsPageViewModelDesktop.Instance;

@@ -278,5 +278,29 @@ public class OpenRadiationTests
         Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single().IsSend));
         Assert.All(servers.State.OpenRadiationMeasurements, sent => Assert.Equal((3000, "alice.martin"), ((int)Body(sent)["hitsNumber"], (string)Body(sent)["userId"])));
         Assert.DoesNotContain(Toast.Shown, toast => toast.Text.StartsWith(AppRes.OpenRadiationService_SnackbarError_ImpossibleToSend));
+
+        // The same sub-measures as a flight, sent from its Cosmic-on-air detail page: the graph's closing point is not sent.
+        var flight = await app.Ui(() =>
+        {
+            var ground = new OpenRadiationSerialMeasure().Select().Single();
+            var copy = new OpenRadiationSerialMeasure { Title = "Vol", IsCosmicOnAirMeasure = true, FlightNumber = "AF1234", DepartureAirport = "LYS",
+                ArrivalAirport = "OSL", StartDate = ground.StartDate, Duration = ground.Duration, SensorName = ground.SensorName, SerialNumber = ground.SerialNumber,
+                ColorCumulativeDose = ground.ColorCumulativeDose };
+            copy.Insert();
+            foreach (var sub in new OpenRadiationMeasure().SelectBySerialMeasureId(ground.Index))
+            {
+                sub.OpenRadiationSerialMeasureIndex = copy.Index;
+                sub.Uuid = Guid.NewGuid().ToString();
+                sub.Insert();
+            }
+            MeasuresPageViewModelDesktop.Instance.GetMeasures(0);
+            return copy;
+        });
+        await app.Menu(AppRes.MainPageDesktop_Menu_Measures);
+        await app.Ui(() => app.Find<MeasureListDesktop>().TapItem<OpenRadiationSerialMeasure>(measure => measure.Index == flight.Index));
+        await app.Click(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<CosmicOnAirDetailPageDesktop>(app.Screen));
+        await app.Until(() => new OpenRadiationSerialMeasure().Select().Single(measure => measure.Index == flight.Index).IsSend);
+        Assert.Equal(4, servers.State.OpenRadiationMeasurements.Count);
+        Assert.DoesNotContain(Toast.Shown, toast => toast.Text.StartsWith(AppRes.OpenRadiationService_SnackbarError_ImpossibleToSend));
     });
 }

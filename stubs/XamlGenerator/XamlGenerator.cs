@@ -1,7 +1,7 @@
-// Stand-in for MAUI's XAML compiler (Microsoft.Maui.Controls.Build.Tasks / XamlC), which is not served here: an incremental
-// source generator that gives each XAML's x:Class the XAML root's type as base class, its InitializeComponent() (which hands the embedded XAML to the stand-in's
-// runtime loader, Microsoft.Maui.Controls.Xaml.Extensions.LoadFromXaml) and one field per x:Name, plus the assembly-level
-// XamlResourceId attribute by which the loader finds the XAML's manifest resource.
+// Stand-in for MAUI's XAML compiler (Microsoft.Maui.Controls.Build.Tasks / XamlC), which is not served here: an incremental source
+// generator that gives each XAML's x:Class the XAML root's type as base class, its InitializeComponent() (which hands the embedded
+// XAML to the stand-in's runtime loader, Microsoft.Maui.Controls.Xaml.Extensions.LoadFromXaml) and one field per x:Name, plus the
+// assembly-level XamlResourceId attribute by which the loader finds the XAML's manifest resource.
 using System;
 using System.Collections.Generic;
 using System.Linq;

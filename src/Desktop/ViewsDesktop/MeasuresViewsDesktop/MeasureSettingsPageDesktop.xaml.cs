@@ -52,8 +52,5 @@ public partial class MeasureSettingsPageDesktop : ContentView
         MainPageViewModelDesktop.Instance.View = new MeasuresPageDesktop();
     }
 
-    private void BackButton_Tapped(object sender, TappedEventArgs e)
-    {
-        MainPageViewModelDesktop.Instance.View = new MeasuresPageDesktop();
-    }
+    private void BackButton_Tapped(object sender, TappedEventArgs e) => CloseButton_Clicked(sender, e);
 }

@@ -55,6 +55,9 @@ public class MeasuresTests
         await app.Click(AppRes.MeasureSummaryPage_Button_Cancel);
         await app.Click(AppRes.CancelMeasureDialog_Button_Validate, CancelMeasureDialog.Instance);
         await app.Until(() => app.Screen is MeasurePage);
+        await app.Ui(() => app.Find<SfButton>(root: app.Find<StartMeasureArea>()).SendClicked());
+        await app.Ui(() => app.Find<SfButton>(root: app.Find<VeldeLiaMesureRunningArea>()).SendClicked());
+        await app.Until(() => Snackbar.Shown.Any(snackbar => snackbar.Text == AppRes.MeasurePage_Snackbar_MeasureTooShort));
 
         var row = Assert.Single(await app.Ui(() => new VeldeLiaMeasure().Select()));
         Assert.Equal(("Cave", "sous-sol", 3, 1.5), (row.Title, row.Comment, row.Duration, row.CumulativeDose));

@@ -44,6 +44,7 @@ public class ParametersTests
     [Fact]
     public Task DesktopResetOfTheSelectedSettings() => TestApp.Run(TestApp.WinUI, async app =>
     {
+        await using var servers = await app.LogInAs();
         using var usb = await app.ConnectUsbStick();
         usb.SendStick(countRate: 40, doseRate: 0.12);
         await app.Until(() => GraphsPageViewModelDesktop.Instance.DoseRateList.Count == 1);
@@ -55,6 +56,7 @@ public class ParametersTests
         {
             app.Check(AppRes.ResetParametersPage_SettingsTitle_ResetGraphs);
             app.Check(AppRes.ResetParametersPage_SettingsTitle_ResetMeasureSettings);
+            app.Check(AppRes.ResetParametersPage_SettingsTitle_ResetVallatraWebSettings);
             app.Press(AppRes.ResetParametersPage_Button_Reset);
         });
         await ValidationShown(app);
@@ -65,7 +67,9 @@ public class ParametersTests
             Assert.Equal(MeasureType.FINITE_MEASURE, new MeasureSettings().SelectFirst().MeasureType);
             Assert.False(new OpenRadiationAccount().SelectFirst().IsOpenRadiationMeasurementEnable);
             Assert.Equal("12-34", new LastConnectedSensor().Select()[0].SerialNumber);
+            Assert.Equal("", AppSettings.Select()[0].VallatraWebCookie);
         });
+        Assert.Empty(servers.State.Sessions);
     });
 
     [Fact]

@@ -160,7 +160,9 @@ public class VallatraWebTests
     public Task InterventionKeptAfterAFailedEndIsResent() => TestApp.Run(TestApp.Android, async app =>
     {
         await using var servers = await app.LogInAs();
-        await StartIntervention(app, "1A-2B");
+        var stick = await StartIntervention(app, "1A-2B");
+        stick.Send(countRate: 30, doseRate: 36);
+        await app.Until(() => app.Shows($"{0.01:0.00} µSv"));
         await StopIntervention(app, "Zone 4");
         Environment.SetEnvironmentVariable("VELDELIA_INTERNET_CHECK_URL", servers.BaseAddress + "offline");
         await app.Click(AppRes.SummaryInterventionPage_Button_Validate);
@@ -176,6 +178,15 @@ public class VallatraWebTests
         Assert.Equal("Zone 4", servers.State.Shifts.Single().End.Comment);
         Assert.Empty(await app.Ui(() => new Intervention().Select()));
         Assert.IsType<InterventionPage>(app.Screen);
+
+        await app.Ui(() => app.Find<SfButton>(root: app.Find<StartInterventionArea>()).SendClicked());
+        await app.Until(() => InterventionPageViewModel.Instance.IsVisibleRunningInterventionArea);
+        stick.Send(countRate: 60, doseRate: 72);
+        await app.Until(() => app.Shows($"{0.02:0.00} µSv"));
+        await StopIntervention(app, "Zone 5");
+        await app.Click(AppRes.SummaryInterventionPage_Button_Validate);
+        await app.Until(() => servers.State.Shifts.Any(shift => shift.End?.Comment == "Zone 5"));
+        Assert.Equal(0.02, Math.Round(servers.State.Shifts.Single(shift => shift.End?.Comment == "Zone 5").End.Dose, 6));
     });
 
     #endregion

@@ -267,13 +267,14 @@ namespace VeldeLia.Mobile.ViewModels.InterventionsViewModels
             _intervention.Dose = _valueCumulativeDoseRate;
             _intervention.Comment = MeasureComment;
             
+            //Allow variable
+            AverageDoseRate = 0;
+            _doseSum = 0;
+            _valueCumulativeDoseRate = 0;
+
             //Send Alert
             if (result.Item1 is true)
             {
-                //Allow variable
-                AverageDoseRate = 0;
-                _doseSum = 0;
-                _valueCumulativeDoseRate = 0;
                 ShiftId = 0;
                 MeasureComment = "";
                 await InformationSnackbar.Instance.ShowSnackbar(AppRes.SummaryInterventionPage_ResponseOkVallatraWeb);

@@ -383,6 +383,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels
         private void StartFreeTimeMeasure()
         {
             startValue = 1;
+            totalDurationMeasure = 0;
         }
 
         private int IncreaseTimer()

@@ -7,6 +7,7 @@ using VeldeLia.Datas.Graphs;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.GraphsViewModelsDesktop;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
 using VeldeLia.Mobile.ViewModels;
+using VeldeLia.Mobile.ViewModels.ParametersViewModels;
 using VeldeLia.Resources.Strings;
 
 namespace VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.ParametersViewModelsDesktop
@@ -136,7 +137,7 @@ namespace VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.ParametersVi
             }
             if (IsCheckedResetVallatraWebSettings)
             {
-                ResetVallatraWebSettings();
+                await ResetVallatraWebSettings();
 
             }
             UncheckAllCheckBox();
@@ -243,10 +244,10 @@ namespace VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.ParametersVi
 
         }
 
-        public void ResetVallatraWebSettings()
+        public async Task ResetVallatraWebSettings()
         {
-
-
+            await VallatraWebParametersPageViewModel.Instance.DisconnectToVallatraWeb();
+            new Intervention().Delete();
         }
 
 

@@ -635,6 +635,7 @@ public class MeasuresPageViewModelDesktop : BaseViewModel
     void StartFreeTimeMeasure()
     {
         startValue = 1;
+        totalDurationMeasure = 0;
     }
 
     int IncreaseTimer()

@@ -33,7 +33,7 @@ public class MeasurementSessionV1Json
         , Geolocation? geolocation = default
         , MetaDataJson? metaData = default)
     {
-        Date = date.ToString("yyyy-MM-ddTHH:mm:sszzz");
+        Date = date.ToString("yyyy-MM-ddTHH:mm:sszzz", System.Globalization.CultureInfo.InvariantCulture);
         Duration = duration;
         Count = count;
         Dose = dose;

@@ -10,7 +10,7 @@ public partial class SimpleEntryDesktop : SfTextInputLayout
 		default(string), BindingMode.TwoWay);
 	public static readonly BindableProperty MaxLenghtProperty =
 		BindableProperty.Create(nameof(MaxLenght), typeof(int), typeof(SimpleEntryDesktop),
-		null, BindingMode.TwoWay);
+		int.MaxValue, BindingMode.TwoWay);
 
 	public string TextValue
 	{

@@ -56,7 +56,7 @@ public class CosmicOnAirDetailPageViewModelDesktop : BaseViewModel
         MeasureDuration = $"{time.Hours:D2}h:{time.Minutes:D2}m:{time.Seconds:D2}s";
         
         int minimalDuration = ListOfMeasures[0].Duration;
-        foreach (OpenRadiationMeasure measure in ListOfMeasures)
+        foreach (OpenRadiationMeasure measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
             if (measure.Duration < minimalDuration)
             {
@@ -89,7 +89,7 @@ public class CosmicOnAirDetailPageViewModelDesktop : BaseViewModel
         set => SetValue(value);
     }
 
-    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count;
+    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count - 1;
 
     public string MinimalMeasureDuration
     {

@@ -39,8 +39,8 @@ public partial class SimpleEntry : SfTextInputLayout
 		BindableProperty.Create(
 			"MaxLenght",
 			typeof(int),
-			typeof(CommentArea),
-			default,
+			typeof(SimpleEntry),
+			int.MaxValue,
 			BindingMode.TwoWay,
 			propertyChanged: null
 		);

@@ -7,6 +7,7 @@ public partial class QrCodeOrBarCodeMeasurePage : ContentPage
 {
 	private readonly VeldeLiaMeasureSummaryPageViewModel _summaryPageViewModel;
 	private string valueScan = null;
+	private bool _isClosing;
 
 	public QrCodeOrBarCodeMeasurePage(VeldeLiaMeasureSummaryPageViewModel veldeLiaMeasureSummaryPageViewModel)
 	{
@@ -21,6 +22,12 @@ public partial class QrCodeOrBarCodeMeasurePage : ContentPage
 		};
 	}
 
+	protected override void OnAppearing()
+	{
+		base.OnAppearing();
+		_isClosing = false;
+	}
+
 	protected void BarcodesDetected(object sender, BarcodeDetectionEventArgs e)
 	{
 		MainThread.BeginInvokeOnMainThread(async () =>
@@ -30,8 +37,9 @@ public partial class QrCodeOrBarCodeMeasurePage : ContentPage
 				valueScan = barcode.Value;
 			}
 
-			if (Shell.Current. Navigation.NavigationStack.Count > 2)
+			if (!_isClosing && Shell.Current. Navigation.NavigationStack.Count > 2)
 			{
+				_isClosing = true;
 				await Shell.Current.Navigation.PopAsync();
 				_summaryPageViewModel.SetVisibleButtonsAndResult(true,valueScan);
 			}

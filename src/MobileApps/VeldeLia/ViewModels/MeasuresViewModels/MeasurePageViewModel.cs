@@ -503,7 +503,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels
         {
             if (MaxDurationOpenRadiationMeasure != 0)
             {
-                if (OpenRadiationMeasureService.Instance.ListOfTime.Sum() <= MaxDurationOpenRadiationMeasure * 3600)
+                if (_startOpenRadiationMeasureDuration + OpenRadiationMeasureService.Instance.ListOfTime.Sum() <= MaxDurationOpenRadiationMeasure * 3600)
                 {
                     totalDurationMeasure = (int)OpenRadiationMeasureService.Instance.ListOfTime.Sum();
                 }

@@ -250,8 +250,11 @@ namespace VeldeLia.Mobile.ViewModels.InterventionsViewModels
             
             await Shell.Current.Navigation.PushAsync(new Views.InterventionsViews.SummaryInterventionPage());
             
-            IsVisibleRunningInterventionArea = false;
-            IsVisibleStartInterventionArea = true;
+            if (IsVisibleRunningInterventionArea)
+            {
+                IsVisibleRunningInterventionArea = false;
+                IsVisibleStartInterventionArea = true;
+            }
         }
 
         //Insert new intervention

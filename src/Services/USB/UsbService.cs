@@ -38,6 +38,10 @@ public class UsbService : IUsbService
             if (vidRegex.IsMatch(device.Id) && pidRegex.IsMatch(device.Id))
             {
                 SerialDevice serialDevice = await SerialDevice.FromIdAsync(device.Id);
+                if (serialDevice == null)
+                {
+                    continue;
+                }
                 string portName = serialDevice.PortName;
                 serialDevice.Dispose();
                 SensorsPageViewModelDesktop.Instance.AddSensorUsbToList(portName);
@@ -123,6 +127,7 @@ public class UsbService : IUsbService
             string trame = trameEnCours.Substring(indexes[0], indexes[1] - indexes[0]);
             trameEnCours = trameEnCours.Substring(indexes[1]);
             TrameUsbDeserializerSelector.Instance.DeserializeUsbTrame(trame);
+            CollectDatas();
         }
     }
 

@@ -191,7 +191,7 @@ public class SensorsPageViewModel : BaseViewModel
             IDevice? sensor = BleDevicesList.Find(x => x.Name == favoriteSensor.SerialNumber);
             
             //Récupération du bluetooth service pour essayer de se connecter au sensor
-            if (await BluetoothService.Instance.ConnectBluetootSensor(sensor!))
+            if (sensor != null && await BluetoothService.Instance.ConnectBluetootSensor(sensor))
             {
                 // Mise à jour de la derniere reconnexion au sensor
                 favoriteSensor.LastConnexion = DateTime.Now;
@@ -367,6 +367,10 @@ public class SensorsPageViewModel : BaseViewModel
 
                     //Remet le bouton recherche et le bouton de conenxion
                     SetVisibleSearchButtonOrLoader(false);
+                    SearchButtonNumberOfClick = 0;
+                }
+                else
+                {
                     SearchButtonNumberOfClick -= 1;
                 }
             }
@@ -417,6 +421,7 @@ public class SensorsPageViewModel : BaseViewModel
                     await Task.Delay(1500);
 
                     await SearchBluetoothDevices();
+                    return;
                 }
                 else
                 {
@@ -441,7 +446,7 @@ public class SensorsPageViewModel : BaseViewModel
             BleDevicesList.Add(device);
             ListOfDevices.Add(new VallatraStickModel(device.Name, "bluetooth.png"));
         }
-        else
+        else if (!BleDevicesList.Contains(device))
         {
             BleDevicesList.Add(device);
             IsFavoriteSensorAvailable = true;
@@ -467,10 +472,9 @@ public class SensorsPageViewModel : BaseViewModel
             {
                 foreach (var blim in Instance.BleDevicesList.ToList())
                 {
-                    if (device.Rssi < blim.Rssi)
+                    if (blim.Name == device.Name && device.Rssi < blim.Rssi)
                     {
                         BleDevicesList.Remove(blim);
-                        ListOfDevices.Add(new VallatraGmModel(device.Name, "bluetooth.png"));
                         BleDevicesList.Add(device);
                     }
                 }

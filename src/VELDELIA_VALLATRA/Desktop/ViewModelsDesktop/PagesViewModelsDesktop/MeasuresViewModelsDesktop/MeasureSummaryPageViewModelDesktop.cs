@@ -237,7 +237,6 @@ public class MeasureSummaryPageViewModelDesktop : BaseViewModel
     private string _picturePathToSave = "";
     public async Task SelectPicture()
     {
-        if (MediaPicker.Default.IsCaptureSupported)
         {
             FileResult photo = await MediaPicker.Default.PickPhotoAsync();
             if (photo != null)

@@ -24,7 +24,9 @@ public class BackgroundNoiseParameterPageViewModelDesktop : BaseViewModel
     {
         AppSettings appSettings = AppSettings.Select()[0];
             
-        appSettings.BackgroundNoise = double.Parse(BackgroundNoiseNewValue);
+        if (!double.TryParse(BackgroundNoiseNewValue, out double backgroundNoise))
+            return;
+        appSettings.BackgroundNoise = backgroundNoise;
         appSettings.Update();
             
         OnPropertyChanged("BackgroundNoiseValue");

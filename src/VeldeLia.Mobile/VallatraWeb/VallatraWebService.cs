@@ -229,7 +229,7 @@ public class VallatraWebService
                 await SnackbarError.Instance.ShowSnackbar(GetDescriptionErrorSwitchCode(0));
             }
         }
-        catch (WebException e)
+        catch (Exception e) when (e is WebException || e is HttpRequestException || e is TaskCanceledException)
         {
             return Tuple.Create<bool?, uint?>(false, 2);
         }
@@ -276,7 +276,7 @@ public class VallatraWebService
                 JsonConvert.DeserializeObject<ResponseJson>(await response.Content.ReadAsStringAsync());
             return Tuple.Create<bool?, uint?>(false, responseJsonObject.ErrorCode);
         }
-        catch (WebException e)
+        catch (Exception e) when (e is WebException || e is HttpRequestException || e is TaskCanceledException)
         {
             return Tuple.Create<bool?, uint?>(false, 2);
         }
@@ -325,7 +325,7 @@ public class VallatraWebService
                 JsonConvert.DeserializeObject<ResponseJson>(await response.Content.ReadAsStringAsync());
             return Tuple.Create<bool?, uint?>(false, responseJsonObject.ErrorCode);
         }
-        catch (WebException e)
+        catch (Exception e) when (e is WebException || e is HttpRequestException || e is TaskCanceledException)
         {
             return Tuple.Create<bool?, uint?>(false, 2);
         }
@@ -399,7 +399,7 @@ public class VallatraWebService
                 await SnackbarError.Instance.ShowSnackbar(GetDescriptionErrorSwitchCode(0));
             }
         }
-        catch (WebException e)
+        catch (Exception e) when (e is WebException || e is HttpRequestException || e is TaskCanceledException)
         {
             return Tuple.Create<bool?, uint?>(false, 2);
         }
@@ -446,7 +446,7 @@ public class VallatraWebService
                 await SnackbarError.Instance.ShowSnackbar(GetDescriptionErrorSwitchCode(0));
             }
         }
-        catch (WebException e)
+        catch (Exception e) when (e is WebException || e is HttpRequestException || e is TaskCanceledException)
         {
             return Tuple.Create<bool?, uint?, List<AvailableSensorsResponseJson>>(false, 2,
                 listofAvailableSensorsResponseJsons);

@@ -61,7 +61,7 @@ public class CosmicOnAirMeasureDetailPageViewModel : BaseViewModel
 
         int minimalDuration = ListOfMeasures[0].Duration;
 
-        foreach (var measure in ListOfMeasures)
+        foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
             if (measure.Duration < minimalDuration)
                 minimalDuration = measure.Duration;
@@ -175,15 +175,18 @@ public class CosmicOnAirMeasureDetailPageViewModel : BaseViewModel
     public async Task SendMeasureToOpenRadiation()
     {
         var openradiationAccount = new OpenRadiationAccount().SelectFirst();
+        var isAllSent = true;
         foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
-            if (await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, measure))
-            {
-                _measureActual.IsSend = true;
-                _measureActual.Update();
-                OnPropertyChanged(nameof(IsVisibleBadgeSend));
-                OnPropertyChanged(nameof(IsVisibleButtonSend));
-            }
+            if (!await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, measure))
+                isAllSent = false;
+        }
+        if (isAllSent)
+        {
+            _measureActual.IsSend = true;
+            _measureActual.Update();
+            OnPropertyChanged(nameof(IsVisibleBadgeSend));
+            OnPropertyChanged(nameof(IsVisibleButtonSend));
         }
         MeasurePageViewModel.Instance.GetMeasures(0);
     }

@@ -82,7 +82,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
             TimeSpan span = TimeSpan.FromSeconds(_measureActual.Duration);
             MeasureDuration = $"{span.Hours:D2}h:{span.Minutes:D2}m:{span.Seconds:D2}s";
             var minimalDuration = ListOfMeasures[0].Duration;
-            foreach (var element in ListOfMeasures)
+            foreach (var element in ListOfMeasures.Take(ListOfMeasures.Count - 1))
             {
                 if (element.Duration < minimalDuration)
                 {

@@ -69,7 +69,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
             MeasureDuration = $"{span.Hours:D2}h:{span.Minutes:D2}m:{span.Seconds:D2}s";
 
             var minimalDuration = ListOfMeasures[0].Duration;
-            var listOfMeasuresFirstMinute = ListOfMeasures.Where(m => m.Duration < minimalDuration);
+            var listOfMeasuresFirstMinute = ListOfMeasures.Take(ListOfMeasures.Count - 1).Where(m => m.Duration < minimalDuration);
             foreach(var element in listOfMeasuresFirstMinute)
             {
                 minimalDuration = element.Duration;
@@ -105,7 +105,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
         /// </summary>
         public int NumberOfOpenRadiationMeasures
         {
-            get { return ListOfMeasures.Count; }
+            get { return ListOfMeasures.Count - 1; }
         }
         public string MinimalMeasureDuration
         {
@@ -243,17 +243,20 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
         public async Task SendMeasureToOpenRadiation()
         {
             OpenRadiationAccount account = new OpenRadiationAccount().SelectFirst();
+            bool allSent = true;
             foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
             {
                 bool IsUpdate = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(account.Username, account.Password, _measureActual, measure);
-                if (IsUpdate)
-                {
-                    _measureActual.IsSend = true;
-                    _measureActual.Update();
+                if (!IsUpdate)
+                    allSent = false;
+            }
+            if (allSent)
+            {
+                _measureActual.IsSend = true;
+                _measureActual.Update();
 
-                    OnPropertyChanged("IsVisibleBadgeSend");
-                    OnPropertyChanged("IsVisibleButtonSend");
-                }
+                OnPropertyChanged("IsVisibleBadgeSend");
+                OnPropertyChanged("IsVisibleButtonSend");
             }
             
             if (_measureActual.IsSend)

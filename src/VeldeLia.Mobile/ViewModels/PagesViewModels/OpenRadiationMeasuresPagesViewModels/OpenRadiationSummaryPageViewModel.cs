@@ -108,7 +108,7 @@ public class OpenRadiationSummaryPageViewModel : BaseViewModel
         MeasureDuration = $"{ts.Hours:D2}h:{ts.Minutes:D2}m:{ts.Seconds:D2}s";
 
         int minimalDuration = ListOfMeasures[0].Duration;
-        foreach (var measure in ListOfMeasures.Where(m => m.Duration < minimalDuration))
+        foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1).Where(m => m.Duration < minimalDuration))
         {
             minimalDuration = measure.Duration;
         }

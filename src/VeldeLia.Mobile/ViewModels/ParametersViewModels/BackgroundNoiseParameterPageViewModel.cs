@@ -20,7 +20,11 @@ namespace VeldeLia.Mobile.ViewModels.ParametersViewModels
         public void SaveNewBackgroundNoise()
         {
             AppSettings settings = AppSettings.Select()[0];
-            settings.BackgroundNoise = double.Parse(BackgroundNoiseNewValue);
+            if (!double.TryParse(BackgroundNoiseNewValue, out double backgroundNoise))
+            {
+                return;
+            }
+            settings.BackgroundNoise = backgroundNoise;
             settings.Update();
 
             OnPropertyChanged("BackgroundNoiseValue");

@@ -232,6 +232,10 @@ namespace VeldeLia.Mobile.ViewModels.SensorsViewModels
                     SetVisibleSearchButtonOrLoader(false);
                     _searchButtonNumberOfClick--;
                 }
+                else
+                {
+                    _searchButtonNumberOfClick--;
+                }
                 SetFavoriteSensorAvailability();
             }
         }
@@ -294,7 +298,7 @@ namespace VeldeLia.Mobile.ViewModels.SensorsViewModels
             {
                 if (Instance.BleDevicesList.Count > 0)
                 {
-                    foreach (IDevice sensor in Instance.BleDevicesList)
+                    foreach (IDevice sensor in Instance.BleDevicesList.ToList())
                     {
                         if (device.Rssi < sensor.Rssi)
                         {

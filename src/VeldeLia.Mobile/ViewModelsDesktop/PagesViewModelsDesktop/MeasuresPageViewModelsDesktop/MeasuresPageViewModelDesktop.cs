@@ -733,7 +733,7 @@ public class MeasuresPageViewModelDesktop : BaseViewModel
     {
         if (MaxDurationOpenRadiationMeasure != 0)
         {
-            if (OpenRadiationMeasureService.Instance.ListOfTime.Sum() <= MaxDurationOpenRadiationMeasure * 3600)
+            if (_startOpenRadiationMeasureDuration + OpenRadiationMeasureService.Instance.ListOfTime.Sum() <= MaxDurationOpenRadiationMeasure * 3600)
             {
                 totalDurationMeasure = (int)OpenRadiationMeasureService.Instance.ListOfTime.Sum();
             }

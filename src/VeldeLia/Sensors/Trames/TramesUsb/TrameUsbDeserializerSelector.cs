@@ -16,7 +16,7 @@ public class TrameUsbDeserializerSelector
             trame = trame.Substring(index);
         }
 
-        if (trame[0]+""+trame[1]+""+trame[2] == "C1,")
+        if (trame.StartsWith("C1,", StringComparison.Ordinal))
         {
             string[] tab = trame.Split(',');
             if (tab.Length == 10)

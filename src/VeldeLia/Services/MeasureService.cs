@@ -35,7 +35,7 @@ namespace VeldeLia.Services
             ListOfTime.Clear();
         }
 
-        internal async void SetMeasureDatas(int duration)
+        internal async Task SetMeasureDatas(int duration)
         {
             if (GlobalSession.Instance.Sensor.CommunicationType == "bluetooth.png")
                 MeasureInProgress.SensorName = GlobalSession.Instance.Sensor.Name + " " + GlobalSession.Instance.Sensor.SerialNumber;
@@ -86,7 +86,7 @@ namespace VeldeLia.Services
         public async Task EndMeasure(int duration)
         {
             GlobalSession.Instance.IsMeasureStarted = false;
-            SetMeasureDatas(duration);
+            await SetMeasureDatas(duration);
             if (duration > 0)
             {
                 if (PlatformChecker.IsAndroid() || PlatformChecker.IsiOs())

@@ -91,7 +91,7 @@ public class VallatraGmUsbModel : SensorModel
         else
         {
              if (measureSettings.MeasureType != MeasureType.OPENRADIATION_MEASURE)
-                GraphsPageViewModel.Instance.AddDataToCountRateList(_counts);
+                GraphsPageViewModel.Instance.AddDataToCountRateList(counts);
         }
     }
 
@@ -113,6 +113,7 @@ public class VallatraGmUsbModel : SensorModel
         set
         {
             _time = value;
+            UpdateTimer();
         }
     }
     void UpdateTimer()

@@ -56,7 +56,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
             TimeSpan measureDuration = TimeSpan.FromSeconds(_measureActual.Duration);
             MeasureDuration = $"{measureDuration.Hours:D2}h:{measureDuration.Minutes:D2}m:{measureDuration.Seconds:D2}s";
             int minimalDuration = ListOfMeasures[0].Duration;
-            foreach (OpenRadiationMeasure measure in ListOfMeasures.Where(m => m.Duration < minimalDuration))
+            foreach (OpenRadiationMeasure measure in ListOfMeasures.Take(ListOfMeasures.Count - 1).Where(m => m.Duration < minimalDuration))
             {
                 minimalDuration = measure.Duration;
             }

@@ -81,7 +81,7 @@ public class CosmicOnAirMeasureDetailPageViewModel : BaseViewModel
         MeasureDuration = $"{time.Hours:D2}h:{time.Minutes:D2}m:{time.Seconds:D2}s";
 
         int minimalTime = ListOfMeasures[0].Duration;
-        foreach(var measure in ListOfMeasures)
+        foreach(var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
             if (measure.Duration < minimalTime) minimalTime = measure.Duration;
         }
@@ -131,7 +131,7 @@ public class CosmicOnAirMeasureDetailPageViewModel : BaseViewModel
     /// <summary>
     /// This value returns number of Open Radiation measure in Serial
     /// </summary>
-    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count;
+    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count - 1;
 
     /// <summary>
     /// This value gives the minimal duration of the mesured done in OpenRadiation
@@ -285,16 +285,22 @@ public class CosmicOnAirMeasureDetailPageViewModel : BaseViewModel
     public async Task SendMeasureToOpenRadiation()
     {
         OpenRadiationAccount openradiationAccount = new OpenRadiationAccount().SelectFirst();
-        foreach(var measure in ListOfMeasures)
+        bool allSent = true;
+        foreach(var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
-            if (await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, measure))
-            {              
-                _measureActual.IsSend = true;
-                _measureActual.Update();
-
-                OnPropertyChanged(nameof(IsVisibleBadgeSend));
-                OnPropertyChanged(nameof(IsVisibleButtonSend));
+            if (!await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, measure))
+            {
+                allSent = false;
             }
+        }
+
+        if (allSent)
+        {              
+            _measureActual.IsSend = true;
+            _measureActual.Update();
+
+            OnPropertyChanged(nameof(IsVisibleBadgeSend));
+            OnPropertyChanged(nameof(IsVisibleButtonSend));
         }
 
         // Replace measures in measure Page

@@ -53,7 +53,7 @@ public class OpenRadiationSummaryPageDesktopViewModel : VeldeLia.Mobile.ViewMode
             var spanActual = TimeSpan.FromSeconds(_measureActual.Duration);
             MeasureDuration = $"{spanActual.Hours:D2}h:{spanActual.Minutes:D2}m:{spanActual.Seconds:D2}s";
             var minimalDuration = ListOfMeasures[0].Duration;
-            foreach (var m in ListOfMeasures.Where(m => m.Duration < minimalDuration))
+            foreach (var m in ListOfMeasures.Take(ListOfMeasures.Count - 1).Where(m => m.Duration < minimalDuration))
             {
                 minimalDuration = m.Duration;
             }
@@ -79,7 +79,7 @@ public class OpenRadiationSummaryPageDesktopViewModel : VeldeLia.Mobile.ViewMode
             set => SetValue(value);
         }
 
-        public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count;
+        public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count - 1;
 
         public string MinimalMeasureDuration
         {

@@ -67,7 +67,7 @@ public class CosmicOnAirSummaryPageViewModelDesktop : BaseViewModel
 
         // Set minimal duration
         var minimalDuration = ListOfMeasures[0].Duration;
-        foreach (var measure in ListOfMeasures)
+        foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
             if (measure.Duration < minimalDuration)
             {
@@ -101,7 +101,7 @@ public class CosmicOnAirSummaryPageViewModelDesktop : BaseViewModel
         set => SetValue(value);
     }
 
-    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count;
+    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count - 1;
 
     public string MinimalMeasureDuration
     {

@@ -56,7 +56,7 @@ public class OpenRadiationDetailPageViewModelDesktop : BaseViewModel
 
         // Set minimal duration
         var minimalDuration = ListOfMeasures[0].Duration;
-        foreach (var measure in ListOfMeasures.Where((OpenRadiationMeasure m) => m.Duration < minimalDuration))
+        foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1).Where((OpenRadiationMeasure m) => m.Duration < minimalDuration))
         {
             minimalDuration = measure.Duration;
         }
@@ -83,7 +83,7 @@ public class OpenRadiationDetailPageViewModelDesktop : BaseViewModel
         set => SetValue(value);
     }
 
-    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count;
+    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count - 1;
 
     public string MinimalMeasureDuration
     {

@@ -65,7 +65,7 @@ public class OpenRadiationSummaryPageViewModelDesktop : BaseViewModel
 
         //set de la durée de la plus petite mesure
         var minimalDuration = ListOfMeasures[0].Duration;
-        foreach (var measure in ListOfMeasures.Where(m => m.Duration < minimalDuration))
+        foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1).Where(m => m.Duration < minimalDuration))
         {
             minimalDuration = measure.Duration;
         }
@@ -101,7 +101,7 @@ public class OpenRadiationSummaryPageViewModelDesktop : BaseViewModel
         set => SetValue(value);
     }
 
-    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count;
+    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count - 1;
 
     public string MinimalMeasureDuration
     {

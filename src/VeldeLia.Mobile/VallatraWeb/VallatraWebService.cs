@@ -245,7 +245,7 @@ public class VallatraWebService
                 new SerialNumberJson("legacy", 6, 2, Convert.ToUInt32(serialNumberWithoutDot, 16)));
 
         var sessionInterventionJson =
-            new DataStartInterventionJson(startDate: DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:sszzz"));
+            new DataStartInterventionJson(startDate: DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:sszzz", System.Globalization.CultureInfo.InvariantCulture));
 
         return new DataRequestJson(requestSensor, sessionInterventionJson);
     }
@@ -292,7 +292,7 @@ public class VallatraWebService
         var sessionInterventionJson =
             new DataDuringInterventionJson(new ObservableCollection<DataDuringInterventionJson.MeasurementsJson>()
                 {
-                    new DataDuringInterventionJson.MeasurementsJson(date: DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz"),
+                    new DataDuringInterventionJson.MeasurementsJson(date: DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz", System.Globalization.CultureInfo.InvariantCulture),
                         dose: dose, duration: 5, status: 0)
                 },
                 shiftid: shiftId);

@@ -37,7 +37,7 @@ public class InterventionDetailPageViewModel : BaseViewModel
     {
         //Save variable
         string serverIpAddress = AppSettings.Select()[0].VallatraWebServerValue;
-        DataEndRequestJson interventionRequest = VallatraWebService.Instance.CreateJsonEndIntervention(_actualIntervention.SensorSerialNumber, _actualIntervention.ShiftId, _actualIntervention.EndDate.ToString("yyyy-MM-ddTHH:mm:ssK"),_actualIntervention.Dose, MeasureComment);
+        DataEndRequestJson interventionRequest = VallatraWebService.Instance.CreateJsonEndIntervention(_actualIntervention.SensorSerialNumber, _actualIntervention.ShiftId, _actualIntervention.EndDate.ToString("yyyy-MM-ddTHH:mm:ssK", System.Globalization.CultureInfo.InvariantCulture),_actualIntervention.Dose, MeasureComment);
         
         Tuple <bool?, uint?> result = await VallatraWebService.Instance.FinishIntervention(serverIpAddress, interventionRequest);
 

@@ -263,7 +263,7 @@ namespace VeldeLia.Mobile.ViewModels.InterventionsViewModels
             //Save variable
             string serverIpAddress = AppSettings.Select()[0].VallatraWebServerValue;
             
-            DataEndRequestJson interventionRequest = VallatraWebService.Instance.CreateJsonEndIntervention(VallatraStickModel.Instance.SerialNumber, ShiftId, DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssK"), _valueCumulativeDoseRate, MeasureComment);
+            DataEndRequestJson interventionRequest = VallatraWebService.Instance.CreateJsonEndIntervention(VallatraStickModel.Instance.SerialNumber, ShiftId, DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssK", System.Globalization.CultureInfo.InvariantCulture), _valueCumulativeDoseRate, MeasureComment);
             
             Tuple <bool?, uint?> result = await VallatraWebService.Instance.FinishIntervention(serverIpAddress, interventionRequest);
 

@@ -425,14 +425,17 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
                 OpenRadiationAccount account = new OpenRadiationAccount().Select()[0];
                 if (account.IsAutomaticSendEnable)
                 {
+                    var isAllSent = true;
                     for (int i = 0; i < ListOfMeasures.Count-1; i++)
                     {
                         bool IsUpdate = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(account.Username, account.Password, _measureActual, ListOfMeasures[i]);
-                        if (IsUpdate)
-                        {
-                            _measureActual.IsSend = true;
-                            _measureActual.Update();
-                        }
+                        if (!IsUpdate)
+                            isAllSent = false;
+                    }
+                    if (isAllSent)
+                    {
+                        _measureActual.IsSend = true;
+                        _measureActual.Update();
                     }
                 }
 

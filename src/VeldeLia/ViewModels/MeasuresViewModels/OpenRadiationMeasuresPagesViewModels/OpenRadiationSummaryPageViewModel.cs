@@ -363,13 +363,16 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
                 OpenRadiationAccount account = new OpenRadiationAccount().Select()[0];
                 if (account.IsAutomaticSendEnable)
                 {
+                    var isAllSent = true;
                     for (int i = 0; i < ListOfMeasures.Count - 1; i++)
                     {
-                        if (await OpenRadiationService.Instance.SendMeasureToOpenRadiation(account.Username, account.Password, _measureActual, ListOfMeasures[i]))
-                        {
-                            _measureActual.IsSend = true;
-                            _measureActual.Update();
-                        }
+                        if (!await OpenRadiationService.Instance.SendMeasureToOpenRadiation(account.Username, account.Password, _measureActual, ListOfMeasures[i]))
+                            isAllSent = false;
+                    }
+                    if (isAllSent)
+                    {
+                        _measureActual.IsSend = true;
+                        _measureActual.Update();
                     }
                 }
 

@@ -406,15 +406,18 @@ public class CosmicOnAirSummaryPageViewModelDesktop : BaseViewModel
         var openRadiationAccount = new OpenRadiationAccount().Select()[0];
         if (openRadiationAccount.IsAutomaticSendEnable)
         {
+            var isAllSent = true;
             for (int i = 0; i < ListOfMeasures.Count - 1; i++)
             {
                 var isSend = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(
                     openRadiationAccount.Username, openRadiationAccount.Password, _measureActual, ListOfMeasures[i]);
-                if (isSend)
-                {
-                    _measureActual.IsSend = true;
-                    _measureActual.Update();
-                }
+                if (!isSend)
+                    isAllSent = false;
+            }
+            if (isAllSent)
+            {
+                _measureActual.IsSend = true;
+                _measureActual.Update();
             }
         }
 

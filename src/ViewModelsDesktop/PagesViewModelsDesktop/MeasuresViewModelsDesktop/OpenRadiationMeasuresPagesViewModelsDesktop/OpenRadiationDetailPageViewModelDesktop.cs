@@ -174,19 +174,22 @@ public class OpenRadiationDetailPageViewModelDesktop : BaseViewModel
     {
         // send individual measures
         var openRadiationAccount = new OpenRadiationAccount().SelectFirst();
+        var isAllSent = true;
         foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
             var isSend = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(
                 openRadiationAccount.Username,
                 openRadiationAccount.Password, _measureActual, measure);
-            if (isSend)
-            {
-                _measureActual.IsSend = true;
-                _measureActual.Update();
+            if (!isSend)
+                isAllSent = false;
+        }
+        if (isAllSent)
+        {
+            _measureActual.IsSend = true;
+            _measureActual.Update();
 
-                OnPropertyChanged(nameof(IsVisibleBadgeSend));
-                OnPropertyChanged(nameof(IsVisibleButtonSend));
-            }
+            OnPropertyChanged(nameof(IsVisibleBadgeSend));
+            OnPropertyChanged(nameof(IsVisibleButtonSend));
         }
 
         if (_measureActual.IsSend)

@@ -194,19 +194,21 @@ public class CosmicOnAirDetailPageViewModelDesktop : BaseViewModel
     public async Task SendMeasureToOpenRadiation()
     {
         var openradiationAccount = new OpenRadiationAccount().SelectFirst();
-        
+        var isAllSent = true;
         foreach (OpenRadiationMeasure measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
         {
             var result = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username,
                 openradiationAccount.Password, _measureActual, measure);
-            if (result)
-            { 
-                _measureActual.IsSend = true;
-                _measureActual.Update();
+            if (!result)
+                isAllSent = false;
+        }
+        if (isAllSent)
+        { 
+            _measureActual.IsSend = true;
+            _measureActual.Update();
 
-                OnPropertyChanged(nameof(IsVisibleBadgeSend));
-                OnPropertyChanged(nameof(IsVisibleButtonSend));
-            }
+            OnPropertyChanged(nameof(IsVisibleBadgeSend));
+            OnPropertyChanged(nameof(IsVisibleButtonSend));
         }
 
         MeasuresPageViewModelDesktop.Instance.GetMeasures(0);

@@ -481,13 +481,16 @@ public class OpenRadiationSummaryPageViewModelDesktop : BaseViewModel
 
         if (openradiationAccount.IsAutomaticSendEnable)
         {
+            var isAllSent = true;
             for (var i = 0; i < ListOfMeasures.Count - 1; i++)
             {
-                if (await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, openRadiationSerialMeasure, ListOfMeasures[i]))
-                {
-                    openRadiationSerialMeasure.IsSend = true;
-                    openRadiationSerialMeasure.Update();
-                }
+                if (!await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, openRadiationSerialMeasure, ListOfMeasures[i]))
+                    isAllSent = false;
+            }
+            if (isAllSent)
+            {
+                openRadiationSerialMeasure.IsSend = true;
+                openRadiationSerialMeasure.Update();
             }
         }
 

@@ -90,7 +90,7 @@ public class CosmicOnAirMeasureDetailPageViewModel : BaseViewModel
         set => SetValue(value, nameof(MeasureDuration));
     }
 
-    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count;
+    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count - 1;
 
     public string MinimalMeasureDuration
     {

@@ -117,7 +117,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
         }
         public int NumberOfOpenRadiationMeasures
         {
-            get { return ListOfMeasures.Count; }
+            get { return ListOfMeasures.Count - 1; }
         }
         public string MinimalMeasureDuration
         {

@@ -160,7 +160,7 @@ public class OpenRadiationSummaryPageViewModel : BaseViewModel
     /// <summary>
     /// Donnée du nombre de mesures brute perçu au cours de la mesure pour la vue
     /// </summary>
-    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count;
+    public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count - 1;
 
     /// <summary>
     /// Donnée de la durée minimale entre deux mesures pour la vue

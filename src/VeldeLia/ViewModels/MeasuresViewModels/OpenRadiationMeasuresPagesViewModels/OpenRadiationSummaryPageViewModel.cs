@@ -86,7 +86,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
             set => SetValue(value);
         }
 
-        public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count;
+        public int NumberOfOpenRadiationMeasures => ListOfMeasures.Count - 1;
 
         public string MinimalMeasureDuration
         {

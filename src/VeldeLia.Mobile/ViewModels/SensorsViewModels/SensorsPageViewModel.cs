@@ -230,7 +230,7 @@ namespace VeldeLia.Mobile.ViewModels.SensorsViewModels
                         _searchButtonNumberOfClick--;
                     }
                     SetVisibleSearchButtonOrLoader(false);
-                    _searchButtonNumberOfClick--;
+                    _searchButtonNumberOfClick = 0;
                 }
                 else
                 {
@@ -264,6 +264,7 @@ namespace VeldeLia.Mobile.ViewModels.SensorsViewModels
                 {
                     await Task.Delay(1500);
                     await SearchBluetoothDevices();
+                    return;
                 }
                 else
                 {
@@ -280,7 +281,7 @@ namespace VeldeLia.Mobile.ViewModels.SensorsViewModels
                 BleDevicesList.Add(device);
                 ListOfDevices.Add(new VallatraStickModel(device.Name, "bluetooth.png"));
             }
-            else 
+            else if (!BleDevicesList.Contains(device))
             {
                 BleDevicesList.Add(device);
                 IsFavoriteSensorAvailable = true;
@@ -300,10 +301,9 @@ namespace VeldeLia.Mobile.ViewModels.SensorsViewModels
                 {
                     foreach (IDevice sensor in Instance.BleDevicesList.ToList())
                     {
-                        if (device.Rssi < sensor.Rssi)
+                        if (sensor.Name == device.Name && device.Rssi < sensor.Rssi)
                         {
                             BleDevicesList.Remove(sensor);
-                            ListOfDevices.Add(new VallatraGmModel(device.Name, "bluetooth.png"));
                             BleDevicesList.Add(device);
                         }
                     }

@@ -253,7 +253,6 @@ public class MeasureSummaryPageDesktopViewModel : BaseViewModel
 
     public async Task SelectPicture()
     {
-        if (MediaPicker.Default.IsCaptureSupported)
         {
 
             var photo = await MediaPicker.Default.PickPhotoAsync();

@@ -12,7 +12,7 @@ public partial class SimpleEntryDesktop : Syncfusion.Maui.Core.SfTextInputLayout
         }
     }
 
-    public static readonly BindableProperty MaxLenghtProperty = BindableProperty.Create(nameof(MaxLenght), typeof(int), typeof(SimpleEntryDesktop));
+    public static readonly BindableProperty MaxLenghtProperty = BindableProperty.Create(nameof(MaxLenght), typeof(int), typeof(SimpleEntryDesktop), int.MaxValue);
     public int MaxLenght
     {
         get => (int)(GetValue(MaxLenghtProperty));

@@ -8,11 +8,13 @@ using VeldeLia.Datas;
 using VeldeLia.Datas.Graphs;
 using VeldeLia.Datas.Measures;
 using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop;
+using VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresViewModelsDesktop.OpenRadiationMeasuresPagesViewModelsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.MeasuresComponentsDesktop;
 using VeldeLia.Desktop.ViewsDesktop.MeasuresViewsDesktop.OpenRadiationMeasuresViewsDesktop;
 using VeldeLia.Mobile.ViewModels.GraphsViewModels;
 using VeldeLia.Mobile.ViewModels.MeasuresViewModels;
+using VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPagesViewModels;
 using VeldeLia.Mobile.Views.MeasuresViews;
 using VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasuresComponents;
 using VeldeLia.Mobile.Views.MeasuresViews.OpenRadiationMeasuresViews;
@@ -138,6 +140,9 @@ public class OpenRadiationTests
         await Switches(app, measures: true, automaticSend: true, password: "OpenRad-2024");
 
         var ground = Assert.IsType<OpenRadiationSummaryPage>(await Series(app, stick, plane: false, subMeasures: 2));
+        // the graph's closing point is neither counted nor the shortest measure
+        var groundSummary = (OpenRadiationSummaryPageViewModel)ground.BindingContext;
+        Assert.Equal((2, "00h:00m:02s"), (groundSummary.NumberOfOpenRadiationMeasures, groundSummary.MinimalMeasureDuration));
         await Type(app, ground, "Jardin");
         await app.Ui(() =>
         {
@@ -273,7 +278,9 @@ public class OpenRadiationTests
             var list = app.Find<MeasureListDesktop>();
             list.SendItemTapped(list.DataSource.DisplayItems.Cast<object>().Single());
         });
-        await app.Click(AppRes.MeasureDetailPage_Button_SendMeasure, Assert.IsType<OpenRadiationDetailPageDesktop>(app.Screen));
+        var detail = (OpenRadiationDetailPageViewModelDesktop)Assert.IsType<OpenRadiationDetailPageDesktop>(app.Screen).BindingContext;
+        Assert.Equal((2, "00h:05m:00s"), (detail.NumberOfOpenRadiationMeasures, detail.MinimalMeasureDuration));
+        await app.Click(AppRes.MeasureDetailPage_Button_SendMeasure, app.Screen);
         await app.Until(() => Toast.Shown.Any(toast => toast.Text == AppRes.OpenRadiationDetailPage_SnackbarInfo_MeasuresSent));
         Assert.True(await app.Ui(() => new OpenRadiationSerialMeasure().Select().Single().IsSend));
         Assert.All(servers.State.OpenRadiationMeasurements, sent => Assert.Equal((3000, "alice.martin"), ((int)Body(sent)["hitsNumber"], (string)Body(sent)["userId"])));

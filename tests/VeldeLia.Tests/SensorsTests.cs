@@ -81,6 +81,11 @@ public class SensorsTests
     {
         await app.OpenParameter(AppRes.ParametersPage_ButtonTitle_BackgroundNoise);
         Assert.IsType<BackgroundNoiseParameterPage>(app.Screen);
+        // a lone comma is no number: the setting stays
+        var before = await app.Ui(() => AppSettings.Select()[0].BackgroundNoise);
+        await app.Ui(() => app.Find<Entry>().Text = ",");
+        await app.Click(AppRes.BackgroundNoiseParameterPage_Button_Save);
+        Assert.Equal(before, await app.Ui(() => AppSettings.Select()[0].BackgroundNoise));
         foreach (var (typed, saved) in new[] { ("1.5", 0.99), ("0.15", 0.15) })
         {
             await app.Ui(() => app.Find<Entry>().Text = typed);
@@ -195,6 +200,9 @@ public class SensorsTests
         await Task.Delay(200);
         usb.Write(stickFrame[20..]);
         await app.Until(() => graphs.DoseRateList.Count == 1);
+        // two frames in one read are both taken
+        usb.Write(stickFrame, stickFrame);
+        await app.Until(() => graphs.DoseRateList.Count == 3);
         await app.Ui(() =>
         {
             Assert.Equal(("VallatraStick", "87 %"), (page.SensorNameText, page.BatteryText));

@@ -193,6 +193,41 @@ public class VallatraWebTests
 
     #region Rules
 
+    /// <summary>VallatraWeb stops answering (nothing listens at its address) while the internet check still answers: the ended
+    /// intervention is kept to be sent again.</summary>
+    [Fact]
+    public Task InterventionEndedWhileVallatraWebIsDownIsKept() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await app.LogInAs();
+        await StartIntervention(app, "1A-2B");
+        await StopIntervention(app, "Zone 6");
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        var closedPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        await app.Ui(() =>
+        {
+            var settings = AppSettings.Select()[0];
+            settings.VallatraWebServerValue = $"http://localhost:{closedPort}/";
+            VeldeLia.Services.DatabaseService.Instance.Database.Update(settings);
+        });
+        await app.Click(AppRes.SummaryInterventionPage_Button_Validate);
+        await app.Until(() => app.Screen is InterventionPage && app.Find<InterventionsList>().DataSource.DisplayItems.Count == 1);
+        Assert.Null(servers.State.Shifts.Single().End);
+    });
+
+    /// <summary>Disconnecting the stick ends the running intervention; no new one is offered without a sensor.</summary>
+    [Fact]
+    public Task InterventionEndedByTheSticksDisconnectionOffersNoNewStart() => TestApp.Run(TestApp.Android, async app =>
+    {
+        await using var servers = await app.LogInAs();
+        await StartIntervention(app, "1A-2B");
+        await app.Tab(app.Shell.CurrentItem.Items[0].Title);
+        await app.Click(AppRes.SensorPage_ActionButton_Disconnect);
+        await app.Until(() => app.Screen is SummaryInterventionPage);
+        Assert.False(await app.Ui(() => InterventionPageViewModel.Instance.IsVisibleStartInterventionArea));
+    });
+
     [Fact]
     public Task RoleFlagsAndEnabledFollowTheAccount() => TestApp.Run(TestApp.Android, async app =>
     {

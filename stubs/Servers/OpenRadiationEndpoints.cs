@@ -1,5 +1,5 @@
 // Replacement for OpenRadiation (the real service can't be reached from here): POST /measurements with {"apiKey", "data"}, data being
-// the JSON of src/Common/Datas/OpenRadiation/OpenRadiationDatasJson.cs; errors as {"error": {"code", "message"}}.
+// the JSON of src/Datas/OpenRadiation/OpenRadiationDatasJson.cs; errors as {"error": {"code", "message"}}.
 using System.Net.Http.Headers;
 using System.Text.Json.Nodes;
 using static VeldeLia.Stubs.Servers.JsonBody;

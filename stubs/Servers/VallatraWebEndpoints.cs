@@ -1,5 +1,5 @@
 // Replacement for VallatraWeb (the real service can't be reached from here): login/session cookie, the user's sensors, measurement
-// sessions and shifts, answered as src/VeldeLia.Mobile/VallatraWeb/VallatraWebService.cs expects.
+// sessions and shifts, answered as src/VallatraWeb/VallatraWebService.cs expects.
 using System.Text.Json.Nodes;
 using static VeldeLia.Stubs.Servers.JsonBody;
 

@@ -12,7 +12,7 @@ using VeldeLia.Utils.Units;
 
 namespace VeldeLia.Tests;
 
-/// <summary>J12, J23: measures and graphs exported into their .xlsx templates, shared (mobile) or saved into MAUI_SAVE_DIR (desktop).</summary>
+/// <summary>Measures and graphs exported into their .xlsx templates, shared (mobile) or saved into MAUI_SAVE_DIR (desktop).</summary>
 public class ExportTests
 {
     static readonly DateTime Start = new(2025, 3, 14, 10, 30, 0);

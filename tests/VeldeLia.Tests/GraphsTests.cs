@@ -11,7 +11,7 @@ using VeldeLia.Tests.Helpers;
 
 namespace VeldeLia.Tests;
 
-/// <summary>J22: the graphs page, fed by the connected sensor and the OpenRadiation series.</summary>
+/// <summary>The graphs page, fed by the connected sensor and the OpenRadiation series.</summary>
 public class GraphsTests
 {
     [Fact]

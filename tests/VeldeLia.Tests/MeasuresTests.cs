@@ -28,7 +28,7 @@ using ZXing.Net.Maui.Controls;
 
 namespace VeldeLia.Tests;
 
-/// <summary>J6-J8, J10, J11, J14: taking, saving, finding and deleting measures, their settings; the rules they rest on.</summary>
+/// <summary>Taking, saving, finding and deleting measures, their settings; the rules they rest on.</summary>
 public class MeasuresTests
 {
     #region Mobile

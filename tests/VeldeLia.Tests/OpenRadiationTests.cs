@@ -26,7 +26,7 @@ using VeldeLia.Tests.Helpers;
 
 namespace VeldeLia.Tests;
 
-/// <summary>J9, J13 (OpenRadiation), J19: OpenRadiation and Cosmic-on-air series, sending them, the OpenRadiation account.</summary>
+/// <summary>OpenRadiation and Cosmic-on-air series, sending them, the OpenRadiation account.</summary>
 public class OpenRadiationTests
 {
     #region Steps

@@ -12,7 +12,7 @@ using VeldeLia.Tests.Helpers;
 
 namespace VeldeLia.Tests;
 
-/// <summary>J21: the selected settings or all of them reset, from the parameters page (J20 is in SensorsTests, with the GM it acts on).</summary>
+/// <summary>The selected settings or all of them reset, from the parameters page (the background noise is in SensorsTests, with the GM it acts on).</summary>
 public class ParametersTests
 {
     [Fact]

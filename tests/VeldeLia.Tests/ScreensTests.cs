@@ -5,7 +5,7 @@ using VeldeLia.Tests.Helpers;
 
 namespace VeldeLia.Tests;
 
-/// <summary>Every screen of the build opens (J25's products page among them): its XAML (or its UI written in C#) builds without error on each UI.</summary>
+/// <summary>Every screen of the build opens (the products page among them): its XAML (or its UI written in C#) builds without error on each UI.</summary>
 public class ScreensTests
 {
     [Fact]

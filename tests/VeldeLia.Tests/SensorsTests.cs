@@ -18,7 +18,7 @@ using VeldeLia.Tests.Helpers;
 
 namespace VeldeLia.Tests;
 
-/// <summary>J2-J5, J20: finding, connecting and disconnecting sensors; the frames and formulas the live values come from, less the background noise.</summary>
+/// <summary>Finding, connecting and disconnecting sensors; the frames and formulas the live values come from, less the background noise.</summary>
 public class SensorsTests
 {
     /// <summary>A value as the pages show it (two decimals).</summary>
@@ -75,7 +75,7 @@ public class SensorsTests
         });
     });
 
-    /// <summary>J20: the background noise saved on its page (above its limit, the limit) is taken off the GM's dose rate.</summary>
+    /// <summary>The background noise saved on its page (above its limit, the limit) is taken off the GM's dose rate.</summary>
     [Fact]
     public Task ConnectedGmShowsItsLiveValuesLessTheBackgroundNoise() => TestApp.Run(TestApp.Android, async app =>
     {
@@ -164,7 +164,7 @@ public class SensorsTests
 
     #region Desktop, USB
 
-    /// <summary>J20 on the desktop: the background noise saved on its page (above its limit, the limit) is taken off the GM's dose rate, from either frame.</summary>
+    /// <summary>On the desktop, the background noise saved on its page (above its limit, the limit) is taken off the GM's dose rate, from either frame.</summary>
     [Fact]
     public Task UsbSensorsShowTheirLiveValuesLessTheBackgroundNoise() => TestApp.Run(TestApp.WinUI, async app =>
     {

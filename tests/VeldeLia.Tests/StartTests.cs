@@ -16,7 +16,7 @@ using VeldeLia.Tests.Helpers;
 
 namespace VeldeLia.Tests;
 
-/// <summary>J1, J24: the app starts on each UI, shows its tabs or menu (the map among them) and creates its database; a second instance quits.</summary>
+/// <summary>The app starts on each UI, shows its tabs or menu (the map among them) and creates its database; a second instance quits.</summary>
 public class StartTests
 {
     [Fact]

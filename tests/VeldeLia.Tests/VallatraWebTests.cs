@@ -16,7 +16,7 @@ using VeldeLia.Utils.Units;
 
 namespace VeldeLia.Tests;
 
-/// <summary>J13 (VallatraWeb), J15-J18: login, switches, measures sent, sensor availability, interventions; then the rules they rest on.</summary>
+/// <summary>VallatraWeb: login, switches, measures sent, sensor availability, interventions; then the rules they rest on.</summary>
 public class VallatraWebTests
 {
     const string Alice = "alice.martin", Bruno = "bruno.leroy", BrunoPassword = "Radiameter#7";

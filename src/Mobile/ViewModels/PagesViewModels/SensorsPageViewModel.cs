@@ -470,11 +470,11 @@ public class SensorsPageViewModel : BaseViewModel
         {
             if (Instance.BleDevicesList.Count > 0) //Pas besoin d'éxécuter cette suite si il n'y a pas de sensor dans la liste
             {
-                foreach (var blim in Instance.BleDevicesList.ToList())
+                foreach (var sensor in Instance.BleDevicesList.ToList())
                 {
-                    if (blim.Name == device.Name && device.Rssi < blim.Rssi)
+                    if (sensor.Name == device.Name && device.Rssi < sensor.Rssi)
                     {
-                        BleDevicesList.Remove(blim);
+                        BleDevicesList.Remove(sensor);
                         BleDevicesList.Add(device);
                     }
                 }

@@ -1,0 +1,14 @@
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Xaml;
+
+namespace VeldeLia.Mobile.Views.MeasuresViews.MeasuresComponents.MeasureSummaryComponents
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class LabelTitle : Label
+    {
+        public LabelTitle()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -45,6 +45,21 @@ public class OpenRadiationService
     }
 
     /// <summary>
+    /// Sends the sub-measures of a series one after the other.
+    /// </summary>
+    /// <returns>True when OpenRadiation kept every one of them.</returns>
+    public async Task<bool> SendMeasuresToOpenRadiation(string username, string password, OpenRadiationSerialMeasure serialMeasure, IEnumerable<OpenRadiationMeasure> measures)
+    {
+        bool isAllSent = true;
+        foreach (var measure in measures)
+        {
+            if (!await SendMeasureToOpenRadiation(username, password, serialMeasure, measure))
+                isAllSent = false;
+        }
+        return isAllSent;
+    }
+
+    /// <summary>
     /// Checks the user's OpenRadiation credentials with a "test" report, which OpenRadiation does not keep.
     /// </summary>
     /// <returns>True when the credentials are valid.</returns>

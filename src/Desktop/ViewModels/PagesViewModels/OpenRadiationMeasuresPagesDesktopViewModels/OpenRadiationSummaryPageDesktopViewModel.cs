@@ -446,15 +446,7 @@ public class OpenRadiationSummaryPageDesktopViewModel : VeldeLia.Mobile.ViewMode
             var account = new OpenRadiationAccount().Select()[0];
             if (account.IsAutomaticSendEnable)
             {
-                var isAllSent = true;
-                for (int i = 0; i < ListOfMeasures.Count - 1; i++)
-                {
-                    var res = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(
-                        account.Username, account.Password, openRadiationSerialMeasure,  ListOfMeasures[i]);
-                    if (!res)
-                        isAllSent = false;
-                }
-                if (isAllSent)
+                if (await OpenRadiationService.Instance.SendMeasuresToOpenRadiation(account.Username, account.Password, openRadiationSerialMeasure, ListOfMeasures.Take(ListOfMeasures.Count - 1)))
                 {
                     openRadiationSerialMeasure.IsSend = true;
                     openRadiationSerialMeasure.Update();

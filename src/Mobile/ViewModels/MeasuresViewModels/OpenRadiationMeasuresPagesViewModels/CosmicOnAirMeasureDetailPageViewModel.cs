@@ -175,13 +175,7 @@ public class CosmicOnAirMeasureDetailPageViewModel : BaseViewModel
     public async Task SendMeasureToOpenRadiation()
     {
         var openradiationAccount = new OpenRadiationAccount().SelectFirst();
-        var isAllSent = true;
-        foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
-        {
-            if (!await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, measure))
-                isAllSent = false;
-        }
-        if (isAllSent)
+        if (await OpenRadiationService.Instance.SendMeasuresToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, ListOfMeasures.Take(ListOfMeasures.Count - 1)))
         {
             _measureActual.IsSend = true;
             _measureActual.Update();

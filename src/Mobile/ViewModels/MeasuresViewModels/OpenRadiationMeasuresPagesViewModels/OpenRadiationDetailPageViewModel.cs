@@ -243,14 +243,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
         public async Task SendMeasureToOpenRadiation()
         {
             OpenRadiationAccount account = new OpenRadiationAccount().SelectFirst();
-            bool allSent = true;
-            foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
-            {
-                bool IsUpdate = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(account.Username, account.Password, _measureActual, measure);
-                if (!IsUpdate)
-                    allSent = false;
-            }
-            if (allSent)
+            if (await OpenRadiationService.Instance.SendMeasuresToOpenRadiation(account.Username, account.Password, _measureActual, ListOfMeasures.Take(ListOfMeasures.Count - 1)))
             {
                 _measureActual.IsSend = true;
                 _measureActual.Update();

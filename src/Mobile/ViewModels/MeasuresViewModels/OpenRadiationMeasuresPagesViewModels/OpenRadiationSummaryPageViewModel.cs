@@ -363,13 +363,7 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels.OpenRadiationMeasuresPag
                 OpenRadiationAccount account = new OpenRadiationAccount().Select()[0];
                 if (account.IsAutomaticSendEnable)
                 {
-                    var isAllSent = true;
-                    for (int i = 0; i < ListOfMeasures.Count - 1; i++)
-                    {
-                        if (!await OpenRadiationService.Instance.SendMeasureToOpenRadiation(account.Username, account.Password, _measureActual, ListOfMeasures[i]))
-                            isAllSent = false;
-                    }
-                    if (isAllSent)
+                    if (await OpenRadiationService.Instance.SendMeasuresToOpenRadiation(account.Username, account.Password, _measureActual, ListOfMeasures.Take(ListOfMeasures.Count - 1)))
                     {
                         _measureActual.IsSend = true;
                         _measureActual.Update();

@@ -285,16 +285,7 @@ public class CosmicOnAirMeasureDetailPageViewModel : BaseViewModel
     public async Task SendMeasureToOpenRadiation()
     {
         OpenRadiationAccount openradiationAccount = new OpenRadiationAccount().SelectFirst();
-        bool allSent = true;
-        foreach(var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
-        {
-            if (!await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, measure))
-            {
-                allSent = false;
-            }
-        }
-
-        if (allSent)
+        if (await OpenRadiationService.Instance.SendMeasuresToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, ListOfMeasures.Take(ListOfMeasures.Count - 1)))
         {              
             _measureActual.IsSend = true;
             _measureActual.Update();

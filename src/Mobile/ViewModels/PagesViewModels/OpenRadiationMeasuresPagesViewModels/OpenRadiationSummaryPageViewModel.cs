@@ -673,13 +673,7 @@ public class OpenRadiationSummaryPageViewModel : BaseViewModel
             var openradiationAccount = new OpenRadiationAccount().Select()[0];
             if (openradiationAccount.IsAutomaticSendEnable)
             {
-                var isAllSent = true;
-                for (int i = 0; i < ListOfMeasures.Count - 1; i++)
-                {
-                    if (!await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, ListOfMeasures[i]))
-                        isAllSent = false;
-                }
-                if (isAllSent)
+                if (await OpenRadiationService.Instance.SendMeasuresToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, ListOfMeasures.Take(ListOfMeasures.Count - 1)))
                 {
                     _measureActual.IsSend = true;
                     _measureActual.Update();

@@ -194,15 +194,7 @@ public class CosmicOnAirDetailPageViewModelDesktop : BaseViewModel
     public async Task SendMeasureToOpenRadiation()
     {
         var openradiationAccount = new OpenRadiationAccount().SelectFirst();
-        var isAllSent = true;
-        foreach (OpenRadiationMeasure measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
-        {
-            var result = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username,
-                openradiationAccount.Password, _measureActual, measure);
-            if (!result)
-                isAllSent = false;
-        }
-        if (isAllSent)
+        if (await OpenRadiationService.Instance.SendMeasuresToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, _measureActual, ListOfMeasures.Take(ListOfMeasures.Count - 1)))
         { 
             _measureActual.IsSend = true;
             _measureActual.Update();

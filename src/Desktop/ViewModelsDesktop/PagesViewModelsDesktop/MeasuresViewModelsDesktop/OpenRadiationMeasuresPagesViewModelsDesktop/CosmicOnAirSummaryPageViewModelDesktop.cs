@@ -406,15 +406,7 @@ public class CosmicOnAirSummaryPageViewModelDesktop : BaseViewModel
         var openRadiationAccount = new OpenRadiationAccount().Select()[0];
         if (openRadiationAccount.IsAutomaticSendEnable)
         {
-            var isAllSent = true;
-            for (int i = 0; i < ListOfMeasures.Count - 1; i++)
-            {
-                var isSend = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(
-                    openRadiationAccount.Username, openRadiationAccount.Password, _measureActual, ListOfMeasures[i]);
-                if (!isSend)
-                    isAllSent = false;
-            }
-            if (isAllSent)
+            if (await OpenRadiationService.Instance.SendMeasuresToOpenRadiation(openRadiationAccount.Username, openRadiationAccount.Password, _measureActual, ListOfMeasures.Take(ListOfMeasures.Count - 1)))
             {
                 _measureActual.IsSend = true;
                 _measureActual.Update();

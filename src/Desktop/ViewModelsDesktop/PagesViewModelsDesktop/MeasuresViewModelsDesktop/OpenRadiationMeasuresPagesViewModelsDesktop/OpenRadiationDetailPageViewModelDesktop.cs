@@ -174,16 +174,7 @@ public class OpenRadiationDetailPageViewModelDesktop : BaseViewModel
     {
         // send individual measures
         var openRadiationAccount = new OpenRadiationAccount().SelectFirst();
-        var isAllSent = true;
-        foreach (var measure in ListOfMeasures.Take(ListOfMeasures.Count - 1))
-        {
-            var isSend = await OpenRadiationService.Instance.SendMeasureToOpenRadiation(
-                openRadiationAccount.Username,
-                openRadiationAccount.Password, _measureActual, measure);
-            if (!isSend)
-                isAllSent = false;
-        }
-        if (isAllSent)
+        if (await OpenRadiationService.Instance.SendMeasuresToOpenRadiation(openRadiationAccount.Username, openRadiationAccount.Password, _measureActual, ListOfMeasures.Take(ListOfMeasures.Count - 1)))
         {
             _measureActual.IsSend = true;
             _measureActual.Update();

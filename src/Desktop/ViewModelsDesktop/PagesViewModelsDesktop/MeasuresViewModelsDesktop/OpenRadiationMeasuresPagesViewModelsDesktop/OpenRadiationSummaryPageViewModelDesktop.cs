@@ -481,13 +481,7 @@ public class OpenRadiationSummaryPageViewModelDesktop : BaseViewModel
 
         if (openradiationAccount.IsAutomaticSendEnable)
         {
-            var isAllSent = true;
-            for (var i = 0; i < ListOfMeasures.Count - 1; i++)
-            {
-                if (!await OpenRadiationService.Instance.SendMeasureToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, openRadiationSerialMeasure, ListOfMeasures[i]))
-                    isAllSent = false;
-            }
-            if (isAllSent)
+            if (await OpenRadiationService.Instance.SendMeasuresToOpenRadiation(openradiationAccount.Username, openradiationAccount.Password, openRadiationSerialMeasure, ListOfMeasures.Take(ListOfMeasures.Count - 1)))
             {
                 openRadiationSerialMeasure.IsSend = true;
                 openRadiationSerialMeasure.Update();

@@ -150,6 +150,11 @@ public class MeasuresTests
         var stick = await MeasuresTab(app);
         await app.Ui(() => app.Find<ImageButton>(root: app.Find<StartMeasureArea>()).SendClicked());
         Assert.IsType<MeasureSettingsPage>(app.Screen);
+        await app.Ui(() => app.All<Entry>().First().Text = "25");
+        await app.Click(AppRes.MeasureSettingsPage_Button_Save);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Close);
+        await app.Ui(() => app.Find<ImageButton>(root: app.Find<StartMeasureArea>()).SendClicked());
+        Assert.Equal("25", await app.Ui(() => app.All<Entry>().First().Text)); // a day and an hour
         await app.Ui(() => app.All<Entry>().ElementAt(1).Text = "5");
         await app.Click(AppRes.MeasureSettingsPage_Button_ResetSettings);
         Assert.Equal(30, await app.Ui(() => new MeasureSettings().SelectFirst().MeasureTime));
@@ -247,6 +252,11 @@ public class MeasuresTests
     {
         using var stick = await MeasuresMenu(app);
         await app.StartOnDesktop(settings: true);
+        await app.Ui(() => app.All<Entry>().First().Text = "25");
+        await app.Click(AppRes.MeasureSettingsPage_Button_Save);
+        await app.Click(AppRes.MeasureSettingsPage_Button_Close);
+        await app.StartOnDesktop(settings: true);
+        Assert.Equal("25", await app.Ui(() => app.All<Entry>().First().Text)); // a day and an hour
         await app.Ui(() => app.All<Entry>().ElementAt(1).Text = "5");
         await app.Click(AppRes.MeasureSettingsPage_Button_ResetSettings);
         Assert.Equal(30, await app.Ui(() => new MeasureSettings().SelectFirst().MeasureTime));

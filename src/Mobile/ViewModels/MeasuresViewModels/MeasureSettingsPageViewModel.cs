@@ -25,13 +25,13 @@ namespace VeldeLia.Mobile.ViewModels.MeasuresViewModels
             MeasureSettings measureSettings = new MeasureSettings();
             var settings = measureSettings.Select();
             OnPropertyChanged(nameof(IsVisibleOpenRadiationMeasureCard));
+            TimeSpan time = TimeSpan.FromSeconds(settings[0].MeasureTime);
+            HoursEntry = (int)time.TotalHours;
+            MinutesEntry = time.Minutes;
+            SecondsEntry = time.Seconds;
             SelectCard(settings[0].MeasureType);
             SetOpenRadiationMeasureSettingValues(settings[0]);
             CommentsEntry = settings[0].Comment;
-            TimeSpan time = TimeSpan.FromSeconds(settings[0].MeasureTime);
-            HoursEntry = time.Hours;
-            MinutesEntry = time.Minutes;
-            SecondsEntry = time.Seconds;
         }
 
         public void SelectCard(MeasureType card)

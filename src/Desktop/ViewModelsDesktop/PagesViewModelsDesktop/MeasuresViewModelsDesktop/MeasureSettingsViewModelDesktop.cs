@@ -41,14 +41,14 @@ namespace VeldeLia.Desktop.ViewModelsDesktop.PagesViewModelsDesktop.MeasuresView
             var measureSettingsList = measureSettingsData.Select();
 
             OnPropertyChanged(nameof(IsVisibleOpenRadiationMeasureCard));
+            TimeSpan timeSpan = TimeSpan.FromSeconds(measureSettingsList[0].MeasureTime);
+            HoursEntry = (int)timeSpan.TotalHours;
+            MinutesEntry = timeSpan.Minutes;
+            SecondsEntry = timeSpan.Seconds;
+
             SelectCard(measureSettingsList[0].MeasureType);
             SetOpenRadiationMeasureSettingValues(measureSettingsList[0]);
             CommentsEntry = measureSettingsList[0].Comment;
-
-            TimeSpan timeSpan = TimeSpan.FromSeconds(measureSettingsList[0].MeasureTime);
-            HoursEntry = timeSpan.Hours;
-            MinutesEntry = timeSpan.Minutes;
-            SecondsEntry = timeSpan.Seconds;
         }
 
         public void SelectCard(MeasureType card)
